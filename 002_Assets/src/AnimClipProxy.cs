@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AnimClipProxy : ScriptableObject
+{
+    public string[] clipPaths;
+}

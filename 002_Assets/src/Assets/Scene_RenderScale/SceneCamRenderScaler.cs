@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace daldarel
+{
+    public class SceneCamRenderScaler : MonoBehaviour {
+
+        public static SceneCamRenderScaler Instance;
+        public RenderTexture sceneCameTarget;
+
+    	void Awake () {
+            enabled = false;
+        }
+    }
+}

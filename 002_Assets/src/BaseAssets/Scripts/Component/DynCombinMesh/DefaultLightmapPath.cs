@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DefaultLightmapPath : MonoBehaviour
+{
+    public string DefaultPath;
+}

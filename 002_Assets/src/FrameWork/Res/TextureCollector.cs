@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace daldarel.res
+{
+    public class TextureCollector : MonoBehaviour
+    {
+        static Dictionary<Texture, int> texRefs = new Dictionary<Texture, int>();
+
+        public Texture[] textures;
+
+        public void Collect()
+        {
+            for (int i = 0; i < textures.Length; i++)
+            {
+                int refs = 1;
+                if (texRefs.TryGetValue(textures[i], out refs))
+                {
+                    ++refs;
+                }
+                texRefs[textures[i]] = refs;
+            }
+        }
+
+        public void Unload()
+        {
+            for (int i = 0; i < textures.Length; i++)
+            {
+                int refCnt = 0;
+                var tex = textures[i];
+                if (texRefs.TryGetValue(tex, out refCnt))
+                {
+                    --refCnt;
+                    if (refCnt == 0)
+                    {
+                        Resources.UnloadAsset(tex);
+                        texRefs.Remove(tex);
+                    }
+                    else
+                    {
+                        texRefs[tex] = refCnt;
+                    }
+                }
+            }
+        }
+    }
+}

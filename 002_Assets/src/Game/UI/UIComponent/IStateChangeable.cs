@@ -1,0 +1,7 @@
+namespace Game.UI.UIComponent
+{
+    internal interface IStateChangeable
+    {
+        string State { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace GraphCollection
+{
+    public interface IPriorityQueue<T>
+    {
+        void Push(T item);
+        T Pop();
+        bool Contains(T item);
+    }
+}

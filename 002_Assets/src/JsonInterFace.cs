@@ -1,0 +1,4 @@
+public interface JsonInterFace
+{
+    void FromJson(JSONObject data);
+}

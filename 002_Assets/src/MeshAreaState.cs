@@ -1,0 +1,6 @@
+public enum MeshAreaState
+{
+    LOADING = 0,
+    LOADED = 1,
+    RELEASE = 2,
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public struct PatchCacheItem
+{
+    public string hash;
+    public string fileName;
+}

@@ -1,0 +1,8 @@
+namespace PelbeMex
+{
+    public struct Token
+    {
+        public string kind;
+        public string value;
+    }
+}

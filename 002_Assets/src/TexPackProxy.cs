@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TexPackProxy : ScriptableObject
+{
+    public Sprite[] sprs;
+}

@@ -1,0 +1,13 @@
+using System;
+using daldarel;
+using UnityEngine;
+public class AutoDestructParticleSystem : MonoBehaviour
+{
+    private void LateUpdate()
+    {
+        if (!GetComponent<ParticleSystem>().IsAlive())
+        {
+            UnityEngine.Object.Destroy(base.gameObject);
+        }
+    }
+}

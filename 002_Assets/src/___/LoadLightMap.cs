@@ -1,0 +1,6 @@
+namespace daldarel
+{
+    public class LoadLightMap
+    {
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+namespace daldarel
+{
+    public class SceneQualityCtrl : MonoBehaviour
+    {
+        public int hideQualityLevel = 2;
+        int curQualityLevel = -1;
+
+        void Awake()
+        {
+            OnQualityChange();
+        }
+
+        void OnDestroy()
+        {
+        }
+
+        void OnQualityChange()
+        {
+            var qualityLevel = DaldarelGlobal.GetPictureQuality();
+            if (qualityLevel == curQualityLevel)
+            {
+                return;
+            }
+
+            curQualityLevel = qualityLevel;
+            var show = qualityLevel >= hideQualityLevel;
+            if (show == gameObject.activeSelf)
+            {
+                return;
+            }
+
+            gameObject.SetActive(show);
+        }
+    }
+}

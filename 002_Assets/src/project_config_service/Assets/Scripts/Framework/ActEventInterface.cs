@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ActEventInterface : MonoBehaviour {
+	public PlayerController mController;
+	
+	private void OnClipEnd() {
+		mController.OnClipEnd();
+	}
+}
