@@ -107,7 +107,7 @@ public class SkillJoystick :
 			dir.y = 0;
 			dir.Normalize();
 		}
-		daldarel.EventCenter.AddUMsg((int)daldarel.EventCenter.GameEvent.SKILL_JOYSTICK_MOVE, mInst,
+		daldarel.EventCenter.AddUMsg((int)daldarel.EventCenter.UMSG.skill_joystick, mInst,
 			new int[]{ Mathf.FloorToInt(currentPos.x),
 				Mathf.FloorToInt(currentPos.y),
 				Mathf.FloorToInt(dir.x * 100),

@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
-using lls;
 using daldarel;
 using UnityEngine.UI;
-using BytesHelper;
 using LuaString = System.String;
 
 namespace SLua

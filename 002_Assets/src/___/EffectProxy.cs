@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using EnuProperty;
 
 /// <summary>
 /// 粒子特效缓存管理器

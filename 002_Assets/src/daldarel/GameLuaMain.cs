@@ -139,7 +139,7 @@ namespace daldarel
                 if (!succ)
                 {
                     Log.UnityLine("ejoy init error:" + code + ",msg=" + msg);
-                    TormeTra.EjoyLog.debug("ejoy init error:" + code + ",msg=" + msg);
+                    TormeTra.GarnorexLog.debug("ejoy init error:" + code + ",msg=" + msg);
                     LoadingProgress.Progress.ShowMsg("sdk init fail msg:"+msg+" errorcode:"+code, () =>
                     {
                         StartCoroutine(SDKInitCoroutine(LuaSvr.mainState.L));
@@ -149,7 +149,7 @@ namespace daldarel
                 {
                     sdkInitSuccess = true;
                     Log.UnityLine("ejoy init succ:" + (Time.realtimeSinceStartup - startTime));
-                    TormeTra.EjoyLog.debug("ejoy init succ");
+                    TormeTra.GarnorexLog.debug("ejoy init succ");
                 }
             });
 

@@ -1,5 +1,4 @@
 using System;
-using EJoy;
 using LitJson;
 using daldarel.res;
 using daldarel.Service;

@@ -7,7 +7,6 @@ using System.IO;
 using System.Text;
 using System.Runtime.InteropServices;
 using UnityEngine;
-using UnityEngine.Networking;
 using File = System.IO.File;
 using daldarel.Service;
 

@@ -481,7 +481,7 @@ package.cpath='" + cBasePath + @"/?.'..ext
         LuaDLL.lua_settop(L, n);
         return 0;
     }
-    public static void addMember(IntPtr l, LuaCSFunction func, string name, bool instance) {
+    public static void addMember(IntPtr l, LuaCSFunction func, string name, bool instance = false) {
         LuaObject.checkMethodValid(func);
         LuaObject.pushValue(l, func);
         LuaDLL.lua_setfield(l, instance ? -2 : -3, name);

@@ -1,7 +1,7 @@
 using LitJson;
 using daldarel;
 using daldarel.dlc.V3;
-using daldarel.Service.Log;
+using static daldarel.Service.Log;
 using daldarel.res;
 using System;
 using System.Collections;

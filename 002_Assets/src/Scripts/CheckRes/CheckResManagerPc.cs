@@ -4,6 +4,7 @@ using System.Text;
 using daldarel;
 using daldarel.res;
 using UnityEngine;
+using static daldarel.Service.Log;
 
 public class CheckResManagerPc : CheckResPlatformManager
 {

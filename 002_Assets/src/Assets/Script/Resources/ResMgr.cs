@@ -10,9 +10,7 @@ using daldarel.Misc;
 using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
-using daldarel.frame;
 using daldarel;
-using daldarel.Reporter;
 using Object = UnityEngine.Object;
 
 namespace daldarel.res

@@ -1,4 +1,3 @@
-using LuaInterface;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -516,11 +515,11 @@ namespace daldarel.res
                 {
                     if (mainJob.isLevel)
                     {
-                        daldarel.Service.EventCenter.AddLevelLoaded(mainJob.id);
+                        daldarel.EventCenter.AddLevelLoaded(mainJob.id);
                     }
                     else
                     {
-                        daldarel.Service.EventCenter.AddAssetsLoaded(mainJob.id);
+                        daldarel.EventCenter.AddAssetsLoaded(mainJob.id);
                     }
                 }
             }

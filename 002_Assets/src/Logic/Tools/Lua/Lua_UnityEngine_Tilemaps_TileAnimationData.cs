@@ -2,7 +2,6 @@ using System;
 using SLua;
 using UnityEngine.Tilemaps;
 using UnityEngine;
-using View;
 [UnityEngine.Scripting.Preserve]
 public class Lua_UnityEngine_Tilemaps_TileAnimationData : LuaObject
 {

@@ -4,7 +4,6 @@ using System.Text;
 
 using LitJson;
 using daldarel.res;
-using daldarel.utils;
 
 using UnityEngine;
 

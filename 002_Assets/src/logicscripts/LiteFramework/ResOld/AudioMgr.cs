@@ -122,7 +122,7 @@ namespace daldarel.res
             bgmSrcs[idx] = null;
         }
 
-        public static void PlayOneShot(AudioSource src, string path, float vol)
+        public static void PlayOneShot(AudioSource src, string path, float vol = 1f)
         {
             if (muted || src == null || !src.enabled)
             {

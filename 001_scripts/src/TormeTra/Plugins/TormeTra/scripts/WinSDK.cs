@@ -218,7 +218,7 @@ namespace TormeTra
                 catch (Exception)
                 {
                     msg = Encoding.UTF8.GetString(bytes);
-                    Debug.LogError(string.Format("failed to decode log message using utf8, details: {0}", msg));
+                    UnityEngine.Debug.LogError(string.Format("failed to decode log message using utf8, details: {0}", msg));
                 }
             }
 

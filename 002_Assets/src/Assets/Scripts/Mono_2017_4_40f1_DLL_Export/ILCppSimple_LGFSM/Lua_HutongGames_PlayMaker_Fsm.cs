@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using HutongGames.PlayMaker;
 using UnityEngine;
-using HutongGames.PlayMaker.Ecosystem.Utils;
 using SLua;
 
 public partial class Lua_HutongGames_PlayMaker_Fsm : LuaObject

@@ -5,12 +5,6 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using UnityEngine;
 
-public enum PackageSocketError
-{
-    None,
-    SocketShutdown,
-}
-
 public class PackageSocket
 {
     public delegate void ConnectCallback(bool connected);

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using daldarel.dlc.V3;
-using daldarel.ext;
 using daldarel.res;
-using daldarel.utils;
 using UnityEngine;
 
 public class ABDownloadManager

@@ -4,9 +4,7 @@ using System.IO;
 using System.Text;
 
 using LitJson;
-using daldarel.dlc.V2;
 using daldarel.res;
-using daldarel.utils;
 
 using UnityEngine;
 

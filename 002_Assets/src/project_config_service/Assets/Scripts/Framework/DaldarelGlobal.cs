@@ -4,7 +4,7 @@ using System.IO;
 using LitJson;
 using daldarel;
 using daldarel.res;
-using daldarel.res.ABConfig;
+using static daldarel.res.ABConfig;
 using System;
 
 public static class DaldarelGlobal

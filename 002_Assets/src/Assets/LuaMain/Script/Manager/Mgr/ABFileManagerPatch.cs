@@ -5,7 +5,6 @@ using daldarel.res;
 using static daldarel.res.ABConfig;
 using UnityEngine;
 using daldarel;
-using GameChannel;
 
 public class ABFileManagerPatch
 {
@@ -57,11 +56,11 @@ public class ABFileManagerPatch
                 };
             }
 
-            Service.Log.UnityLine(string.Format("[ReadPatchCacheFile] hash cache file exist {0} : {1}", patchCacheMap.Count, cacheFile));
+            daldarel.Service.Log.UnityLine(string.Format("[ReadPatchCacheFile] hash cache file exist {0} : {1}", patchCacheMap.Count, cacheFile));
         }
         else
         {
-            Service.Log.UnityLine("[ReadPatchCacheFile] hash cache file not exist");
+            daldarel.Service.Log.UnityLine("[ReadPatchCacheFile] hash cache file not exist");
         }
     }
 
@@ -91,7 +90,7 @@ public class ABFileManagerPatch
             }
         }
         cacheCalcMd5.Clear();
-        Service.Log.UnityLine("[ABFileManagerPatch] WritePatchCacheFile.");
+        daldarel.Service.Log.UnityLine("[ABFileManagerPatch] WritePatchCacheFile.");
     }
 
     public IEnumerator SelfCheck(ABResConfig abCfg, bool fixMode = false)
@@ -148,7 +147,7 @@ public class ABFileManagerPatch
 
         if(calcHash != hash)
         {
-            Service.Log.UnityLine(string.Format("ABFileManagerPatch CheckExists file invalid:{0} {1}<===>{2}", nodeName, calcHash, hash));
+            daldarel.Service.Log.UnityLine(string.Format("ABFileManagerPatch CheckExists file invalid:{0} {1}<===>{2}", nodeName, calcHash, hash));
         }
         takeARest++;
 

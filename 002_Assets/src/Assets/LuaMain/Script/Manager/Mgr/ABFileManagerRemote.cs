@@ -22,7 +22,7 @@ public class ABFileManagerRemote
     public void Init()
     {
         useRuntimeDownloading = File.Exists(ResUtils.GetGoodPathForWrite("runtime_downloading"));
-        Service.Log.UnityLine("[ABFileManagerRemote] Init useRuntimeDownloading:" + useRuntimeDownloading);
+        daldarel.Service.Log.UnityLine("[ABFileManagerRemote] Init useRuntimeDownloading:" + useRuntimeDownloading);
     }
 
     public void CheckBundle(ABNodeBase node, ref int takeARest ,out bool isExist, out bool isExpired)

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using GameChannel;
 using daldarel.res;
 using System.IO;
 using daldarel;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using AOT;
-using GameChannel;
 using Misc;
 using daldarel;
 using daldarel.res;
@@ -14,9 +13,7 @@ using static daldarel.res.ABConfig;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-using RscBundle.CFG;
 
-using CFG;
 
 using UnityEngine.Rendering;
 
@@ -168,7 +165,7 @@ public class CheckRes : SingletonComponent<CheckRes>
 	private void OnApplicationQuit()
     {
 		Debug.Log("CheckRes:Application Quit");
-        Service.Log.Close();
+        daldarel.Service.Log.Close();
     }
 
     private void OnApplicationPause(bool paused)
@@ -176,7 +173,7 @@ public class CheckRes : SingletonComponent<CheckRes>
 		if (paused)
         {
             Debug.Log("CheckRes:OnApplicationPause");
-            Service.Log.Flush();
+            daldarel.Service.Log.Flush();
         }
     }
 
@@ -185,7 +182,7 @@ public class CheckRes : SingletonComponent<CheckRes>
 		if(!hasFocus)
 		{
 			Debug.Log("CheckRes:LostFocus");
-			Service.Log.Flush();
+			daldarel.Service.Log.Flush();
 			GameLuaMain.Instance?.LuaNotify(GameLuaMain.NotifyType.UNITY_EVENT, "LostFocus");
 		}
 	}

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using daldarel;
-using daldarel.GamePlay.Trifle;
 using daldarel.Service;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using SLua;
 using UnityEngine;
-using LuaInterface;
 [UnityEngine.Scripting.Preserve]
 public class Lua_daldarel_A2BaTiEffect : LuaObject
 {

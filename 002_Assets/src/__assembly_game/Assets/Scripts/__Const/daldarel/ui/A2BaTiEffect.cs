@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace daldarel.ui {
+namespace daldarel {
     public class A2BaTiEffect : A2MaterialEffect
     {
         public string key = "_Soft";

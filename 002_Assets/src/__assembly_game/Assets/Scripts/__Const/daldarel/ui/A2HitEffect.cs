@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace daldarel.ui {
+namespace daldarel {
     public class A2HitEffect : A2MaterialEffect
     {
         public string key = "_Falloff_range";

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace daldarel.ui {
+namespace daldarel {
     public class A2MaterialEffect : MonoBehaviour
     {
         protected A2MaterialEffectMgr emgr;

@@ -12,7 +12,7 @@ public class Lua_daldarel_Global : LuaObject {
 			checkType(l,1,out temp1);
 			System.String temp2;
 			checkType(l,2,out temp2);
-			daldarel.DaldarelGlobal.SetPlayerInfo(temp1,temp2);
+			DaldarelGlobal.SetPlayerInfo(temp1,temp2);
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -22,7 +22,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_Platform(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.Platform);
+			pushValue(l,DaldarelGlobal.Platform);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -32,7 +32,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_CfgID(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.CfgID);
+			pushValue(l,DaldarelGlobal.CfgID);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -42,7 +42,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_CheckUpdate(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.checkUpdate);
+			pushValue(l,DaldarelGlobal.checkUpdate);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -85,7 +85,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_InEditor(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.InEditor);
+			pushValue(l,DaldarelGlobal.InEditor);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -95,7 +95,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_IsPackedScript(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.IsPackedScript);
+			pushValue(l,DaldarelGlobal.IsPackedScript);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -105,7 +105,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_IsPackedConfig(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.IsPackedConfig);
+			pushValue(l,DaldarelGlobal.IsPackedConfig);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -116,8 +116,8 @@ public class Lua_daldarel_Global : LuaObject {
 	static public int get_isActiveDlc(IntPtr l) {
 		try {
 			bool ret = false;
-			if (daldarel.DaldarelGlobal.bootCfg != null) {
-				ret = daldarel.DaldarelGlobal.bootCfg.isActiveDlc;
+			if (DaldarelGlobal.bootCfg != null) {
+				ret = DaldarelGlobal.bootCfg.isActiveDlc;
 			}
 			pushValue(l,ret);
 			return ok(l,1);
@@ -129,7 +129,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int SetPackedScript(IntPtr l) {
 		try {
-			daldarel.DaldarelGlobal.IsPackedScript = true;
+			DaldarelGlobal.IsPackedScript = true;
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -139,7 +139,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int SetPackedConfig(IntPtr l) {
 		try {
-			daldarel.DaldarelGlobal.IsPackedConfig = true;
+			DaldarelGlobal.IsPackedConfig = true;
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -149,7 +149,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_NeedCheckDataServer(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.CheckForDataServer);
+			pushValue(l,DaldarelGlobal.CheckForDataServer);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -159,7 +159,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_Vendor(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.Vendor);
+			pushValue(l,DaldarelGlobal.Vendor);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -169,7 +169,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_LuaDebuggerEnabled(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.LuaDebuggerEnabled);
+			pushValue(l,DaldarelGlobal.LuaDebuggerEnabled);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -189,7 +189,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_Branch(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.Branch);
+			pushValue(l,DaldarelGlobal.Branch);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -199,7 +199,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_CfgVersion(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.CfgVersion);
+			pushValue(l,DaldarelGlobal.CfgVersion);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -209,7 +209,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_ResCfgVersion(IntPtr l) {
 		try {
-			pushValue(l,daldarel.DaldarelGlobal.ResCfgVersion);
+			pushValue(l,DaldarelGlobal.ResCfgVersion);
 			return ok(l,1);
 		}
 		catch(Exception e) {
@@ -219,7 +219,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_NeedUIAdaption(IntPtr l) {
 		try {
-			bool ret = daldarel.DaldarelGlobal.NeedUIAdaption;
+			bool ret = DaldarelGlobal.NeedUIAdaption;
 			pushValue(l, ret);
 			return ok(l, 1);
 		} catch(Exception e) {
@@ -231,7 +231,7 @@ public class Lua_daldarel_Global : LuaObject {
 		try {
 			int temp1;
 			checkType(l, 1, out temp1);
-			daldarel.DaldarelGlobal.SetPictureQuality(temp1);
+			DaldarelGlobal.SetPictureQuality(temp1);
 			return ok(l, 0);
 		}
 		catch (Exception e) {
@@ -302,7 +302,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetProductId(IntPtr l) {
 		try {
-			var ret = daldarel.DaldarelGlobal.GetProductId();
+			var ret = DaldarelGlobal.GetProductId();
 			pushValue(l,ret);
 			return ok(l,1);
 		}
@@ -313,7 +313,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetProductEnv(IntPtr l) {
 		try {
-			var ret = daldarel.DaldarelGlobal.GetProductEnv();
+			var ret = DaldarelGlobal.GetProductEnv();
 			pushValue(l,ret);
 			pushValue(l, "surpport_shader_warm_up");
 			return ok(l,2);
@@ -325,7 +325,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetIpAddress(IntPtr l) {
 		try {
-			var ret = daldarel.DaldarelGlobal.GetIpAddress();
+			var ret = DaldarelGlobal.GetIpAddress();
 			pushValue(l,ret);
 			return ok(l,1);
 		}
@@ -336,7 +336,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetAnnoUrl(IntPtr l) {
 		try {
-			System.String[] a = daldarel.DaldarelGlobal.GetAnnoUrl();
+			System.String[] a = DaldarelGlobal.GetAnnoUrl();
 			LuaDLL.lua_newtable(l);
 			for(int i=0;i<a.Length;i++)
 			{
@@ -352,7 +352,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetCampaignAnnoUrl(IntPtr l) {
 		try {
-			System.String[] a = daldarel.DaldarelGlobal.GetCampaignAnnoUrl();
+			System.String[] a = DaldarelGlobal.GetCampaignAnnoUrl();
 			LuaDLL.lua_newtable(l);
 			for(int i=0;i<a.Length;i++)
 			{
@@ -368,7 +368,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetAnnoTag(IntPtr l) {
 		try {
-			System.String[] a = daldarel.DaldarelGlobal.GetAnnoTag();
+			System.String[] a = DaldarelGlobal.GetAnnoTag();
 			LuaDLL.lua_newtable(l);
 			for(int i=0;i<a.Length;i++)
 			{
@@ -384,7 +384,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetServerListUrl(IntPtr l) {
 		try {
-			System.String[] a = daldarel.DaldarelGlobal.GetServerListUrl();
+			System.String[] a = DaldarelGlobal.GetServerListUrl();
 			LuaDLL.lua_newtable(l);
 			for(int i=0;i<a.Length;i++)
 			{
@@ -401,7 +401,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int IsReview(IntPtr l) {
 		try {
-			bool a =daldarel.DaldarelGlobal.IsReview();
+			bool a =DaldarelGlobal.IsReview();
 			pushValue(l,a);
 			return ok(l,1);
 		}
@@ -414,7 +414,7 @@ public class Lua_daldarel_Global : LuaObject {
 		try {
 			int temp;
 			checkType(l, 1, out temp);
-			daldarel.DaldarelGlobal.SetMaxShaderLod(temp);
+			DaldarelGlobal.SetMaxShaderLod(temp);
 			return ok(l, 0);
 		}
 		catch (Exception e) {
@@ -426,7 +426,7 @@ public class Lua_daldarel_Global : LuaObject {
 		try {
 			System.String idstr;
 			checkType(l,1,out idstr);
-			daldarel.DaldarelGlobal.scriptID = idstr;
+			DaldarelGlobal.scriptID = idstr;
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -440,7 +440,7 @@ public class Lua_daldarel_Global : LuaObject {
 			byte[] data = LuaDLL.lua_tobytes(l, 2);
 			checkType(l, 1, out temp);
 
-			daldarel.DaldarelGlobal.AddLuaCheck(temp, data);
+			DaldarelGlobal.AddLuaCheck(temp, data);
 
 			return ok(l, 0);
 		} catch (Exception e) {
@@ -450,7 +450,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int SetResLoaderTest(IntPtr l) {
 		try {
-			daldarel.DaldarelGlobal.ResLoaderTest = true;
+			DaldarelGlobal.ResLoaderTest = true;
 			return ok(l, 0);
 		} catch (Exception e) {
 			return error(l, e);
@@ -486,7 +486,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetPatchUrlCnt(IntPtr l) {
 		try {
-			var ret = daldarel.DaldarelGlobal.GetPatchUrlCnt();
+			var ret = DaldarelGlobal.GetPatchUrlCnt();
 			pushValue(l,ret);
 			return ok(l,1);
 		}
@@ -500,7 +500,7 @@ public class Lua_daldarel_Global : LuaObject {
 		try {
 			int temp;
 			checkType(l,1,out temp);
-			var ret = daldarel.DaldarelGlobal.GetCfgURL(temp);
+			var ret = DaldarelGlobal.GetCfgURL(temp);
 			pushValue(l,ret);
 			return ok(l,1);
 		}
@@ -512,7 +512,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetServerScriptCfg(IntPtr l) {
 		try {
-			var ret = daldarel.DaldarelGlobal.GetServerScriptCfg();
+			var ret = DaldarelGlobal.GetServerScriptCfg();
 			pushValue(l,ret);
 			return ok(l,1);
 		}
@@ -524,7 +524,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int IsUseDymMeshCombiner(IntPtr l) {
 		try {
-			bool ret = daldarel.DaldarelGlobal.useDymMeshCombiner;
+			bool ret = DaldarelGlobal.useDymMeshCombiner;
 			pushValue(l,ret);
 			return ok(l,1);
 		}
@@ -538,7 +538,7 @@ public class Lua_daldarel_Global : LuaObject {
 		try {
 			bool temp = false;
 			checkType(l,1,out temp);
-			daldarel.DaldarelGlobal.useDymMeshCombiner = temp;
+			DaldarelGlobal.useDymMeshCombiner = temp;
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -551,7 +551,7 @@ public class Lua_daldarel_Global : LuaObject {
 		try {
 			bool temp = false;
 			checkType(l,1,out temp);
-			daldarel.DaldarelGlobal.DymHideOutOfView = temp;
+			DaldarelGlobal.DymHideOutOfView = temp;
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -564,7 +564,7 @@ public class Lua_daldarel_Global : LuaObject {
 		try {
 			string temp;
 			checkType(l,1,out temp);
-			daldarel.DaldarelGlobal.DymRootName.Add(temp);
+			DaldarelGlobal.DymRootName.Add(temp);
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -594,7 +594,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int ClearDymMeshCombinerRoot(IntPtr l) {
 		try {
-			daldarel.DaldarelGlobal.DymRootName.Clear();
+			DaldarelGlobal.DymRootName.Clear();
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -638,7 +638,7 @@ public class Lua_daldarel_Global : LuaObject {
 				blackList_openSafeArea.Add(item);
 				LuaDLL.lua_pop(l, 1);
 			}
-			daldarel.DaldarelGlobal.SetUiAdaptionInfo(blackList_openUiAdaptionInfo.ToArray(), blackList_openUidetect.ToArray(), blackList_openSafeArea.ToArray());
+			DaldarelGlobal.SetUiAdaptionInfo(blackList_openUiAdaptionInfo.ToArray(), blackList_openUidetect.ToArray(), blackList_openSafeArea.ToArray());
 			return ok(l, 0);
 		}
 		catch (Exception e) {
@@ -651,7 +651,7 @@ public class Lua_daldarel_Global : LuaObject {
 	{
         try
         {
-			var ret = daldarel.DaldarelGlobal.GetChannelType();
+			var ret = DaldarelGlobal.GetChannelType();
 			pushValue(l,ret);
 			return ok(l,1);
         }
@@ -664,7 +664,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int UpdateBootstrap(IntPtr l) {
 		try {
-			daldarel.DaldarelGlobal.UpdateBootstrap();
+			DaldarelGlobal.UpdateBootstrap();
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -677,7 +677,7 @@ public class Lua_daldarel_Global : LuaObject {
 		try {
 			float temp;
 			checkType(l,1,out temp);
-			daldarel.DaldarelGlobal.SetScrollSensitivity(temp);
+			DaldarelGlobal.SetScrollSensitivity(temp);
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -690,7 +690,7 @@ public class Lua_daldarel_Global : LuaObject {
 		try {
 			string[] temp;
 			checkType(l,1,out temp);
-			daldarel.DaldarelGlobal.WarmUpAllShaders(temp);
+			DaldarelGlobal.WarmUpAllShaders(temp);
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -701,7 +701,7 @@ public class Lua_daldarel_Global : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetSystemCopyBuffer (IntPtr l) {
 		try {
-			var ret = daldarel.DaldarelGlobal.GetSystemCopyBuffer();
+			var ret = DaldarelGlobal.GetSystemCopyBuffer();
 			pushValue(l,ret);
 			return ok(l,1);
 		}
@@ -715,7 +715,7 @@ public class Lua_daldarel_Global : LuaObject {
 		try {
 			string str;
 			checkType(l, 1, out str);
-			daldarel.DaldarelGlobal.SetSystemCopyBuffer(str);
+			DaldarelGlobal.SetSystemCopyBuffer(str);
 			return ok(l,0);
 		}
 		catch(Exception e) {
@@ -782,6 +782,6 @@ public class Lua_daldarel_Global : LuaObject {
 		LuaUtil.addMember(l, new LuaCSFunction(WarmUpAllShaders), "WarmUpAllShaders",false);
 		LuaUtil.addMember(l, new LuaCSFunction(GetSystemCopyBuffer), "GetSystemCopyBuffer",false);
 		LuaUtil.addMember(l, new LuaCSFunction(SetSystemCopyBuffer), "SetSystemCopyBuffer",false);
-		createTypeMetatable(l,null, typeof(daldarel.DaldarelGlobal));
+		createTypeMetatable(l,null, typeof(DaldarelGlobal));
     }
 }

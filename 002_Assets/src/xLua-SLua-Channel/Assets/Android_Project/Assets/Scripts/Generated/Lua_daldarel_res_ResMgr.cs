@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine.Scripting;
 using SLua;
-using Ejoy;
 using daldarel;
 using daldarel.res;
 

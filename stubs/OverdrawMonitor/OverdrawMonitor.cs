@@ -1,0 +1,14 @@
+// Stand-in for Nordeus' OverdrawMonitor: plain; nothing is drawn here, so the measured overdraw stays 0.
+public class OverdrawMonitor
+{
+    static OverdrawMonitor instance;
+    public static OverdrawMonitor Instance => instance ??= new OverdrawMonitor();
+
+    public bool IsMeasuring { get; private set; }
+    public float MaxOverdraw { get; private set; }
+    public float AccumulatedAverageOverdraw { get; private set; }
+
+    public void StartMeasurement() => IsMeasuring = true;
+    public void ResetSampling() => AccumulatedAverageOverdraw = 0f;
+    public void ResetExtreemes() => MaxOverdraw = 0f;
+}

@@ -1,0 +1,214 @@
+// Stand-in for UnityEngine.SceneManagement and the view loader: a scene or prefab is a plain text view, one line per node ("Path/To/Node: Type1, Type2").
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single = 0, Additive = 1 }
+
+    public struct Scene : IEquatable<Scene>
+    {
+        internal readonly int m_Handle;
+        internal Scene(int handle) { m_Handle = handle; }
+        SceneManager.Data D => SceneManager.Get(m_Handle);
+        public int handle => m_Handle;
+        public string name => D?.name;
+        public string path => D?.path;
+        public int buildIndex => D?.buildIndex ?? -1;
+        public bool isLoaded => D?.loaded ?? false;
+        public bool IsValid() => D != null;
+        public int rootCount => GetRootGameObjects().Length;
+        public GameObject[] GetRootGameObjects() => SceneManager.Roots(m_Handle).ToArray();
+        public bool Equals(Scene other) => m_Handle == other.m_Handle;
+        public override bool Equals(object o) => o is Scene s && Equals(s);
+        public override int GetHashCode() => m_Handle;
+        public static bool operator ==(Scene a, Scene b) => a.m_Handle == b.m_Handle;
+        public static bool operator !=(Scene a, Scene b) => a.m_Handle != b.m_Handle;
+    }
+
+    public static class SceneManager
+    {
+        internal sealed class Data { public int handle; public string name, path; public int buildIndex; public bool loaded; }
+        static readonly List<Data> s_Scenes = new List<Data>();
+        static readonly List<(string name, LoadSceneMode mode, AsyncOperation op)> s_Pending = new List<(string, LoadSceneMode, AsyncOperation)>();
+        static int s_NextHandle, s_Active;
+        static Data s_DontDestroy;
+
+        public static event Action<Scene, LoadSceneMode> sceneLoaded;
+        public static event Action<Scene> sceneUnloaded;
+        public static event Action<Scene, Scene> activeSceneChanged;
+
+        internal static Data Get(int h) => s_Scenes.Find(d => d.handle == h && d.loaded) ?? (s_DontDestroy != null && s_DontDestroy.handle == h ? s_DontDestroy : null);
+        internal static bool IsLoadedHandle(int h) => Get(h) != null;
+        internal static Scene DontDestroyScene => new Scene((s_DontDestroy ??= new Data { handle = ++s_NextHandle, name = "DontDestroyOnLoad", path = "", buildIndex = -1, loaded = true }).handle);
+        // New objects go to the active scene; before any scene loads, an empty untitled one is made active.
+        internal static int ActiveHandle { get { if (Get(s_Active) == null) s_Active = Add("", "", -1).handle; return s_Active; } }
+        static Data Add(string name, string path, int index) { var d = new Data { handle = ++s_NextHandle, name = name, path = path, buildIndex = index, loaded = true }; s_Scenes.Add(d); return d; }
+
+        internal static IEnumerable<GameObject> Roots(int handle)
+        {
+            foreach (var o in Object.s_All.ToArray())
+                if (o is GameObject go && !go.m_Dead && go.m_Transform != null && go.m_Transform.m_Parent == null && go.m_SceneHandle == handle) yield return go;
+        }
+        internal static IEnumerable<GameObject> AllRoots()
+        {
+            foreach (var o in Object.s_All.ToArray())
+                if (o is GameObject go && !go.m_Dead && go.m_Transform != null && go.m_Transform.m_Parent == null && IsLoadedHandle(go.m_SceneHandle)) yield return go;
+        }
+
+        public static int sceneCount => s_Scenes.Count(d => d.loaded);
+        public static Scene GetActiveScene() => new Scene(ActiveHandle);
+        public static bool SetActiveScene(Scene scene)
+        {
+            if (!scene.isLoaded) return false;
+            var old = GetActiveScene();
+            s_Active = scene.m_Handle;
+            activeSceneChanged?.Invoke(old, scene);
+            return true;
+        }
+        public static Scene GetSceneByName(string name) => new Scene(s_Scenes.Find(d => d.loaded && (d.name == name || d.path == name))?.handle ?? 0);
+
+        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
+        public static void LoadScene(string sceneName, LoadSceneMode mode) => s_Pending.Add((sceneName, mode, null));
+        public static void LoadScene(int sceneBuildIndex) => LoadScene(NameOf(sceneBuildIndex), LoadSceneMode.Single);
+        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene(NameOf(sceneBuildIndex), mode);
+        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+        {
+            var op = new AsyncOperation();
+            s_Pending.Add((sceneName, mode, op));
+            return op;
+        }
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single) => LoadSceneAsync(NameOf(sceneBuildIndex), mode);
+        static string NameOf(int index) => index >= 0 && index < Player.Scenes.Count ? Player.Scenes[index] : $"#{index}";
+
+        [Obsolete] public static bool UnloadScene(string sceneName) { var s = GetSceneByName(ShortName(sceneName)); if (!s.IsValid()) return false; Unload(Get(s.m_Handle)); return true; }
+        public static AsyncOperation UnloadSceneAsync(string sceneName)
+        {
+            var s = GetSceneByName(ShortName(sceneName));
+            if (!s.IsValid()) return null;
+            var op = new AsyncOperation();
+            Player.s_NextStep.Add(() => { Unload(Get(s.m_Handle)); op.Finish(); });
+            return op;
+        }
+
+        static string ShortName(string nameOrPath) => Path.GetFileNameWithoutExtension(nameOrPath);
+
+        // Scene loads queued this frame: synchronous ones run at the end of the frame, asynchronous ones on a following Step.
+        internal static void RunPendingLoads()
+        {
+            var due = s_Pending.ToArray();
+            s_Pending.Clear();
+            foreach (var p in due)
+            {
+                if (p.op == null) LoadNow(p.name, p.mode);
+                else { p.op.progress = 0.9f; Player.s_NextStep.Add(() => RunAsync(p.name, p.mode, p.op)); }
+            }
+        }
+        static void RunAsync(string name, LoadSceneMode mode, AsyncOperation op)
+        {
+            if (!op.allowSceneActivation) { Player.s_NextStep.Add(() => RunAsync(name, mode, op)); return; }
+            LoadNow(name, mode);
+            op.Finish();
+        }
+
+        internal static void LoadNow(string nameOrPath, LoadSceneMode mode)
+        {
+            var name = ShortName(nameOrPath);
+            var index = Player.Scenes.FindIndex(s => s == name || s == nameOrPath || ShortName(s) == name);
+            if (mode == LoadSceneMode.Single)
+                foreach (var d in s_Scenes.ToArray()) if (d.loaded) Unload(d);
+            var file = Path.Combine(Application.dataPath, "Scenes", name + ".unity");
+            var data = Add(name, File.Exists(file) ? file : nameOrPath, index);
+            var old = GetActiveScene();
+            if (mode == LoadSceneMode.Single) s_Active = data.handle;
+            if (index < 0) Debug.LogWarning($"Scene '{name}' is not in Player.Scenes (the build list).");
+            List<GameObject> roots;
+            if (File.Exists(file)) roots = Views.Load(file, data.handle);
+            else { Debug.Log($"Scene '{name}' has no view file ({file}): loaded empty."); roots = new List<GameObject>(); }
+            foreach (var r in roots) Lifecycle.Refresh(r);
+            if (mode == LoadSceneMode.Single) activeSceneChanged?.Invoke(old, new Scene(data.handle));
+            sceneLoaded?.Invoke(new Scene(data.handle), mode);
+        }
+
+        static void Unload(Data d)
+        {
+            if (d == null || !d.loaded) return;
+            foreach (var go in Roots(d.handle).ToList()) Object.DestroyNow(go);
+            d.loaded = false;
+            s_Scenes.Remove(d);
+            sceneUnloaded?.Invoke(new Scene(d.handle));
+        }
+
+        internal static void ResetAll() { s_Scenes.Clear(); s_Pending.Clear(); s_Active = 0; s_DontDestroy = null; }
+    }
+}
+
+namespace UnityEngine
+{
+    // The view loader: builds GameObjects from a plain view file (scene or prefab).
+    internal static class Views
+    {
+        static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+
+        internal static Type ResolveType(string name)
+        {
+            if (s_Types.TryGetValue(name, out var t)) return t;
+            var asms = AppDomain.CurrentDomain.GetAssemblies();
+            foreach (var a in asms) if ((t = a.GetType(name)) != null) break;
+            if (t == null)
+                foreach (var a in asms)
+                {
+                    Type[] types;
+                    try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
+                    t = types.FirstOrDefault(x => x.Name == name && typeof(Object).IsAssignableFrom(x));
+                    if (t != null) break;
+                }
+            return s_Types[name] = t;
+        }
+
+        // Returns the root objects, with their components added but no lifecycle message sent yet.
+        internal static List<GameObject> Load(string file, int sceneHandle)
+        {
+            var nodes = new Dictionary<string, GameObject>();
+            var roots = new List<GameObject>();
+            GameObject.s_NewObjectScene = sceneHandle;
+            try
+            {
+                using (Lifecycle.Suspend())
+                    foreach (var raw in File.ReadAllLines(file))
+                    {
+                        var line = raw.Trim();
+                        if (line.Length == 0 || line.StartsWith("#")) continue;
+                        var colon = line.IndexOf(':');
+                        var path = (colon < 0 ? line : line.Substring(0, colon)).Trim().Trim('/');
+                        var go = Node(path, nodes, roots);
+                        if (colon < 0) continue;
+                        foreach (var tn in line.Substring(colon + 1).Split(','))
+                        {
+                            var n = tn.Trim();
+                            if (n.Length == 0) continue;
+                            var type = ResolveType(n);
+                            if (type == null || !typeof(Component).IsAssignableFrom(type)) Debug.LogWarning($"View {Path.GetFileName(file)}: unknown component type '{n}' on '{path}'.");
+                            else if (go.GetComponent(type) == null || !typeof(Transform).IsAssignableFrom(type)) go.AddComponent(type);
+                        }
+                    }
+            }
+            finally { GameObject.s_NewObjectScene = null; }
+            return roots;
+        }
+
+        static GameObject Node(string path, Dictionary<string, GameObject> nodes, List<GameObject> roots)
+        {
+            if (nodes.TryGetValue(path, out var go)) return go;
+            var slash = path.LastIndexOf('/');
+            go = new GameObject(slash < 0 ? path : path.Substring(slash + 1));
+            if (slash < 0) roots.Add(go);
+            else go.m_Transform.SetParent(Node(path.Substring(0, slash), nodes, roots).m_Transform, false);
+            return nodes[path] = go;
+        }
+    }
+}
