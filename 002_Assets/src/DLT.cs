@@ -149,6 +149,7 @@ namespace daldarel.dlc.V3
 			workThread = new Thread (Work);
 			workThread.Name = "DLT thread!";
 			workThread.Priority = System.Threading.ThreadPriority.Lowest;
+			workThread.IsBackground = true;
 			workThread.Start ();
 		}
 

@@ -55,6 +55,7 @@ public class LuaDefend
 
 		workThread = new Thread(Work);
 		workThread.Priority = System.Threading.ThreadPriority.Lowest;
+		workThread.IsBackground = true;
 		workThread.Start();
 	}
 

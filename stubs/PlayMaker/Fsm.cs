@@ -1,4 +1,5 @@
-// Stand-in for PlayMaker (HutongGames.PlayMaker): the FSM core, plain: states, events by name, transitions; no actions run.
+// Stand-in for PlayMaker (HutongGames.PlayMaker): the FSM core, plain: states, events by name, transitions, event targets and
+// delayed events; no actions run.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,6 +48,50 @@ namespace HutongGames.PlayMaker
         public FsmState SentByState;
     }
 
+    public enum OwnerDefaultOption { UseOwner, SpecifyGameObject }
+
+    // A GameObject parameter: the FSM's owner or a given one.
+    public class FsmOwnerDefault
+    {
+        public OwnerDefaultOption OwnerOption { get; set; }
+        public FsmGameObject GameObject { get; set; } = new FsmGameObject();
+    }
+
+    // Where Fsm.Event(target, ...) sends an event.
+    public class FsmEventTarget
+    {
+        public enum EventTarget { Self, GameObject, GameObjectFSM, FsmComponent, BroadcastAll, HostFSM, SubFSMs }
+        public EventTarget target;
+        public FsmOwnerDefault gameObject = new FsmOwnerDefault();
+        public string fsmName = "";
+        public bool excludeSelf, sendToChildren;
+        public PlayMakerFSM fsmComponent;
+    }
+
+    // An event sent once its delay (seconds of game time, counted by Fsm.UpdateDelayedEvents) has passed.
+    public class DelayedEvent
+    {
+        readonly Fsm fsm;
+        readonly FsmEventTarget eventTarget;
+        public FsmEvent FsmEvent { get; }
+        public float Delay { get; }
+        public float Timer { get; private set; }
+        public bool Finished { get; private set; }
+        public DelayedEvent(Fsm fsm, FsmEventTarget eventTarget, FsmEvent fsmEvent, float delay)
+        {
+            this.fsm = fsm; this.eventTarget = eventTarget; FsmEvent = fsmEvent; Delay = delay;
+        }
+        public void Update()
+        {
+            if (Finished) return;
+            Timer += Time.deltaTime;
+            if (Timer < Delay) return;
+            Finished = true;
+            fsm.Event(eventTarget, FsmEvent);
+        }
+        public void Kill() => Finished = true;
+    }
+
     // What the FSM did, one line an entry.
     public class FsmLog
     {
@@ -55,9 +100,23 @@ namespace HutongGames.PlayMaker
         public FsmLog(Fsm fsm) { Fsm = fsm; }
     }
 
-    public class Fsm
+    public class Fsm : IComparable
     {
+        public const int CurrentDataVersion = 2;
+        public const int DefaultMaxLoops = 1000;
+
         public Fsm() { MyLog = new FsmLog(this); }
+        // A copy of source's state machine and settings (not its running state), with overrideVariables' values if given.
+        public Fsm(Fsm source, FsmVariables overrideVariables) : this()
+        {
+            Name = source.Name; Description = source.Description; StartState = source.StartState; States = source.States; Events = source.Events;
+            GlobalTransitions = source.GlobalTransitions; Variables = new FsmVariables(source.Variables); Template = source.Template;
+            EventTarget = source.EventTarget; DataVersion = source.DataVersion; RestartOnEnable = source.RestartOnEnable;
+            ResetVariablesOnEnable = source.ResetVariablesOnEnable; KeepDelayedEventsOnStateExit = source.KeepDelayedEventsOnStateExit;
+            ManualUpdate = source.ManualUpdate; MaxLoopCountOverride = source.MaxLoopCountOverride;
+            outputIndices = (int[])source.outputIndices.Clone();
+            if (overrideVariables != null) Variables.ApplyVariableValues(overrideVariables);
+        }
 
         // state machine
         public string Name { get; set; } = "FSM";
@@ -80,7 +139,7 @@ namespace HutongGames.PlayMaker
         public Action<FsmState> StateChanged;
         public List<FsmEvent> ExposedEvents = new List<FsmEvent>(), OutputEvents = new List<FsmEvent>();
         public int MaxLoopCountOverride { get; set; }
-        public int MaxLoopCount => MaxLoopCountOverride > 0 ? MaxLoopCountOverride : 1000;
+        public int MaxLoopCount => MaxLoopCountOverride > 0 ? MaxLoopCountOverride : DefaultMaxLoops;
 
         public bool HasState(string name) => GetState(name) != null;
         public FsmState GetState(string name) => States.FirstOrDefault(s => s.Name == name);
@@ -110,15 +169,211 @@ namespace HutongGames.PlayMaker
             }
             finally { executing = prev; }
         }
-        void SwitchState(FsmState to)
+        // A switch asked while switching (from StateChanged) waits for UpdateStateChanges, right after.
+        public void SwitchState(FsmState to)
         {
             if (to == null) return;
+            if (IsSwitchingState) { switchToState = to; return; }
             IsSwitchingState = true;
+            if (!KeepDelayedEventsOnStateExit) KillDelayedEvents();
             PreviousActiveState = ActiveState; ActiveState = to; SwitchedState = true;
             MyLog.Entries.Add("ENTER " + to.Name);
-            IsSwitchingState = false;
-            StateChanged?.Invoke(to);
+            try { StateChanged?.Invoke(to); }
+            finally { IsSwitchingState = false; }
+            UpdateStateChanges();
         }
+        FsmState switchToState;
+        public void UpdateStateChanges()
+        {
+            var to = switchToState;
+            switchToState = null;
+            if (to != null) SwitchState(to);
+        }
+        public void GotoPreviousState() => SwitchState(PreviousActiveState);
+        public void ReEnterState() => SwitchState(ActiveState);
+        public List<FsmTransition> GetGlobalTransitionsToState(FsmState state) => GlobalTransitions.Where(t => state != null && t.ToState == state.Name).ToList();
+
+        // events to other FSMs
+        public FsmEventTarget EventTarget { get; set; }
+        public void Event(FsmEventTarget eventTarget, string fsmEventName) => Event(eventTarget, FsmEvent.GetFsmEvent(fsmEventName));
+        public void Event(FsmEventTarget eventTarget, FsmEvent fsmEvent)
+        {
+            if (eventTarget == null) { Event(fsmEvent); return; }
+            switch (eventTarget.target)
+            {
+                case FsmEventTarget.EventTarget.Self: Event(fsmEvent); break;
+                case FsmEventTarget.EventTarget.GameObject:
+                    BroadcastEventToGameObject(GetOwnerDefaultTarget(eventTarget.gameObject), fsmEvent, null, eventTarget.sendToChildren, eventTarget.excludeSelf); break;
+                case FsmEventTarget.EventTarget.GameObjectFSM: SendEventToFsmOnGameObject(GetOwnerDefaultTarget(eventTarget.gameObject), eventTarget.fsmName, fsmEvent); break;
+                case FsmEventTarget.EventTarget.FsmComponent: if (eventTarget.fsmComponent != null) eventTarget.fsmComponent.Fsm.Event(fsmEvent); break;
+                case FsmEventTarget.EventTarget.BroadcastAll: BroadcastEvent(fsmEvent, eventTarget.excludeSelf); break;
+                case FsmEventTarget.EventTarget.HostFSM: Host?.Event(fsmEvent); break;
+                case FsmEventTarget.EventTarget.SubFSMs: foreach (var sub in SubFsmList.ToArray()) sub.Event(fsmEvent); break;
+            }
+        }
+        public void ProcessEvent(FsmEvent fsmEvent, FsmEventData eventData)
+        {
+            if (eventData != null) EventData = eventData;
+            Event(fsmEvent);
+        }
+        public void BroadcastEvent(string fsmEventName, bool excludeSelf) => BroadcastEvent(FsmEvent.GetFsmEvent(fsmEventName), excludeSelf);
+        public void BroadcastEvent(FsmEvent fsmEvent, bool excludeSelf)
+        {
+            foreach (var fsm in FsmList) if (!(excludeSelf && fsm == this)) fsm.Event(fsmEvent);
+        }
+        public void BroadcastEventToGameObject(GameObject go, FsmEvent fsmEvent, FsmEventData eventData, bool sendToChildren, bool excludeSelf)
+        {
+            if (go == null) return;
+            if (eventData != null) EventData = eventData;
+            foreach (var f in sendToChildren ? go.GetComponentsInChildren<PlayMakerFSM>() : go.GetComponents<PlayMakerFSM>())
+                if (!(excludeSelf && f.Fsm == this)) f.Fsm.Event(fsmEvent);
+        }
+        // fsmName empty: every FSM of the GameObject
+        public void SendEventToFsmOnGameObject(GameObject gameObject, string fsmName, FsmEvent fsmEvent)
+        {
+            if (gameObject == null) return;
+            foreach (var f in gameObject.GetComponents<PlayMakerFSM>())
+                if (string.IsNullOrEmpty(fsmName) || f.FsmName == fsmName) f.Fsm.Event(fsmEvent);
+        }
+        public void SendDisableEvent() => Event("DISABLE");
+        public GameObject GetOwnerDefaultTarget(FsmOwnerDefault ownerDefault)
+        {
+            if (ownerDefault == null) return null;
+            return ownerDefault.OwnerOption == OwnerDefaultOption.UseOwner ? GameObject : ownerDefault.GameObject?.Value;
+        }
+
+        // delayed events, counted down by Update
+        readonly List<HutongGames.PlayMaker.DelayedEvent> delayedEvents = new List<HutongGames.PlayMaker.DelayedEvent>();
+        public List<HutongGames.PlayMaker.DelayedEvent> DelayedEvents => delayedEvents;
+        public HutongGames.PlayMaker.DelayedEvent DelayedEvent(FsmEvent fsmEvent, float delay) => DelayedEvent(null, fsmEvent, delay);
+        public HutongGames.PlayMaker.DelayedEvent DelayedEvent(FsmEventTarget eventTarget, FsmEvent fsmEvent, float delay)
+        {
+            var d = new HutongGames.PlayMaker.DelayedEvent(this, eventTarget, fsmEvent, delay);
+            delayedEvents.Add(d);
+            return d;
+        }
+        public void UpdateDelayedEvents()
+        {
+            foreach (var d in delayedEvents.ToArray()) if (delayedEvents.Contains(d)) d.Update();
+            delayedEvents.RemoveAll(d => d.Finished);
+        }
+        // Kill: pending events never fire (their Finished is set); Clear: the list is emptied.
+        public void KillDelayedEvents() { foreach (var d in delayedEvents) d.Kill(); delayedEvents.Clear(); }
+        public void ClearDelayedEvents() => delayedEvents.Clear();
+
+        // life cycle, as the owner component drives it
+        public bool HasErrors { get; set; }
+        public int DataVersion { get; set; } = CurrentDataVersion;
+        public void UpdateDataVersion() => DataVersion = CurrentDataVersion;
+        public void InitStates() { foreach (var s in States) s.Fsm = this; }
+        // every event a transition uses is one of the FSM's events, shared by name
+        public void InitEvents()
+        {
+            var used = States.SelectMany(s => s.Transitions).Concat(GlobalTransitions).Select(t => t.FsmEvent);
+            Events = Events.Concat(used).Where(e => e != null).GroupBy(e => e.Name).Select(g => FsmEvent.GetFsmEvent(g.Key)).ToArray();
+        }
+        public void InitData() { InitStates(); InitEvents(); Variables.Init(); }
+        public void InitInEditor() => InitData();
+        public void Preprocess(MonoBehaviour component) { Owner = component; InitData(); Preprocessed = true; }
+        public void ForcePreprocess() { Preprocessed = false; Preprocess(Owner); }
+        public void Init(MonoBehaviour component)
+        {
+            Owner = component;
+            if (!Preprocessed) Preprocess(component); else InitData();
+            Initialized = true;
+        }
+        public void Reinitialize() { Initialized = false; Init(Owner); }
+        public void CheckIfDirty()
+        {
+            if (!setDirty) return;
+            setDirty = false;
+            if (Initialized) Reinitialize();
+        }
+        // the states hold no actions here: nothing to serialize
+        public void SaveActions() { }
+        public void SaveDefaultVariableValues() => DefaultVariableValues = new FsmVariables(Variables);
+        public void ResetVariableValues() { if (DefaultVariableValues != null) Variables.ApplyVariableValues(DefaultVariableValues); }
+        public void OnEnable()
+        {
+            if (ResetVariablesOnEnable) ResetVariableValues();
+            if (!Started || RestartOnEnable) Start();
+        }
+        public void OnDisable()
+        {
+            if (!RestartOnEnable) return;
+            KillDelayedEvents();
+            Stop();
+        }
+        public void Update()
+        {
+            if (!Active) return;
+            UpdateDelayedEvents();
+            UpdateStateChanges();
+        }
+        // the states hold no actions here: nothing runs on the physics step or after Update
+        public void FixedUpdate() { }
+        public void LateUpdate() { }
+        // The state machine without states, events, transitions or variables.
+        public void Clear()
+        {
+            Stop();
+            StartState = null; States = new FsmState[0]; Events = new FsmEvent[0]; GlobalTransitions = new FsmTransition[0];
+            Variables = new FsmVariables(); DefaultVariableValues = null; ExposedEvents.Clear(); OutputEvents.Clear(); outputIndices = new int[0];
+            ClearDelayedEvents(); PreviousActiveState = null; LastTransition = null; Initialized = Started = Finished = false;
+        }
+        public void Reset(MonoBehaviour component)
+        {
+            Clear();
+            Owner = component; Name = "FSM"; Description = ""; Watermark = ""; DocUrl = ""; EventTarget = null; HasErrors = false;
+            DataVersion = CurrentDataVersion; Preprocessed = false; SubFsmList.Clear();
+        }
+        public Fsm CreateSubFsm(FsmTemplate template)
+        {
+            var sub = new Fsm(template != null ? template.fsm : new Fsm(), null) { Host = this, Owner = Owner, Template = template };
+            SubFsmList.Add(sub);
+            return sub;
+        }
+        public Fsm GetSubFsm(string subFsmName) => SubFsmList.FirstOrDefault(f => f.Name == subFsmName);
+        public void Lock(string pass) { if (Locked) return; Password = pass; Locked = true; }
+        public void Unlock(string pass) { if (!Locked || pass != Password) return; Password = null; Locked = false; }
+        public int CompareTo(object obj) => obj is Fsm f ? string.CompareOrdinal(GetFullFsmLabel(this), GetFullFsmLabel(f)) : 0;
+
+        // output variables (of a template run as a sub-FSM), by index into Variables.GetAllNamedVariables()
+        int[] outputIndices = new int[0];
+        public NamedVariable[] GetOutputVariables()
+        {
+            var all = Variables.GetAllNamedVariables();
+            return outputIndices.Where(i => i >= 0 && i < all.Length).Select(i => all[i]).ToArray();
+        }
+        public string[] GetOutputVariableNames() => GetOutputVariables().Select(v => v.Name).ToArray();
+        public void SetOutputVariables(NamedVariable[] variables)
+        {
+            var all = Variables.GetAllNamedVariables();
+            outputIndices = (variables ?? new NamedVariable[0]).Select(v => Array.IndexOf(all, v)).Where(i => i >= 0).Distinct().ToArray();
+        }
+        public void ClearOutputFlags() => outputIndices = new int[0];
+        public void SanityCheckOutputIndices()
+        {
+            int n = Variables.GetAllNamedVariables().Length;
+            outputIndices = outputIndices.Where(i => i >= 0 && i < n).Distinct().ToArray();
+        }
+
+        // variables of this FSM (else the global ones)
+        public FsmObject GetFsmObject(string varName) => Variables.GetFsmObject(varName);
+        public FsmMaterial GetFsmMaterial(string varName) => Variables.GetFsmMaterial(varName);
+        public FsmTexture GetFsmTexture(string varName) => Variables.GetFsmTexture(varName);
+        public FsmFloat GetFsmFloat(string varName) => Variables.GetFsmFloat(varName);
+        public FsmInt GetFsmInt(string varName) => Variables.GetFsmInt(varName);
+        public FsmBool GetFsmBool(string varName) => Variables.GetFsmBool(varName);
+        public FsmString GetFsmString(string varName) => Variables.GetFsmString(varName);
+        public FsmVector2 GetFsmVector2(string varName) => Variables.GetFsmVector2(varName);
+        public FsmVector3 GetFsmVector3(string varName) => Variables.GetFsmVector3(varName);
+        public FsmRect GetFsmRect(string varName) => Variables.GetFsmRect(varName);
+        public FsmQuaternion GetFsmQuaternion(string varName) => Variables.GetFsmQuaternion(varName);
+        public FsmColor GetFsmColor(string varName) => Variables.GetFsmColor(varName);
+        public FsmGameObject GetFsmGameObject(string varName) => Variables.GetFsmGameObject(varName);
+        public FsmArray GetFsmArray(string varName) => Variables.GetFsmArray(varName);
+        public FsmEnum GetFsmEnum(string varName) => Variables.GetFsmEnum(varName);
 
         // owner
         public MonoBehaviour Owner { get; set; }
@@ -140,6 +395,9 @@ namespace HutongGames.PlayMaker
         // settings and editor state, plain values
         public string Description = "", Watermark = "", DocUrl = "";
         public bool IsModifiedPrefabInstance, ShowStateLabel = true, SwitchedState, MouseEvents, setDirty;
+        public FsmTemplate UsedInTemplate;
+        public bool NameIsExpanded = true, ControlsIsExpanded = true, DebugIsExpanded, ExperimentalIsExpanded, InfoIsExpanded, InputsIsExpanded = true,
+            OutputsIsExpanded = true, EventsIsExpanded, SettingsIsExpanded;
         public bool RestartOnEnable = true, ResetVariablesOnEnable, EnableDebugFlow, EnableBreakpoints = true, StepFrame, ManualUpdate, KeepDelayedEventsOnStateExit, Preprocessed;
         public FsmState EditState;
         public bool HandleLevelLoaded, HandleTriggerEnter2D, HandleTriggerExit2D, HandleTriggerStay2D, HandleCollisionEnter2D, HandleCollisionExit2D, HandleCollisionStay2D,
@@ -167,7 +425,24 @@ namespace HutongGames.PlayMaker
         public string TriggerName => TriggerGO != null ? TriggerGO.name : "";
         public string Trigger2dName => Trigger2dGO != null ? Trigger2dGO.name : "";
 
-        // owner messages: no actions here, so only the data they carry is kept
+        // owner messages: no actions here, so the data they carry is kept and PlayMaker's system event is sent
+        public void OnCollisionEnter(Collision collisionInfo) { CollisionInfo = collisionInfo; Event("COLLISION ENTER"); }
+        public void OnCollisionStay(Collision collisionInfo) { CollisionInfo = collisionInfo; Event("COLLISION STAY"); }
+        public void OnCollisionExit(Collision collisionInfo) { CollisionInfo = collisionInfo; Event("COLLISION EXIT"); }
+        public void OnTriggerEnter(Collider other) { TriggerCollider = other; Event("TRIGGER ENTER"); }
+        public void OnTriggerStay(Collider other) { TriggerCollider = other; Event("TRIGGER STAY"); }
+        public void OnTriggerExit(Collider other) { TriggerCollider = other; Event("TRIGGER EXIT"); }
+        public void OnParticleCollision(GameObject other) { ParticleCollisionGO = other; Event("PARTICLE COLLISION"); }
+        public void OnCollisionEnter2D(Collision2D collisionInfo) { Collision2DInfo = collisionInfo; Event("COLLISION ENTER 2D"); }
+        public void OnCollisionStay2D(Collision2D collisionInfo) { Collision2DInfo = collisionInfo; Event("COLLISION STAY 2D"); }
+        public void OnCollisionExit2D(Collision2D collisionInfo) { Collision2DInfo = collisionInfo; Event("COLLISION EXIT 2D"); }
+        public void OnTriggerEnter2D(Collider2D other) { TriggerCollider2D = other; Event("TRIGGER ENTER 2D"); }
+        public void OnTriggerStay2D(Collider2D other) { TriggerCollider2D = other; Event("TRIGGER STAY 2D"); }
+        public void OnTriggerExit2D(Collider2D other) { TriggerCollider2D = other; Event("TRIGGER EXIT 2D"); }
+        public void OnControllerColliderHit(ControllerColliderHit hitCollider) { ControllerCollider = hitCollider; Event("CONTROLLER COLLIDER HIT"); }
+        // nothing is drawn
+        public void OnDrawGizmos() { }
+        public void OnDrawGizmosSelected() { }
         public void OnJointBreak(float breakForce) { JointBreakForce = breakForce; Event("JOINT BREAK"); }
         public void OnJointBreak2D(Joint2D joint) { BrokenJoint2D = joint; Event("JOINT BREAK 2D"); }
         public void OnAnimatorMove() { }

@@ -117,6 +117,7 @@ return H";
         }
 
         // ---- the wrapper contract ----
+        public static string GetMethodName(System.Reflection.MethodBase m) => m.DeclaringType.Name + "." + m.Name;
         public static int ok(IntPtr l) { LuaDLL.lua_pushboolean(l, true); return 1; }
         public static int ok(IntPtr l, int n) { LuaDLL.lua_pushboolean(l, true); LuaDLL.lua_insert(l, -n - 1); return n + 1; }
         public static int error(IntPtr l, Exception e)
@@ -226,6 +227,7 @@ return H";
 
         public static void pushValue(IntPtr l, LuaCSFunction f) { if (f == null) LuaDLL.lua_pushnil(l); else pushFunction(l, f, true); }
         public static void pushValue<T>(IntPtr l, T o) => pushValue(l, (object)o);
+        public static void pushValue<T>(IntPtr l, List<T> list) => pushValue(l, (object)list?.ToArray());
         public static void pushValue(IntPtr l, object o)
         {
             switch (o)

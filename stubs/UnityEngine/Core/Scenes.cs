@@ -153,6 +153,8 @@ namespace UnityEngine
     internal static class Views
     {
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+        // The player always loads the game's scripts (Assembly-CSharp) before its first scene.
+        static Views() { try { Assembly.Load("Assembly-CSharp"); } catch (System.IO.FileNotFoundException) { } }
 
         internal static Type ResolveType(string name)
         {

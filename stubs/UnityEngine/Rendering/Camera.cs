@@ -71,6 +71,11 @@ namespace UnityEngine
             if (t != null && o != null) { t.position = o.position; t.rotation = o.rotation; }
         }
 
+        public Shader replacementShader { get; private set; }
+        public string replacementTag { get; private set; }
+        public void SetReplacementShader(Shader shader, string tag) { replacementShader = shader; replacementTag = tag; }
+        public void ResetReplacementShader() { replacementShader = null; replacementTag = null; }
+
         // Nothing is drawn: a solid-colour clear leaves the target showing the background colour; the camera's scripts get
         // OnPreRender, OnRenderImage(source, destination) (source: a temporary holding that cleared image) and OnPostRender, as Unity calls them.
         public void Render()

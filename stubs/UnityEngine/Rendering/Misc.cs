@@ -44,4 +44,16 @@ namespace UnityEngine
         public static void ChangeRenderGrid(int x, int y, int z) => renderGrid = new Vector3Int(x, y, z);
         public static void UpdateResolution(int width, int height) => resolution = new Vector2Int(width, height);
     }
+
+    // Screenshots: nothing is drawn, so the file is a PNG of the screen's size in black.
+    public static class ScreenCapture
+    {
+        public static void CaptureScreenshot(string filename) => System.IO.File.WriteAllBytes(filename, new Texture2D(Screen.width, Screen.height).EncodeToPNG());
+    }
+
+    // Static batching merges draw calls; nothing is drawn here, so the objects are only marked static.
+    public static class StaticBatchingUtility
+    {
+        public static void Combine(GameObject[] gos, GameObject staticBatchRoot) { foreach (var g in gos) if (g != null) g.isStatic = true; }
+    }
 }

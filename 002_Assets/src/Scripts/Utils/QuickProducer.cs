@@ -162,7 +162,7 @@ namespace Misc
 
             WorkingThread = null;
 
-            if (Interlocked.CompareExchange(ref WorkingValue, 0, 1) != 0)
+            if (Interlocked.CompareExchange(ref WorkingValue, 0, 1) != 1)
             {
                 throw new Exception();
             }

@@ -6,7 +6,7 @@ namespace TormeTra
     {
         public void InitOnUI(IntPtr luaStatePtr, bool isPassive, OnInit callback)
         {
-
+            callback(true, 0, "init succ");
         }
 
         public bool LuaInit(IntPtr luaStatePtr, bool isPassive)

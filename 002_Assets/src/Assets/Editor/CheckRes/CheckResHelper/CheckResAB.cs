@@ -575,6 +575,7 @@ public class CheckResAB : MonoBehaviour
 
         LoadingProgress.Progress.CurDownloadingType = LoadingProgress.DownloadType.Bootstrap;
         yield return DownloadBootstrap();
+        if (!wwwDownloadingSucceed) yield break; // 启动配置失败: 重试框已弹出, 不再用默认补丁服
 
         LoadingProgress.Progress.ProgressVal = 15;
 

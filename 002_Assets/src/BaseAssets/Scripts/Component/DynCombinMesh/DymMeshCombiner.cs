@@ -739,7 +739,7 @@ public class CombinedMeshArea
         }
         catch (Exception e)
         {
-            Debug.Log(e.Message);
+            UnityEngine.Debug.Log(e.Message);
         }
     }
 

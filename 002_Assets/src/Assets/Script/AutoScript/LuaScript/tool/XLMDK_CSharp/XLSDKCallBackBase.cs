@@ -27,6 +27,27 @@ public abstract class XLSDKCallBackBase : ScriptableObject
     private static Action<IntPtr, IntPtr>       m_kCOtherEventsAction = null;
     private static Action<int, int, IntPtr, int> m_kCStorageCloudAction = null;
     private static Action<IntPtr, int, IntPtr>  m_kCGVoiceEventsAction = null;
+    // 交给原生代码的回调委托须保持引用，否则会被GC回收
+    private static CIAPPurchaseSuccess m_kCIAPPurchaseSuccessCB = null;
+    private static CIAPPurchaseSuccessIOS m_kCIAPPurchaseSuccessCBiOS = null;
+    private static CIAPPurchaseFail m_kCIAPPurchaseFailCB = null;
+    private static CIAPConsumeSuccess m_kCIAPConsumeSuccessCB = null;
+    private static CIAPConsumeFail m_kCIAPConsumeFailCB = null;
+    private static CGetLoginData m_kCGetLoginDataCB = null;
+    private static CGetFBInviteData m_kCGetFBInviteDataCB = null;
+    private static CGetFBLogined m_kCGetFBLoginedCB = null;
+    private static CGetFBLogout m_kCGetFBLogoutCB = null;
+    private static CNotifyPause m_kCNotifyPauseCB = null;
+    private static CNotifyResume m_kCNotifyResumeCB = null;
+    private static CFirstViewFinish m_kCFirstViewFinishCB = null;
+    private static CFloatBallHide m_kCFloatBallHideCB = null;
+    private static CAgreeViewOK m_kCAgreeViewOKCB = null;
+    private static CAgeViewQuota m_kCAgeViewQuotaCB = null;
+    private static CNetworkState m_kCNetworkStateCB = null;
+    private static CBatteryState m_kCBatteryStateCB = null;
+    private static COtherEvents m_kCOtherEventsCB = null;
+    private static CStorageCloud m_kCStorageCloudCB = null;
+    private static CGVoiceEvents m_kCGVoiceEventsCB = null;
     [DllImport(XLSDKLIB, EntryPoint = "Native_SetLoginDataCB")]
 	private static extern void Native_SetLoginDataCB(CGetLoginData _fp);
 	[DllImport(XLSDKLIB, EntryPoint = "Native_SetFBInviteDataCB")]
@@ -335,26 +356,26 @@ public abstract class XLSDKCallBackBase : ScriptableObject
     //Link CallBack
     public void SetNativeCallBack()
     {        
-        Native_SetIAPPurchaseSuccessCB(new CIAPPurchaseSuccess(CIAPPurchaseSuccessCB));
-        Native_SetIAPPurchaseSuccessCBiOS(new CIAPPurchaseSuccessIOS(CIAPPurchaseSuccessCBiOS));
-        Native_SetIAPPurchaseFailCB(new CIAPPurchaseFail(CIAPPurchaseFailCB));
-        Native_SetIAPConsumeSuccessCB(new CIAPConsumeSuccess(CIAPConsumeSuccessCB));
-        Native_SetIAPConsumeFailCB(new CIAPConsumeFail(CIAPConsumeFailCB));
-        Native_SetLoginDataCB(new CGetLoginData(CGetLoginDataCB));        
-        Native_SetFBInviteDataCB(new CGetFBInviteData(CGetFBInviteDataCB));
-        Native_SetGetFBLoginedCB(new CGetFBLogined(CGetFBLoginedCB));
-        Native_SetGetFBLogoutCB(new CGetFBLogout(CGetFBLogoutCB));
-        Native_SetNotifyPauseCB(new CNotifyPause(CNotifyPauseCB));
-        Native_SetNotifyResumeCB(new CNotifyResume(CNotifyResumeCB));
-        Native_SetFirstViewFinishCB(new CFirstViewFinish(CFirstViewFinishCB));
-        Native_SetFloatBallHideCB(new CFloatBallHide(CFloatBallHideCB));
-        Native_SetAgreeViewOKCB(new CAgreeViewOK(CAgreeViewOKCB));
-        Native_SetAgeViewQuotaCB(new CAgeViewQuota(CAgeViewQuotaCB));
-        Native_SetNetworkStateCB(new CNetworkState(CNetworkStateCB));
-        Native_SetBatteryStateCB(new CBatteryState(CBatteryStateCB));
-        Native_SetOtherEventsCB(new COtherEvents(COtherEventsCB));
-        Native_SetStorageCloudCB(new CStorageCloud(CStorageCloudCB));
-        Native_SetGVoiceEventsCB(new CGVoiceEvents(CGVoiceEventsCB));
+        Native_SetIAPPurchaseSuccessCB(m_kCIAPPurchaseSuccessCB = new CIAPPurchaseSuccess(CIAPPurchaseSuccessCB));
+        Native_SetIAPPurchaseSuccessCBiOS(m_kCIAPPurchaseSuccessCBiOS = new CIAPPurchaseSuccessIOS(CIAPPurchaseSuccessCBiOS));
+        Native_SetIAPPurchaseFailCB(m_kCIAPPurchaseFailCB = new CIAPPurchaseFail(CIAPPurchaseFailCB));
+        Native_SetIAPConsumeSuccessCB(m_kCIAPConsumeSuccessCB = new CIAPConsumeSuccess(CIAPConsumeSuccessCB));
+        Native_SetIAPConsumeFailCB(m_kCIAPConsumeFailCB = new CIAPConsumeFail(CIAPConsumeFailCB));
+        Native_SetLoginDataCB(m_kCGetLoginDataCB = new CGetLoginData(CGetLoginDataCB));        
+        Native_SetFBInviteDataCB(m_kCGetFBInviteDataCB = new CGetFBInviteData(CGetFBInviteDataCB));
+        Native_SetGetFBLoginedCB(m_kCGetFBLoginedCB = new CGetFBLogined(CGetFBLoginedCB));
+        Native_SetGetFBLogoutCB(m_kCGetFBLogoutCB = new CGetFBLogout(CGetFBLogoutCB));
+        Native_SetNotifyPauseCB(m_kCNotifyPauseCB = new CNotifyPause(CNotifyPauseCB));
+        Native_SetNotifyResumeCB(m_kCNotifyResumeCB = new CNotifyResume(CNotifyResumeCB));
+        Native_SetFirstViewFinishCB(m_kCFirstViewFinishCB = new CFirstViewFinish(CFirstViewFinishCB));
+        Native_SetFloatBallHideCB(m_kCFloatBallHideCB = new CFloatBallHide(CFloatBallHideCB));
+        Native_SetAgreeViewOKCB(m_kCAgreeViewOKCB = new CAgreeViewOK(CAgreeViewOKCB));
+        Native_SetAgeViewQuotaCB(m_kCAgeViewQuotaCB = new CAgeViewQuota(CAgeViewQuotaCB));
+        Native_SetNetworkStateCB(m_kCNetworkStateCB = new CNetworkState(CNetworkStateCB));
+        Native_SetBatteryStateCB(m_kCBatteryStateCB = new CBatteryState(CBatteryStateCB));
+        Native_SetOtherEventsCB(m_kCOtherEventsCB = new COtherEvents(COtherEventsCB));
+        Native_SetStorageCloudCB(m_kCStorageCloudCB = new CStorageCloud(CStorageCloudCB));
+        Native_SetGVoiceEventsCB(m_kCGVoiceEventsCB = new CGVoiceEvents(CGVoiceEventsCB));
 
         m_kCIAPPurchaseSuccessAction = CSIAPPurchaseSuccess;
         m_kCIAPPurchaseSuccessIOSAction = CSIAPPurchaseSuccessiOS;
