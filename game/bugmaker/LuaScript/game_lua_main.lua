@@ -1,6 +1,6 @@
 -- 最简的 game_lua_main (IsBugMaker): GameLuaMain 读取的全局函数
 local LOG_EVERY = 30 -- 每 30 帧记一行
-local frames = 0
+frames = 0 -- 全局: 已跑的帧数
 
 function daldarel_lua_init(vm, online)
     log("game_lua_main init, online:", online)

@@ -1,0 +1,82 @@
+// Test helpers: the game folder and the frame loop as the host drives them, and the local patch server.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in and the game keep static state, as Unity does: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    public static class GameHost
+    {
+        public static readonly string Repo = FindRepo();
+
+        static string FindRepo()
+        {
+            for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+                if (Directory.Exists(Path.Combine(d.FullName, "game", "Data"))) return d.FullName;
+            throw new DirectoryNotFoundException("game/Data");
+        }
+
+        // A fresh copy of the game folder, booted as the host boots it; every object of earlier tests is gone.
+        public static string Boot()
+        {
+            Player.Reset();
+            var dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+            Copy(Path.Combine(Repo, "game"), dir);
+            Player.Boot(dir);
+            return dir;
+        }
+
+        static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (var f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+            foreach (var d in Directory.GetDirectories(from))
+                if (!d.EndsWith("Persistent") && !d.EndsWith("Temp") && !d.EndsWith("Log") && !d.EndsWith("patches"))
+                    Copy(d, Path.Combine(to, Path.GetFileName(d)));
+        }
+
+        // Steps frames until the condition holds; false when maxFrames pass first. Frames take real time, as the
+        // network answers in real time.
+        public static bool StepUntil(Func<bool> done, int maxFrames = 600)
+        {
+            for (int i = 0; i < maxFrames; i++)
+            {
+                if (done()) return true;
+                Player.Step();
+                System.Threading.Thread.Sleep(5);
+            }
+            return done();
+        }
+
+        public static void Step(int frames) { for (int i = 0; i < frames; i++) Player.Step(); }
+
+        // The patch server of README's start: python3's static file server on 127.0.0.1:8000 over patchserver/
+        // (or over another folder, on another port).
+        static Process server;
+        public static void StartPatchServer(string folder = null, int port = 8000)
+        {
+            StopPatchServer();
+            server = Process.Start(new ProcessStartInfo("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory \"" + (folder ?? Path.Combine(Repo, "patchserver")) + "\"")
+            { RedirectStandardOutput = true, RedirectStandardError = true });
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => StopPatchServer();
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", port)) return; } catch (SocketException) { System.Threading.Thread.Sleep(50); }
+            }
+            throw new TimeoutException("patch server did not start");
+        }
+
+        public static void StopPatchServer()
+        {
+            if (server == null) return;
+            try { server.Kill(); server.WaitForExit(); } catch (InvalidOperationException) { }
+            server = null;
+        }
+    }
+}
