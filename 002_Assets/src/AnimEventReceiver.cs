@@ -364,7 +364,7 @@ namespace daldarel
 					}
 					else if (this.cullingTypeDirty)
 					{
-						this.animCmp.cullingType = AnimationCullingType.AlwaysAnimate;
+						this.animCmp.cullingType = this.cullType;
 						this.cullingTypeDirty = false;
 					}
 				}
@@ -377,6 +377,7 @@ namespace daldarel
 				bool enabled = animationState.enabled;
 				animationState.time = time;
 				animationState.wrapMode = this.animCmp.wrapMode;
+				animationState.speed = speed;
 				if (!enabled || this.curInfo.curState != animationState)
 				{
 					if (fadeIn)

@@ -1109,7 +1109,7 @@ public class Lua_UnityEngine_GameObject : SLua.LuaObject
 			{
 				uint rgba = 0u;
 				checkType(l, 4, out rgba);
-				text.color = new Color((rgba >> 24) / 256f, (rgba >> 16 & 0xFF) / 256f, (rgba >> 8 & 0xFF) / 256f, (rgba & 0xFF) / 256f);
+				text.color = new Color((rgba >> 24) / 255f, (rgba >> 16 & 0xFF) / 255f, (rgba >> 8 & 0xFF) / 255f, (rgba & 0xFF) / 255f);
 			}
 			return ok(l, 0);
 		}

@@ -227,7 +227,8 @@ return H";
 
         public static void pushValue(IntPtr l, LuaCSFunction f) { if (f == null) LuaDLL.lua_pushnil(l); else pushFunction(l, f, true); }
         public static void pushValue<T>(IntPtr l, T o) => pushValue(l, (object)o);
-        public static void pushValue<T>(IntPtr l, List<T> list) => pushValue(l, (object)list?.ToArray());
+        // a list of a bound class (ListInt) stays the object; any other list goes as a table
+        public static void pushValue<T>(IntPtr l, List<T> list) { if (list != null && LuaState.get(l).classes.ContainsKey(list.GetType())) pushObject(l, list); else pushValue(l, (object)list?.ToArray()); }
         public static void pushValue(IntPtr l, object o)
         {
             switch (o)

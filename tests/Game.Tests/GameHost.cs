@@ -17,16 +17,22 @@ namespace Game.Tests
 
         static string FindRepo()
         {
-            for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-                if (Directory.Exists(Path.Combine(d.FullName, "game", "Data"))) return d.FullName;
+            foreach (var start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
+                for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
+                    if (Directory.Exists(Path.Combine(d.FullName, "game", "Data"))) return d.FullName;
             throw new DirectoryNotFoundException("game/Data");
         }
 
         // A fresh copy of the game folder, booted as the host boots it; every object of earlier tests is gone.
+        // The folder is the same for the whole run, as the game keeps paths from its first use (ABConfig.PatchPath...).
+        static readonly string Folder = Path.Combine(Path.GetTempPath(), "game-tests", Environment.ProcessId.ToString());
         public static string Boot()
         {
             Player.Reset();
-            var dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+            var dir = Folder;
+            if (Directory.Exists(dir)) // all but the game's open log files
+                foreach (var e in new DirectoryInfo(dir).GetFileSystemInfos())
+                    if (e.Name != "Log") { if (e is DirectoryInfo d) d.Delete(true); else e.Delete(); }
             Copy(Path.Combine(Repo, "game"), dir);
             Player.Boot(dir);
             return dir;

@@ -3,6 +3,7 @@ using SLua;
 using UnityEngine;
 using Xunit;
 
+namespace Game.Tests {
 public class LuaRuntimeTests
 {
     static LuaState StartLua()
@@ -32,4 +33,5 @@ public class LuaRuntimeTests
         Assert.Contains("Object reference not set", r);
         Assert.Throws<LuaException>(() => lua.doString("daldarel.LightmapUtils.GetDefaultLightmap()"));
     }
+}
 }

@@ -92,9 +92,6 @@ namespace daldarel
             loadTask.Clear();
             unloadTask.Clear();
             jobDesc.Clear();
-            inLoad = 0;
-            inUnLoad = 0;
-            workerCnt = 0;
         }
 
         /// <summary>

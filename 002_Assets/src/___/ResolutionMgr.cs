@@ -110,6 +110,8 @@ namespace daldarel
             if (renderTexture != null)
             {
                 RenderTexture.ReleaseTemporary(renderTexture);
+                uiCam.RemoveCommandBuffer(CameraEvent.AfterImageEffects, commandBuffer);
+                commandBuffer.Clear();
             }
             int width = (int)(oldSize.x * scale);
             int height = (int)(oldSize.y * scale);

@@ -145,7 +145,8 @@ namespace UnityEngine
             if (detach && m_Transform?.m_Parent != null) { m_Transform.m_Parent.m_Children.Remove(m_Transform); m_Transform.m_Parent = null; }
             foreach (var c in m_Components.ToArray()) if (c.m_OnEnabled) { c.m_OnEnabled = false; Lifecycle.Send(c, "OnDisable"); }
             foreach (var ch in m_Transform.m_Children.ToArray()) ch.m_GameObject.DestroyHierarchy(false);
-            foreach (var c in m_Components.ToArray()) Lifecycle.Remove(c);
+            foreach (var c in m_Components.ToArray()) Lifecycle.Remove(c, false);
+            foreach (var c in m_Components) c.m_Dead = true;
             m_Components.Clear();
             m_Dead = true;
         }

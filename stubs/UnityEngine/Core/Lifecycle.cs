@@ -65,13 +65,14 @@ namespace UnityEngine
             if (!live && c is MonoBehaviour mb) mb.StopAllCoroutines();
         }
 
-        internal static void Remove(Component c)
+        // kill false: the GameObject is going, and its components stay alive until each has had its OnDestroy.
+        internal static void Remove(Component c, bool kill = true)
         {
             if (c.m_Dead) return;
             if (c.m_OnEnabled) { c.m_OnEnabled = false; Send(c, "OnDisable"); }
             if (c.m_Awoken) Send(c, "OnDestroy");
             if (c is MonoBehaviour mb) { mb.StopAllCoroutines(); MonoBehaviour.s_Invokes.RemoveAll(i => i.owner == mb); }
-            c.m_Dead = true;
+            c.m_Dead = kill;
         }
 
         internal static void Phase(string message)
@@ -123,6 +124,9 @@ namespace UnityEngine
         }
 
         public static void LoadFirstScene(string name) => SceneManager.LoadNow(name, LoadSceneMode.Single);
+        // The system's events as the player passes them on: the app paused or resumed, memory running low.
+        public static void Pause(bool paused) => Lifecycle.Broadcast("OnApplicationPause", paused);
+        public static void LowMemory() => Application.RaiseLowMemory();
 
         public static void Step()
         {
@@ -132,6 +136,9 @@ namespace UnityEngine
             foreach (var a in due) a();
             Lifecycle.Phase("Start");
             Lifecycle.Phase("FixedUpdate");
+            // As Unity's mouse events: a press over a collider seen by the main camera sends OnMouseDown to its scripts.
+            if (Input.GetMouseButtonDown(0) && Camera.main is Camera cam && Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out var hit))
+                foreach (var c in hit.collider.GetComponents<MonoBehaviour>()) Lifecycle.Send(c, "OnMouseDown");
             Lifecycle.Phase("Update");
             MonoBehaviour.RunInvokes();
             MonoBehaviour.RunCoroutines(false);

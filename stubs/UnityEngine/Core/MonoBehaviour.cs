@@ -41,7 +41,7 @@ namespace UnityEngine
         {
             foreach (var inv in s_Invokes.ToArray())
             {
-                if (inv.at > Time.time || !Lifecycle.Live(inv.owner.m_GameObject)) continue;
+                if (inv.at > Time.time || inv.owner.m_GameObject.m_Dead || !inv.owner.m_GameObject.InScene) continue; // as Unity: also on an inactive object
                 s_Invokes.Remove(inv);
                 var m = Lifecycle.Method(inv.owner.GetType(), inv.method);
                 if (m == null) Debug.LogError($"Trying to Invoke method: {inv.owner.GetType().Name}.{inv.method} couldn't be called.");

@@ -1,4 +1,4 @@
-// Stand-in for Unity's immediate-mode GUI (GUI, GUILayout, GUIStyle, GUISkin, GUIUtility): nothing drawn, no input; controls return their input.
+// Stand-in for Unity's immediate-mode GUI (GUI, GUILayout, GUIStyle, GUISkin, GUIUtility): nothing drawn; controls return their input, and a button is pressed by naming it (GUILayout.pressedButton).
 namespace UnityEngine
 {
     public class GUIStyleState
@@ -64,7 +64,14 @@ namespace UnityEngine
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) => scrollPosition;
         public static void EndScrollView() { }
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
-        public static bool Button(string text, params GUILayoutOption[] options) => false;
+        // The stand-in's click: a test or the host names a button; the next Button drawn with that label returns true, once.
+        public static string pressedButton { get; set; }
+        public static bool Button(string text, params GUILayoutOption[] options)
+        {
+            if (text == null || text != pressedButton) return false;
+            pressedButton = null;
+            return true;
+        }
         public static string TextField(string text, params GUILayoutOption[] options) => text;
     }
 

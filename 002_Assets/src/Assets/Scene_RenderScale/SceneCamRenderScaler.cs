@@ -8,6 +8,7 @@ namespace daldarel
         public RenderTexture sceneCameTarget;
 
     	void Awake () {
+            Instance = this;
             enabled = false;
         }
     }

@@ -33,6 +33,8 @@ namespace daldarel
         }
 
     	void Start(){
+    	    vp = gameObject.AddComponent<VoicePlugin>();
+    	    Initialize();
     	}
 
         void Initialize()

@@ -239,6 +239,7 @@ namespace daldarel.res
         /// <param name="path"></param>
         public static ABResBase GetABRes(string path, bool reportError = true)
         {
+            path = path.ToLower();
             if (m_path2res.ContainsKey(path))
             {
                 return m_path2res[path];
@@ -333,6 +334,7 @@ namespace daldarel.res
 
         public static AssetInfo GetAssetInfo(string path)
         {
+            path = path.ToLower();
             if (m_path2asset.ContainsKey(path))
                 return m_path2asset[path];
 
@@ -357,7 +359,7 @@ namespace daldarel.res
 
         public static bool HasAsset(string assetPath)
         {
-            if (m_path2res.ContainsKey(assetPath))
+            if (m_path2res.ContainsKey(assetPath.ToLower()))
             {
                 return true;
             }
@@ -369,7 +371,7 @@ namespace daldarel.res
 
         public static bool HasScene(string sceneName)
         {
-            if (m_path2res.ContainsKey(sceneName))
+            if (m_path2res.ContainsKey(sceneName.ToLower()))
             {
                 return true;
             }

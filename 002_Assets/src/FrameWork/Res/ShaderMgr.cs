@@ -20,7 +20,7 @@ namespace daldarel.res
 
       public static void SetShader(string name, Shader shader)
       {
-         Shaders[name] = shader;
+         Shaders[name.ToLower()] = shader;
       }
 
       public static void Init()

@@ -13,12 +13,9 @@ namespace daldarel.res
         {
             for (int i = 0; i < textures.Length; i++)
             {
-                int refs = 1;
-                if (texRefs.TryGetValue(textures[i], out refs))
-                {
-                    ++refs;
-                }
-                texRefs[textures[i]] = refs;
+                int refs = 0;
+                texRefs.TryGetValue(textures[i], out refs);
+                texRefs[textures[i]] = refs + 1;
             }
         }
 

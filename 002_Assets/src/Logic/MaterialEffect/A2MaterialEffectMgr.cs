@@ -278,7 +278,7 @@ namespace daldarel
                     renderers[i].materials = bornMaterial[i];
                     for (int j = 0; j < initMaterial[i].Length; ++j)
                     {
-                        if (initShaders[i][j] != bornMaterial[i][j])
+                        if (initMaterial[i][j] != bornMaterial[i][j])
                         {
                             initShaders[i][j] = bornMaterial[i][j].shader;
                             Destroy(initMaterial[i][j]);
@@ -419,7 +419,7 @@ namespace daldarel
 
             for (int i = 0; i < renderers.Length; ++i)
             {
-				if(renderers[i].CompareTag("Guang") || this.name.StartsWith("guang") || this.name.StartsWith("Quad "))
+				if(renderers[i].CompareTag("Guang") || renderers[i].name.StartsWith("guang") || renderers[i].name.StartsWith("Quad "))
                 {
                     renderers[i].enabled = false;
                 }
@@ -704,8 +704,8 @@ namespace daldarel
                         }
                     }
                 }
-                initMaterial = null;
             }
+            initMaterial = null;
         }
 
         public bool IsInMaterialEffect()
@@ -764,7 +764,7 @@ namespace daldarel
 						Material[] newMats = new Material[originShader[i].Length];
                         for (int j = 0; j < newMats.Length; ++j)
                         {
-                            Material mat = mats[j + 1];
+                            Material mat = mats[j + mats.Length - newMats.Length]; // the x-ray material is in front only when Init put it there
                             mat.shader = originShader[i][j];
 							newMats[j] = mat;
                         }

@@ -157,7 +157,7 @@ namespace daldarel.Misc
 
                 for (int i = 0; i < Input.touchCount; ++i)
                 {
-                    if (Input.GetTouch(0).phase == TouchPhase.Began)
+                    if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
                         isClick = true;
                     }

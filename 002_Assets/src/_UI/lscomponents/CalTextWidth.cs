@@ -137,6 +137,16 @@ namespace daldarel.ui
 
             text = Filter(text);
             font.RequestCharactersInTexture(text, fontsize, fontstype);
+            if (obj == null)
+            {
+                CharacterInfo ch;
+                for (int i = 0; i < text.Length; ++i)
+                {
+                    font.GetCharacterInfo(text[i], out ch, fontsize);
+                    widList.Add(ch.advance);
+                }
+                return widList.ToArray();
+            }
             s_textGenSetting = obj.GetGenerationSettings(s_Extend);
 
             TextGenerator generator = obj.cachedTextGeneratorForLayout;

@@ -166,6 +166,7 @@ namespace daldarel
                 mo.fTime = 0f;
                 mo.posTime = 0f;
                 mo.shadow = null;
+                if (mo.dirty) { mMoveList.Remove(mo); mo.dirty = false; }
                 FreeMo(mo);
             }
             else

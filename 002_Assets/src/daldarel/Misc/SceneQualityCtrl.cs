@@ -9,11 +9,13 @@ namespace daldarel
 
         void Awake()
         {
+            DaldarelGlobal.picQualityEvent += OnQualityChange;
             OnQualityChange();
         }
 
         void OnDestroy()
         {
+            DaldarelGlobal.picQualityEvent -= OnQualityChange;
         }
 
         void OnQualityChange()

@@ -143,9 +143,9 @@ namespace daldarel.ui
                     }
 
                     GameLuaMain.Instance?.LuaNotify(GameLuaMain.NotifyType.IMG_DOWNLOAD_DONE, "DownloadImage", imgUrl, true, w.size);
-                    LoadingListMap[imgUrl].Clear();
-                    LoadingListMap.Remove(imgUrl);
                 }
+                LoadingListMap[imgUrl].Clear();
+                LoadingListMap.Remove(imgUrl);
 
                 if(!b)
                 {
@@ -267,7 +267,7 @@ namespace daldarel.ui
         //一级缓存路径
         static string GetImgCacheDir(string imgUrl)
         {
-            string folderName = imgUrl.GetHashCode().ToString();
+            string folderName = System.BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(imgUrl))).Replace("-", "");
             string subFolder1 = folderName.Substring(folderName.Length - 4, 2);
             string subFolder2 = folderName.Substring(folderName.Length - 2, 2);
             return GetHeadPath() + "/" + (CachePath + "/" + subFolder1 + "/" + subFolder2 + "/") + folderName;
@@ -278,7 +278,7 @@ namespace daldarel.ui
         /// </summary>
         static string GetImgCachePath(string imgUrl)
         {
-            string folderName = imgUrl.GetHashCode().ToString();
+            string folderName = System.BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(imgUrl))).Replace("-", "");
             string subFolder1 = folderName.Substring(folderName.Length - 4, 2);
             string subFolder2 = folderName.Substring(folderName.Length - 2, 2);
             

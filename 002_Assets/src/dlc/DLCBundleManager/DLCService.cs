@@ -113,7 +113,7 @@ public class Lua_daldarel_dlc_V3_DLC : LuaObject
             checkType(l, 4, out urlPath);
             DLC.PriorityTask priority;
             priority = (DLC.PriorityTask)(int)LuaDLL.luaL_checkinteger(l, 5);
-            int id = self.ApplyDlc(name, md5, urlPath, priority);
+            int id = self.ApplyDlc(urlPath, name, md5, priority);
             pushValue(l, true);
             pushValue(l, id);
             return 2;

@@ -321,9 +321,10 @@ public class ScreenPhoto : MonoBehaviour
         transform.position = camOldPos;
         transform.rotation = camOldRo;
         Debug.Log("selectionsGo.Count " + selectionsGos.Length + "  curPrefabIndex:" + curPrefabIndex);
+        testGameObject = selectionsGos[curPrefabIndex];
         allPhotoGoName.Add(testGameObject.name);
 
-        string deletePath = "ImageTools/ImageCompare/resources/" + testGameObject.name;
+        string deletePath = UnityEngine.Application.dataPath.Replace("Assets", "") + "ImageCompare/resources/" + testGameObject.name;
         if (Directory.Exists(deletePath))
         {
             Directory.Delete(deletePath, true);

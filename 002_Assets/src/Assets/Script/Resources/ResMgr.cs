@@ -955,6 +955,7 @@ namespace daldarel.res
                     UnrefResName(key);
                     aliveGOKeys.RemoveAt(idx);
                 }
+            gcIterator -= cnt;
             if (gcIterator >= aliveGOKeys.Count)
                 gcIterator = 0;
 

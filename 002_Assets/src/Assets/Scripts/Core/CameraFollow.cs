@@ -104,6 +104,7 @@ namespace daldarel
         private void Awake()
         {
             Instance = this;
+            cameraCmp = GetComponent<Camera>();
 
             CameraFollowTrigger.EnterEvent += OnEnterFollowInfoTrigger;
             CameraFollowTrigger.ExitEvent += OnExitFollowInfoTrigger;
@@ -534,6 +535,7 @@ namespace daldarel
                 if (smoothTime > 0)
                 {
                     LookTarget(camIC, smoothTime);
+                    DoPlayAnim(clipPath);
                 }
                 else
                 {
@@ -551,6 +553,7 @@ namespace daldarel
         public void PlayAnimWithPos(float x, float y, float z, float rot, GameObject animPrefab, string clipPath, GameObject lookTarget, float lookOffset, float smoothTime, bool heimu)
         {
             RecordCamInfo();
+            this.actor = null; this.animTarget = null;
             var animPrefabTrans = animPrefab.transform;
             animPrefabTrans.localPosition = new Vector3(x, y, z);
             animPrefabTrans.localRotation = Quaternion.Euler(0, rot, 0);
@@ -582,6 +585,7 @@ namespace daldarel
                 if (smoothTime > 0)
                 {
                     LookTarget(camIC, smoothTime);
+                    DoPlayAnim(clipPath);
                 }
                 else
                 {

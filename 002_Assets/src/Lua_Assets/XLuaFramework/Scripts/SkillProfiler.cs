@@ -41,6 +41,7 @@ public class SkillProfilerPlay
         if (tb == null)
         {
             Debug.LogErrorFormat("QueryActNameFromSkillCfg id:{0} failed!", id);
+            return null;
         }
         return tb["act_name"].ToString();
     }

@@ -44,7 +44,7 @@ namespace daldarel.res
             }
             else
             {
-                if (!cueQueue.ContainsKey(path))
+                if (!bgmQueue.ContainsKey(path))
                 {
                     bgmQueue[path] = new BGMPlayJob()
                     {
@@ -61,6 +61,7 @@ namespace daldarel.res
             BGMPlayJob job;
             if (bgmQueue.TryGetValue(path, out job))
             {
+                bgmQueue.Remove(path);
                 if (job.src != null)
                 {
                     DoPlayBGM(job.src, path, job.idx);

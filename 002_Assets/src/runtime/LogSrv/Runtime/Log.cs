@@ -197,7 +197,7 @@ namespace daldarel.Service
         public static void LineTrace(uint skip, LogType type, string format, params object[] objects)
         {
             var trace = new StackTrace((int)skip + 1, true);
-            string line = "";
+            string line = objects.Length > 0 ? string.Format(format, objects) : format;
             Producer(type, line, trace);
         }
         public static void LineTrace(string str, LogType type, uint skip = 0)

@@ -89,7 +89,7 @@ namespace TormeTra
                                 }
                                 else
                                 {
-                                    callback(false, -3, "privacy fail");
+                                    callback(false, -3, "init fail");
                                 }
                                 break;
 

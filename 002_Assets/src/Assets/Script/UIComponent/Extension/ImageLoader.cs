@@ -78,10 +78,9 @@ namespace Assets.Script.UIComponent.ext
 
                     }
                     GameLuaMain.Instance?.LuaNotify(new object[] { GameLuaMain.NotifyType.IMG_DOWNLOAD_DONE, "DownloadImage", imgUrl, true, w.size });
-
-                    LoadingListMap[imgUrl].Clear();
-                    LoadingListMap.Remove(imgUrl);
                 }
+                LoadingListMap[imgUrl].Clear();
+                LoadingListMap.Remove(imgUrl);
             }
         }
 
@@ -138,7 +137,7 @@ namespace Assets.Script.UIComponent.ext
 
         private static string GetImgCacheDir(String imgUrl)
         {
-            string str = imgUrl.GetHashCode() + "";
+            string str = System.BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(imgUrl))).Replace("-", "");
             string one = str.Substring(str.Length - 4, 2);
             string two = str.Substring(str.Length - 2, 2);
             return GetHeadPath() + "/" + CachePath + "/" + one + "/" + two + "/" + str;
@@ -146,7 +145,7 @@ namespace Assets.Script.UIComponent.ext
 
         private static string GetImgCachePath(String imgUrl)
         {
-            string str = imgUrl.GetHashCode() + "";
+            string str = System.BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(imgUrl))).Replace("-", "");
             string one = str.Substring(str.Length - 4, 2);
             string two = str.Substring(str.Length - 2, 2);
             return GetHeadPath() + "/" + CachePath + "/" + one + "/" + two + "/";

@@ -54,6 +54,7 @@ namespace daldarel.ui
         public void StartRecord()
         {
             record_status = 0;
+            CheckDirs();
             CallJavaFunc("StartRecord", my_voice_path);
         }
         

@@ -33,6 +33,7 @@ namespace daldarel.Misc
         {
             Image img = go.GetComponent<Image>();
             img.sprite = null;
+            img.material = new Material(img.material);
             img.material.SetTexture("_MainTex", target);
         }
     }

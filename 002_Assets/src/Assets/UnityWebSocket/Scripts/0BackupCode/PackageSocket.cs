@@ -128,7 +128,7 @@ public class PackageSocket
         SendQueue.Enqueue(mem);
         
 
-        if (CurState == State.Connecting)
+        if (CurState == State.Connected)
         {
             ProcessSend();
         }
@@ -189,6 +189,7 @@ public class PackageSocket
                     SendQueue.Dequeue();
                     SendQueueStartIndex = 0;
                 }
+                else break;
             }
         }
     }

@@ -304,6 +304,7 @@ public class DymMeshCombiner : MonoBehaviour
                             break;
                         step++;
                     }
+                    if (step == 0) step = 1;
 
                     //生成新节点
                     BeginSample("ForDymMeshCombinerP");

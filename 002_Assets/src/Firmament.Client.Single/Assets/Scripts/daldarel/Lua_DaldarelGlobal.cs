@@ -635,7 +635,7 @@ public class Lua_DaldarelGlobal : LuaObject {
 			checkArray(l,2,out innerBlackList);
 			string[] adaptionSettingTags;
 			checkArray(l,3,out adaptionSettingTags);
-			DaldarelGlobal.SetUiAdaptionInfo(blackList,innerBlackList,adaptionSettingTags);
+			DaldarelGlobal.SetUiAdaptionInfo(adaptionSettingTags,blackList,innerBlackList);
 			pushValue(l,true);
 			return 1;
 		}

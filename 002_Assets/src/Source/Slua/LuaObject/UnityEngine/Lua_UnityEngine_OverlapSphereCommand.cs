@@ -45,7 +45,7 @@ public class Lua_UnityEngine_OverlapSphereCommand : LuaObject
 				pushValue(l,ret);
 				return 2;
 			}
-			else if (count == 0)
+			else if (count == 1)
 			{
 				ret=new OverlapSphereCommand();
 				pushValue(l, true);

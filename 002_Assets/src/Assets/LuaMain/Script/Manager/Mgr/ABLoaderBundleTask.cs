@@ -224,7 +224,7 @@ public class ABLoaderBundleTask {
                 AssetBundle bundle = AssetBundle.LoadFromFile(abInfo.path.filePath, 0, abInfo.path.offset);
 			    if (bundle == null)
 			    {
-				    Log(string.Format("[ABLoaderBundleTask] LoadBundleSync failed!! {0} {1} bundle is null!", bundleName, abInfo.path.filePath, abInfo.path.offset));
+				    Log(string.Format("[ABLoaderBundleTask] LoadBundleSync failed!! {0} {1} {2} bundle is null!", bundleName, abInfo.path.filePath, abInfo.path.offset));
 				    return false;
 			    }
 
@@ -232,7 +232,7 @@ public class ABLoaderBundleTask {
             }
             catch(Exception ex)
             {
-                Log(string.Format("[ABLoaderBundleTask] LoadBundleSync failed!! {0} {1} {2} ", bundleName, abInfo.path.filePath, abInfo.path.offset, ex.Message));
+                Log(string.Format("[ABLoaderBundleTask] LoadBundleSync failed!! {0} {1} {2} {3}", bundleName, abInfo.path.filePath, abInfo.path.offset, ex.Message));
 				return false;
             }
         }

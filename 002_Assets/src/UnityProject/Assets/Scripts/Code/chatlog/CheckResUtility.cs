@@ -38,6 +38,7 @@ public static class CheckResUtil
                 if (!enumerator.MoveNext())
                 {
                     routineStack.Pop();
+                    continue;
                 }
                 obj = enumerator.Current;
             }

@@ -56,7 +56,7 @@ namespace daldarel
 
             LaunchLuaSrv();
 
-            DoAwake();
+            StartCoroutine(DoAwake());
         }
 
         void Update()

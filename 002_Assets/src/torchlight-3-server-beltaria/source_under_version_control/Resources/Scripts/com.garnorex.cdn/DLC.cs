@@ -327,7 +327,7 @@ namespace daldarel.dlc.V3
                 var speed = dictSpeedCfg[priority];
                 if (allActiveSession.Count < speed.maxDoingTask)
                 {
-                    for (int i = 0; i < speed.maxDoingTask - allActiveSession.Count; i++)
+                    for (int i = 0, n = speed.maxDoingTask - allActiveSession.Count; i < n; i++)
                     {
                         var task = dictWaitingTasks[priority];
                         if (task.Count <= 0)

@@ -14,7 +14,7 @@ public class Lua_daldarel_AnimEventReceiver : LuaObject {
             AnimEventReceiver self = (AnimEventReceiver)checkSelf(l);
             System.String a1;
             checkType(l,2,out a1);
-            System.Boolean a2=false;
+            System.Boolean a2=true;
             if(argc>2){
             checkType(l,3,out a2);
             }

@@ -21,6 +21,7 @@ namespace daldarel
         // Use this for initialization
         void Start()
         {
+            if (Instance != this) return;
             BindEvent();
         }
 
