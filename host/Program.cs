@@ -1,8 +1,9 @@
 // The Unity player's part: set the game folder, load the boot scene "CheckRes", step frames until
-// Application.Quit or the optional frame count (`--frames N`). The log goes to stdout.
+// Application.Quit or the optional frame count (`--frames N`). The engine's log and the game's own log file (Log/) go to stdout.
 // Usage: dotnet run --project host -- IsBugMaker [--frames N]
 using System;
 using System.IO;
+using System.Diagnostics;
 using System.Threading;
 using UnityEngine;
 
@@ -18,9 +19,34 @@ static class Program
         for (int n = 0; !Player.QuitRequested && (frames < 0 || n < frames); n++)
         {
             Player.Step();
+            PrintGameLog();
             Thread.Sleep((int)(Player.FrameTime * 1000));
         }
         return 0;
+    }
+
+    // What the game's log service (daldarel.Service.Log) has written to its file under Log/ since the last frame.
+    static string logFile;
+    static long logRead;
+    static void PrintGameLog()
+    {
+        if (logFile == null)
+        {
+            // this run's file: the newest one, written since the program started
+            if (!Directory.Exists("Log")) return;
+            var files = Directory.GetFiles("Log", "*.txt");
+            Array.Sort(files);
+            if (files.Length == 0 || File.GetLastWriteTime(files[files.Length - 1]) < Process.GetCurrentProcess().StartTime) return;
+            logFile = files[files.Length - 1];
+        }
+        using (var s = new FileStream(logFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+        {
+            if (s.Length <= logRead) return;
+            s.Position = logRead;
+            var text = new StreamReader(s).ReadToEnd();
+            logRead = s.Length;
+            Console.Write(text);
+        }
     }
 
     // The folder "game" beside the repository's projects, found upward from the program.

@@ -17,11 +17,13 @@ namespace Game.Tests
 
         static string FindRepo()
         {
-            foreach (var start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
+            foreach (var start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory(), SourceFolder() })
                 for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
                     if (Directory.Exists(Path.Combine(d.FullName, "game", "Data"))) return d.FullName;
             throw new DirectoryNotFoundException("game/Data");
         }
+
+        static string SourceFolder([System.Runtime.CompilerServices.CallerFilePath] string file = "") => Path.GetDirectoryName(file);
 
         // A fresh copy of the game folder, booted as the host boots it; every object of earlier tests is gone.
         // The folder is the same for the whole run, as the game keeps paths from its first use (ABConfig.PatchPath...).
@@ -34,6 +36,8 @@ namespace Game.Tests
                 foreach (var e in new DirectoryInfo(dir).GetFileSystemInfos())
                     if (e.Name != "Log") { if (e is DirectoryInfo d) d.Delete(true); else e.Delete(); }
             Copy(Path.Combine(Repo, "game"), dir);
+            // the patch cache read at the first start describes files the fresh folder no longer holds: read it again
+            typeof(ABFileManagerPatch).GetField("isInited", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ABFileManagerPatch.Instance, false);
             Player.Boot(dir);
             return dir;
         }

@@ -126,6 +126,8 @@ namespace daldarel
 
                 LuaUtil.ExtLuaState(LuaSvr.mainState.handle);
                 LuaUtil.InitLuaEnv(LuaSvr.mainState.handle);
+                daldarel.dlc.V3.LuaDLCHelper.RegisterFinishEventListener(); // DLC 事件由 Lua 轮询 (Utils.GetDLCEvent_ab)
+                daldarel.dlc.V3.LuaDLCHelper.RegisterReadEventListener();
 
                 StartCoroutine(SDKInitCoroutine(LuaSvr.mainState.L));
             }, LuaSvrFlag.LSF_EXTLIB);

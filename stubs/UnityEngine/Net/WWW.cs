@@ -52,7 +52,7 @@ namespace UnityEngine
         {
             try
             {
-                string path = url.Contains("://") ? new Uri(url).LocalPath : url;
+                string path = url.Contains("://") ? new Uri("file:///" + url.Substring(url.IndexOf("://") + 3).TrimStart('/')).LocalPath : url; // file:////x as file:///x, as Unity reads it
                 data = File.ReadAllBytes(path);
                 received = expected = data.Length;
             }

@@ -26,9 +26,11 @@ namespace UnityEngine.AI
         public const int AllAreas = -1;
         static readonly string[] areas = { "Walkable", "Not Walkable", "Jump" };
         public static int GetAreaFromName(string areaName) => System.Array.IndexOf(areas, areaName);
+        // Host / test hook: false as in a scene without nav mesh data, where nothing samples and no path is found.
+        public static bool hasNavMeshData { get; set; } = true;
         public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
         {
-            bool ok = (areaMask & 1) != 0; // the whole plane is area 0, "Walkable"
+            bool ok = hasNavMeshData && (areaMask & 1) != 0; // the whole plane is area 0, "Walkable"
             hit = ok ? new NavMeshHit { position = sourcePosition, normal = Vector3.up, distance = 0, mask = 1, hit = true }
                      : new NavMeshHit { position = Vector3.positiveInfinity, distance = Mathf.Infinity };
             return ok;
@@ -36,7 +38,7 @@ namespace UnityEngine.AI
         public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
         {
             path.ClearCorners();
-            if ((areaMask & 1) == 0) return false;
+            if (!hasNavMeshData || (areaMask & 1) == 0) return false;
             path.m_Corners = new[] { sourcePosition, targetPosition }; path.status = NavMeshPathStatus.PathComplete;
             return true;
         }
