@@ -16,15 +16,8 @@ namespace Game.Tests
 {
     public class LuaBindTests
     {
-        static string Run(LuaState lua, string chunk) => System.Convert.ToString(lua.doString(chunk));
-
-        // a wrong argument: the wrapper's error, raised in Lua
-        static string Fails(LuaState lua, string call)
-        {
-            var r = Run(lua, "local ok, e = pcall(function() " + call + " end) return tostring(ok) .. '|' .. tostring(e)");
-            Assert.StartsWith("false|", r);
-            return r;
-        }
+        static string Run(LuaState lua, string chunk) => LuaJobsTests.Run(lua, chunk);
+        static string Fails(LuaState lua, string call) => LuaJobsTests.Fails(lua, call);
 
         [Fact]
         public void SpineUtilsLoadsAPrefabUnderItsAnchorTimesItAndDestroysIt()

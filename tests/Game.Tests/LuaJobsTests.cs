@@ -35,10 +35,10 @@ namespace Game.Tests
             return LuaSvr.mainState;
         }
 
-        static string Run(LuaState lua, string chunk) => Convert.ToString(lua.doString(chunk));
+        internal static string Run(LuaState lua, string chunk) => Convert.ToString(lua.doString(chunk));
 
         // a wrong argument: the wrapper's error is raised in Lua (pcall gives false and the message)
-        static string Fails(LuaState lua, string call)
+        internal static string Fails(LuaState lua, string call)
         {
             var r = Run(lua, "local ok, e = pcall(function() " + call + " end) return tostring(ok) .. '|' .. tostring(e)");
             Assert.StartsWith("false|", r);

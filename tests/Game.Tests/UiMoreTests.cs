@@ -18,17 +18,12 @@ namespace Game.Tests
     {
         static LuaState StartLua()
         {
-            GameHost.Boot();
-            EventCenter.Clear();
-            new LuaSvr().init(null, null);
-            LuaUtil.ExtLuaState(LuaSvr.mainState.L);
-            Drain(LuaSvr.mainState, "GetInput");
-            return LuaSvr.mainState;
+            var lua = UiTests.StartLua();
+            Drain(lua, "GetInput");
+            return lua;
         }
 
-        static string Drain(LuaState lua, string getter) => (string)lua.doString(
-            "local t = {} local r = {daldarel.EventCenter." + getter + "(t)} for i, v in ipairs(t) do t[i] = type(v) == 'number' and string.format('%g', v) or tostring(v) end " +
-            "return table.concat(r, ',') .. '|' .. table.concat(t, ',')");
+        static string Drain(LuaState lua, string getter) => UiTests.Drain(lua, getter);
 
         static RectTransform Rect(string name, Transform parent, float w, float h, params System.Type[] more)
         {

@@ -15,7 +15,7 @@ namespace Game.Tests
     public class UiTests
     {
         // A fresh game folder and the Lua state as GameLuaMain makes it: the bind lists, then LuaUtil.ExtLuaState.
-        static LuaState StartLua()
+        internal static LuaState StartLua()
         {
             GameHost.Boot();
             EventCenter.Clear();
@@ -28,7 +28,7 @@ namespace Game.Tests
         }
 
         // Lua's table-filling getter, its results joined: "n1,n2|t1,t2,..."
-        static string Drain(LuaState lua, string getter) => (string)lua.doString(
+        internal static string Drain(LuaState lua, string getter) => (string)lua.doString(
             "local t = {} local r = {daldarel.EventCenter." + getter + "(t)} for i, v in ipairs(t) do t[i] = type(v) == 'number' and string.format('%g', v) or tostring(v) end " +
             "return table.concat(r, ',') .. '|' .. table.concat(t, ',')");
 
