@@ -108,10 +108,8 @@ namespace Game.Tests
                 Assert.Equal("CheckRes", SceneManager.GetActiveScene().name);
 
                 File.WriteAllText(Path.Combine(folder, "jp", "pc", "cfg", "cfg.json"), File.ReadAllText(Path.Combine(folder, "jp", "pc", "cfg", "cfg.json")).Replace("\"4\"", "\"5\""));
-                LoadingProgress.Progress.CloseMsgBox();
-                var fix = new GameObject("Fix");
-                fix.AddComponent<Button>();
-                fix.AddComponent<FixRestart>();
+                var fix = GameObject.Find("StartEjoy/Panel/LabelText_Fix"); // the fix button is offered beside the box
+                Click("Confirm"); // the box's OK checks again; meanwhile the fix button is chosen
                 fix.GetComponent<Button>().onClick.Invoke();
                 Assert.Equal(LangMgr.GetLang(LangMgr.LangTable.RestartWithFix), Box().Find("Text").GetComponent<Text>().text);
                 Input.SetKey(KeyCode.Escape, true); // Escape is the box's "no"
@@ -184,9 +182,9 @@ namespace Game.Tests
             finally { DaldarelGlobal.SetTargetServer(""); DaldarelGlobal.SetBootCfg(oldCfg); DaldarelGlobal.PatchSvr = oldSvr; }
         }
 
-        static void StartToLuaMain()
+        internal static void StartToLuaMain(Action booted = null)
         {
-            StartCheckRes(null);
+            StartCheckRes(null, booted);
             // earlier runs in this process may have left bundles to fetch: yes to the size box
             Assert.True(GameHost.StepUntil(() => { if (Box()?.Find("Confirm2").gameObject.activeSelf == true) Click("Confirm2"); return InLua(); }, 900),
                 CheckResAB.curState + " " + SceneManager.GetActiveScene().name + " " + Box()?.Find("Text").GetComponent<Text>().text);

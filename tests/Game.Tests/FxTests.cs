@@ -13,7 +13,7 @@ namespace Game.Tests;
 public class FxTests
 {
     // A material shipped in a patch bundle and loaded through ResMgr (as in CamTests).
-    static void Mat(string path, string shader)
+    static void Mat(string path, string shader = null)
     {
         var ab = new[] { "fx.ab", shaderBundleName, fontBundleName };
         DaldarelGlobal.abCfg = new ABResConfig { nodes = System.Array.ConvertAll(ab, n => new ABNodeBase { name = n, idx = 901 + System.Array.IndexOf(ab, n), hash = "h", depends = new int[0] }), assets = new[] { new ABResBase { path = path, ext = ".mat", bundle = 901 } } };
@@ -21,7 +21,7 @@ public class FxTests
         foreach (var n in ab) { File.WriteAllText(Path.Combine(PatchPath, n), n == "fx.ab" ? "Assets/Resources/" + path + ".mat" : ""); ABFileManagerPatch.Instance.AddBundle(n, "h"); }
         new GameObject("ResLoader").AddComponent<ResLoader>();
         ResMgr.Inited = false; ResMgr.Init(); ResMgr.LoadSync(path);
-        ResMgr.GetMaterial(path).shader = Shader.Find(shader);
+        if (shader != null) ResMgr.GetMaterial(path).shader = Shader.Find(shader);
     }
 
     static GameObject Go(string name, Transform parent = null, params System.Type[] types)
@@ -111,7 +111,7 @@ public class FxTests
     public void CameraCaptureCtrlBlursTheMainViewAndSendsItsEvents()
     {
         GameHost.Boot();
-        Mat("materials/imgeffectblur", "Hidden/Blur");
+        Mat("materials/imgeffectblur"); // a blank material: its blank shader is supported
         Go("Main Camera", null, typeof(Camera)).transform.position = new Vector3(1, 2, 3);
         var cap = Go("Capture", null, typeof(Camera), typeof(CameraCaptureCtrl)).GetComponent<CameraCaptureCtrl>();
         EventCenter.cameraEvents.Clear();

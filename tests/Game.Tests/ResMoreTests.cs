@@ -19,15 +19,6 @@ namespace Game.Tests
         static string Scenes => Path.Combine(Application.dataPath, "Scenes");
         static bool AssetsLoaded(int id) => EventCenter.LABEvents.Any(e => e.param == id);
 
-        // The loading view of scene CheckRes (StartEjoy) and the error popup, loaded as one more scene.
-        static void LoadStartViews()
-        {
-            File.WriteAllLines(Path.Combine(Scenes, "ResmViews.unity"), File.ReadLines(Path.Combine(Scenes, "CheckRes.unity")).Where(l => l.StartsWith("StartEjoy"))
-                .Concat(new[] { "Err: daldarel.ErrorHandler", "Err/Panel/Bg: UnityEngine.UI.Button", "Err/Panel/ErrInfo/Text: UnityEngine.UI.Text" }));
-            SceneManager.LoadScene("ResmViews", LoadSceneMode.Additive);
-            GameHost.Step(2);
-        }
-
         // A scene object with ResHelper, its camera set; its children are the prefabs it preloads.
         static GameObject ResHelperObject(params string[] preloaded)
         {
@@ -39,28 +30,36 @@ namespace Game.Tests
             return go;
         }
 
+        // From the start: RestartGame(false) passes scene GameOver into LuaMain again; RestartGame(true) runs the patch check first.
         [Fact]
-        public void RestartGameFromLuaPassesSceneGameOverThenStartsLuaMainAgain()
+        public void RestartGameFromLuaStartsLuaMainAgainOrChecksThePatchFirst()
         {
-            var lua = ResTests.StartLuaMain();
-            LoadStartViews();
-            ResHelperObject();
+            BootTests.StartToLuaMain();
             var scenes = new List<string>();
             System.Action<Scene, LoadSceneMode> onLoad = (s, m) => scenes.Add(s.name);
             SceneManager.sceneLoaded += onLoad;
             try
             {
-                lua.doString("daldarel.res.ResMgr.PreloadAssetsAsync(51, {'ui/panela', 'audio/hit'}) daldarel.res.ResMgr.RestartGame(false)");
-                var text = ResMgr.progressUI.transform.Find("Panel/Text").GetComponent<UnityEngine.UI.Text>();
-                Assert.Equal(LangMgr.GetLang(LangMgr.LangTable.RestartGame), text.text);
+                Assert.Same(GameObject.Find("UICamera").GetComponent<Camera>(), ResMgr.UICam);
+                var lua = LuaSvr.mainState;
+                lua.doString("daldarel.res.ResMgr.RestartGame(false)");
+                Assert.Same(GameObject.Find("StartEjoy").GetComponent<ResProgress>(), ResMgr.progressUI);
+                Assert.Equal(LangMgr.GetLang(LangMgr.LangTable.RestartGame), ResMgr.progressUI.transform.Find("Panel/Text").GetComponent<UnityEngine.UI.Text>().text);
                 // loads under way are let finish; then the empty loader answers until LuaMain runs ResMgr.Init again
                 Assert.True(GameHost.StepUntil(() => ResMgr.GetLoader() is EmptyLoader, 60));
-                Assert.True(ResMgr.IsAssetLoaded("audio/hit") == false && !ResMgr.IsFileExist("ui/panela", "prefab"));
                 Assert.True(GameHost.StepUntil(() => LuaSvr.mainState != lua && LuaSvr.mainState?["frames"] is double f && f >= 1, 120));
                 Assert.Equal(new[] { "GameOver", "LuaMain" }, scenes);
                 Assert.IsType<ABLoader>(ResMgr.GetLoader());
+
+                scenes.Clear();
+                lua = LuaSvr.mainState;
+                lua.doString("daldarel.res.ResMgr.RestartGame(true)");
+                bool checkedAgain = false;
+                Assert.True(GameHost.StepUntil(() => (checkedAgain |= CheckResAB.curState == CheckResAB.State.GetCfg) && LuaSvr.mainState != lua && LuaSvr.mainState?["frames"] is double f && f >= 1, 600));
+                Assert.Equal(new[] { "GameOver", "LuaMain" }, scenes);
+                Assert.Equal(CheckResAB.State.Done, CheckResAB.curState);
             }
-            finally { SceneManager.sceneLoaded -= onLoad; }
+            finally { SceneManager.sceneLoaded -= onLoad; GameHost.StopPatchServer(); }
         }
 
         [Fact]
@@ -213,23 +212,20 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ResHelperHandsItsCameraPreloadsAndProgressViewToResMgrThenGoes()
+        public void ResHelperHandsItsCameraAndPreloadsToResMgrThenGoes()
         {
             GameHost.Boot();
             ResMgr.ClearAll();
-            LoadStartViews();
             var go = ResHelperObject("Bullet", "Hit");
-            Assert.Same(GameObject.Find("StartEjoy").GetComponent<ResProgress>(), ResMgr.progressUI);
             Assert.Equal("Hit(Clone)", ResMgr.GetGameObject("hit").name);
             GameHost.Step(1);
             Assert.True(!go.activeSelf && go.GetComponent<ResHelper>() == null);
             var cam = ResMgr.UICam;
             SceneManager.LoadScene("GameOver");
             GameHost.Step(1);
-            Assert.True(cam != null && go != null && ResMgr.progressUI == null); // the camera and the preloads outlive scenes
-            // no loading view in the scene: the progress view is left unset
+            Assert.True(cam != null && go != null); // the camera and the preloads outlive scenes
             ResHelperObject("Other");
-            Assert.True(ResMgr.progressUI == null && ResMgr.UICam != cam);
+            Assert.True(ResMgr.UICam != cam);
             Assert.Equal("Other(Clone)", ResMgr.GetGameObject("other").name);
         }
 

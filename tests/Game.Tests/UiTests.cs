@@ -199,7 +199,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ClicksAggregateAndTheErrorPopupShowsWhenItsFileExists()
+        public void ClicksAggregateOnTheirRoot()
         {
             GameHost.Boot();
             var root = new GameObject("Root", typeof(AggregateClk));
@@ -212,34 +212,30 @@ namespace Game.Tests
             Assert.Equal(b.GetInstanceID(), root.GetComponent<AggregateClk>().inst_id);
             a.GetComponent<Button>().onClick.Invoke();
             Assert.Equal(a.GetInstanceID(), root.GetComponent<AggregateClk>().inst_id);
-
-            string flag = daldarel.res.ResUtils.GetStreamingAssetPath("show_error_msg");
-            File.WriteAllText(flag, "errorMaxReported=2\nbad line\n");
-            try
-            {
-                var popup = MakeErrorPopup();
-                Assert.False(popup.activeSelf);
-                popup.GetComponent<ErrorHandler>().SetErrorMsg("e1");
-                Assert.True(popup.activeSelf);
-                for (int i = 0; i < 3; i++) popup.transform.Find("Panel/Bg").GetComponent<Button>().onClick.Invoke();
-                Assert.False(popup.activeSelf); // three clicks on the background close it
-            }
-            finally { File.Delete(flag); }
-            var quiet = MakeErrorPopup(); // no file: no popup
-            quiet.GetComponent<ErrorHandler>().SetErrorMsg("e");
-            Assert.False(quiet.activeSelf);
         }
 
-        static GameObject MakeErrorPopup()
+        // A C# error goes to Lua and, where the file show_error_msg asks for it, to the CheckRes view's popup: shown up to
+        // errorMaxReported times, closed by three clicks on its background.
+        [Fact]
+        public void CSharpErrorsReachLuaAndThePopupWhenItsFileExists()
         {
-            var go = new GameObject("ErrorHandler", typeof(Canvas));
-            foreach (var (path, type) in new[] { ("Panel", typeof(RectTransform)), ("Panel/Bg", typeof(Button)), ("Panel/ErrInfo", typeof(RectTransform)), ("Panel/ErrInfo/Text", typeof(Text)) })
+            string flag = null;
+            BootTests.StartToLuaMain(() => File.WriteAllText(flag = daldarel.res.ResUtils.GetGoodPathForWrite("show_error_msg"), "errorMaxReported=1\nbad line\n"));
+            try
             {
-                var n = new GameObject(path.Substring(path.LastIndexOf('/') + 1), type);
-                n.transform.SetParent(path.Contains('/') ? go.transform.Find(path.Substring(0, path.LastIndexOf('/'))) : go.transform, false);
+                var popup = ErrorHandler.Inst.gameObject;
+                var lua = LuaSvr.mainState;
+                lua["seen"] = "";
+                UnityEngine.Debug.LogError("e1");
+                Assert.StartsWith("game_lua_main csharp error: e1\n", (string)lua["seen"]);
+                Assert.True(popup.activeSelf);
+                Assert.StartsWith("程序错误 点击确定继续游戏\ne1\n", popup.transform.Find("Panel/ErrInfo/Text").GetComponent<Text>().text);
+                for (int i = 0; i < 3; i++) popup.transform.Find("Panel/Bg").GetComponent<Button>().onClick.Invoke();
+                Assert.False(popup.activeSelf); // three clicks on the background close it
+                UnityEngine.Debug.LogError("e2");
+                Assert.False(popup.activeSelf); // one error shown, as the file says
             }
-            go.AddComponent<ErrorHandler>();
-            return go;
+            finally { File.Delete(flag); GameHost.StopPatchServer(); }
         }
 
         [Fact]

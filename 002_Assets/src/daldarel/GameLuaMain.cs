@@ -232,6 +232,7 @@ namespace daldarel
             {
                 luaOnCSharpError(con + "\n" + st);
             }
+            ErrorHandler.Inst?.SetErrorMsg(con + "\n" + st); // the popup lives in scene CheckRes: none when LuaMain is played alone
         }
 
         void OnCommonError(string e)

@@ -1,9 +1,10 @@
-// Stand-in for UnityEngine.SceneManagement and the view loader: a scene or prefab is a plain text view, one line per node ("Path/To/Node: Type1, Type2").
+// Stand-in for UnityEngine.SceneManagement and the view loader: a scene or prefab is a plain text view, one line per node ("Path/To/Node: Type1, Type2 {field=value}").
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace UnityEngine.SceneManagement
 {
@@ -153,6 +154,8 @@ namespace UnityEngine
     internal static class Views
     {
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+        // One component of a view line: "Type" or "Type {field=value; field=value}".
+        static readonly Regex s_Component = new Regex(@"([^,{]+)(?:\{([^}]*)\})?");
         // The player always loads the game's scripts (Assembly-CSharp) before its first scene.
         static Views() { try { Assembly.Load("Assembly-CSharp"); } catch (System.IO.FileNotFoundException) { } }
 
@@ -177,10 +180,12 @@ namespace UnityEngine
         {
             var nodes = new Dictionary<string, GameObject>();
             var roots = new List<GameObject>();
+            var fields = new List<(Component, string)>();
             GameObject.s_NewObjectScene = sceneHandle;
             try
             {
                 using (Lifecycle.Suspend())
+                {
                     foreach (var raw in File.ReadAllLines(file))
                     {
                         var line = raw.Trim();
@@ -189,18 +194,41 @@ namespace UnityEngine
                         var path = (colon < 0 ? line : line.Substring(0, colon)).Trim().Trim('/');
                         var go = Node(path, nodes, roots);
                         if (colon < 0) continue;
-                        foreach (var tn in line.Substring(colon + 1).Split(','))
+                        foreach (Match m in s_Component.Matches(line.Substring(colon + 1)))
                         {
-                            var n = tn.Trim();
+                            var n = m.Groups[1].Value.Trim();
                             if (n.Length == 0) continue;
                             var type = ResolveType(n);
-                            if (type == null || !typeof(Component).IsAssignableFrom(type)) Debug.LogWarning($"View {Path.GetFileName(file)}: unknown component type '{n}' on '{path}'.");
-                            else if (go.GetComponent(type) == null || !typeof(Transform).IsAssignableFrom(type)) go.AddComponent(type);
+                            if (type == null || !typeof(Component).IsAssignableFrom(type)) { Debug.LogWarning($"View {Path.GetFileName(file)}: unknown component type '{n}' on '{path}'."); continue; }
+                            var c = typeof(Transform).IsAssignableFrom(type) ? go.GetComponent(type) : null;
+                            if (c == null) c = go.AddComponent(type);
+                            if (m.Groups[2].Success) fields.Add((c, m.Groups[2].Value));
                         }
                     }
+                    // Serialized fields are set once every node exists (a reference may name a later node), before Awake.
+                    foreach (var (c, assigns) in fields)
+                        foreach (var a in assigns.Split(';'))
+                        {
+                            var eq = a.IndexOf('=');
+                            if (eq < 0) continue;
+                            var name = a.Substring(0, eq).Trim();
+                            var f = Object.FieldsOf(c.GetType()).FirstOrDefault(x => x.Name == name && Object.IsSerialized(x));
+                            if (f == null) Debug.LogWarning($"View {Path.GetFileName(file)}: {c.GetType().Name} has no serialized field '{name}'.");
+                            else f.SetValue(c, Value(f.FieldType, a.Substring(eq + 1).Trim(), nodes));
+                        }
+                }
             }
             finally { GameObject.s_NewObjectScene = null; }
             return roots;
+        }
+
+        // A field's value as a scene holds it: a node of the same view (the GameObject, or its component of the field's type), an enum name, a number, a bool or a string.
+        static object Value(Type type, string text, Dictionary<string, GameObject> nodes)
+        {
+            if (type == typeof(GameObject)) return nodes[text];
+            if (typeof(Component).IsAssignableFrom(type)) return nodes[text].GetComponent(type);
+            if (type.IsEnum) return Enum.Parse(type, text);
+            return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         static GameObject Node(string path, Dictionary<string, GameObject> nodes, List<GameObject> roots)

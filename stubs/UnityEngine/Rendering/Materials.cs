@@ -72,7 +72,7 @@ namespace UnityEngine
         int owner, queue = -1;
         // Instantiate copies a Material shallowly (new instance id): the copy takes its own properties on first use.
         internal PropertySheet props { get { if (owner != GetInstanceID()) { var s = new PropertySheet(); s.CopyFrom(sheet); sheet = s; owner = GetInstanceID(); } return sheet; } }
-        Material() { }
+        Material() { shader = Shader.Find(""); } // a blank material asset has a blank shader
         public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
         public Material(Material source) { CopyFrom(source); name = source.name; }
 
