@@ -82,10 +82,12 @@ namespace SLua
             lock (states) return states.TryGetValue(main, out var m) ? m : null;
         }
 
-        // the registered class of t or of its nearest registered base type
+        // the registered class of t or of its nearest registered base type; else of an interface t implements (SLua's
+        // wrapper of an interface is registered under the interface's name and serves its objects, as pushInterface does)
         internal (int s, int i)? classOf(Type t)
         {
-            for (; t != null; t = t.BaseType) if (classes.TryGetValue(t, out var c)) return c;
+            for (var b = t; b != null; b = b.BaseType) if (classes.TryGetValue(b, out var c)) return c;
+            foreach (var it in t?.GetInterfaces() ?? Type.EmptyTypes) if (classes.TryGetValue(it, out var c)) return c;
             return null;
         }
         internal int metaOf(Type t) => classOf(t)?.i ?? defaultMetaRef;

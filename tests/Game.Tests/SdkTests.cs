@@ -192,6 +192,17 @@ function daldarel_lua_on_csharp_error(msg) end";
             XLSDK_Test_SetLoggedInUser("", "");
         }
 
+        // From Lua: the vendor that DaldarelGlobal.GetVendor() hands over signs nobody in and leaves an IAP order unpaid,
+        // each answer back to Lua through the vendor's callbacks.
+        [Fact]
+        public void VendorFromLuaLogsInNobodyAndLeavesAnOrderUnpaid()
+        {
+            StartLuaMain();
+            Assert.Equal(true, LuaSvr.mainState.doString("local v = DaldarelGlobal.GetVendor() v:login() return v:iapOrderStart('gem_60', 'p1', 0)"));
+            GameHost.Step(1);
+            Assert.Equal(new[] { "104", "108|getLoginData||", "108|iAPPurchaseFail|IAP not paid: item=gem_60 payload=p1" }, Notified());
+        }
+
         static readonly FieldInfo VendorField = typeof(DaldarelGlobal).GetField("_vendor", BindingFlags.NonPublic | BindingFlags.Static);
 
         [Fact]

@@ -123,6 +123,7 @@ namespace SLua
                 Lua_UnityEngine_Tilemaps_TilemapRenderer_Mode.reg,
                 Lua_UnityEngine_Tilemaps_TilemapRenderer_SortOrder.reg,
                 Lua_UnityEngine_Tilemaps_Tilemap_Orientation.reg,
+                Lua_Vendor_IVendor.reg,
                 Lua_daldarel_A2BaTiEffect.reg,
                 Lua_daldarel_A2HitEffect.reg,
                 Lua_daldarel_A2MaterialEffectMgr.reg,
