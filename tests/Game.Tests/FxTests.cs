@@ -174,6 +174,19 @@ public class FxTests
         Assert.True(GameHost.StepUntil(() => EventCenter.psEndEvents.Contains(proxy), 10));
     }
 
+    // From Lua: a proxy taken from the pool holds an effect, is given back (the effect hidden) and comes out again.
+    [Fact]
+    public void EffectProxyPoolFromLua()
+    {
+        var lua = ResTests.StartLuaMain();
+        Assert.Equal("true|false|false|true", lua.doString(@"local go = daldarel.EffectProxy.Create(false, 5)
+local ep, fx = go:GetComponent('daldarel.EffectProxy'), UnityEngine.GameObject.Create('FX')
+ep:SetFXObj(fx)
+local held = ep:IsActive()
+ep:Free()
+return table.concat({tostring(held), tostring(ep:IsActive()), tostring(fx.activeSelf), tostring(daldarel.EffectProxy.Create(false, 5) == go)}, '|')"));
+    }
+
     // Replay: a quality level switches off its particle layers, a lower one restores them; animations replay.
     [Fact]
     public void EffectReplaySwitchesParticleLayersByLevel()

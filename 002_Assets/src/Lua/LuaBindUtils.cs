@@ -134,6 +134,7 @@ namespace SLua
                 Lua_daldarel_CommonHelper.reg,
                 Lua_daldarel_ConsoleSvr.reg,
                 Lua_daldarel_DestructableGroup.reg,
+                Lua_daldarel_EffectProxy.reg,
                 Lua_daldarel_InputMgr.reg,
                 Lua_daldarel_LightmapUtils.reg,
                 Lua_daldarel_Misc_FollowSth.reg,
