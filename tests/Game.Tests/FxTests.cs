@@ -345,12 +345,31 @@ return table.concat({tostring(held), tostring(ep:IsActive()), tostring(fx.active
         mech.animHost = door.GetComponent<Animator>();
         var broken = Go("Broken", null, typeof(SceneMechanismCtrl));
         var player = Go("Player", null, typeof(CharacterController), typeof(UnityEventListener));
+        player.transform.position = new Vector3(5, 0, 0);
         GameHost.Step(1);
         Assert.False(mech.animHost.enabled || broken.activeSelf);
-        typeof(UnityEventListener).GetMethod("OnTriggerEnter", BF.NonPublic | BF.Instance)
-            .Invoke(player.GetComponent<UnityEventListener>(), new object[] { door.GetComponent<Collider>() });
+        player.GetComponent<CharacterController>().Move(new Vector3(-5, 0, 0));
+        GameHost.Step(1);
         Assert.True(mech.animHost.enabled && !mech.enabled);
         Assert.Equal(new[] { player.GetInstanceID(), 1, 1, door.GetInstanceID() }, EventCenter.UMsg.ToArray());
+    }
+
+    // From Lua: an object moved into and out of a box trigger; its listener gives Lua trigger_enter then trigger_exit.
+    [Fact]
+    public void ObjectMovedFromLuaThroughABoxTriggerGivesLuaEnterThenExit()
+    {
+        var lua = ResTests.StartLuaMain();
+        var zone = Go("Zone", null, typeof(BoxCollider), typeof(UnityEventListener));
+        zone.GetComponent<BoxCollider>().isTrigger = true;
+        var walker = Go("Walker", null, typeof(CharacterController));
+        walker.transform.position = new Vector3(5, 0, 0);
+        GameHost.Step(1);
+        lua.doString("UnityEngine.GameObject.Find('Walker'):SetPos(0, 0, 0)");
+        GameHost.Step(2);
+        lua.doString("UnityEngine.GameObject.Find('Walker'):SetPos(5, 0, 0)");
+        GameHost.Step(1);
+        int z = zone.GetInstanceID(), w = walker.GetInstanceID();
+        Assert.Equal($"8|{z},1,1,{w},{z},2,1,{w}", UiTests.Drain(lua, "GetUMsg")); // id, trigger_enter/exit, 1 param: the other
     }
 
     // Gyroscope turns the AR camera; a webcam sizes its quad and view (none: nothing); tilt turns, a jolt shakes.

@@ -136,6 +136,7 @@ namespace UnityEngine
             foreach (var a in due) a();
             Lifecycle.Phase("Start");
             Lifecycle.Phase("FixedUpdate");
+            Physics.SendTriggerMessages();
             // As Unity's mouse events: a press over a collider seen by the main camera sends OnMouseDown to its scripts.
             if (Input.GetMouseButtonDown(0) && Camera.main is Camera cam && Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out var hit))
                 foreach (var c in hit.collider.GetComponents<MonoBehaviour>()) Lifecycle.Send(c, "OnMouseDown");

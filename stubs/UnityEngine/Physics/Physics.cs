@@ -1,4 +1,4 @@
-// Stand-in for Unity's physics queries and bodies: colliders are world-space boxes (AABBs); rays and spheres are tested against them; nothing is simulated.
+// Stand-in for Unity's physics queries and bodies: colliders are world-space boxes (AABBs); rays and spheres are tested against them; trigger messages are sent when boxes meet or part; nothing is simulated.
 using System;
 using System.Collections.Generic;
 namespace UnityEngine
@@ -194,6 +194,31 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal) => Raycast(ray, out _, maxDistance, layerMask, q);
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal) => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask, q);
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal) => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask, q);
+        // Trigger messages, once a frame after FixedUpdate as Unity's physics step sends them: two colliders on two objects,
+        // one a trigger and one with a Rigidbody or a CharacterController, whose bounds start, keep or stop overlapping get
+        // OnTriggerEnter / OnTriggerStay / OnTriggerExit (the other collider) on each object's scripts. A pair that ends by a
+        // collider switched off or destroyed gets no exit, as in Unity.
+        static HashSet<(Collider, Collider)> s_Touching = new HashSet<(Collider, Collider)>();
+        internal static void SendTriggerMessages()
+        {
+            var live = new List<Collider>(Candidates(AllLayers, QueryTriggerInteraction.Collide));
+            var now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < live.Count; i++)
+                for (int j = i + 1; j < live.Count; j++)
+                {
+                    Collider a = live[i], b = live[j];
+                    if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && (HasBody(a) || HasBody(b)) && a.bounds.Intersects(b.bounds)) now.Add((a, b));
+                }
+            foreach (var p in now) Trigger(p, s_Touching.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
+            foreach (var p in s_Touching) if (!now.Contains(p) && live.Contains(p.Item1) && live.Contains(p.Item2)) Trigger(p, "OnTriggerExit");
+            s_Touching = now;
+        }
+        static bool HasBody(Collider c) => c is CharacterController || c.attachedRigidbody != null;
+        static void Trigger((Collider a, Collider b) p, string message)
+        {
+            foreach (var m in p.a.GetComponents<MonoBehaviour>()) Lifecycle.Send(m, message, p.b);
+            foreach (var m in p.b.GetComponents<MonoBehaviour>()) Lifecycle.Send(m, message, p.a);
+        }
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
         {
             var r = new List<Collider>();
