@@ -60,6 +60,46 @@ namespace Game.Tests
             Assert.Equal("|", Drain(lua, "GetInput"));
         }
 
+        // The start, then the host's input file (`--input`) applied frame by frame as the host applies it.
+        static LuaState StartWithInput(string lines, string lua = null)
+        {
+            BootTests.StartToLuaMain();
+            GameHost.StopPatchServer();
+            if (lua != null) LuaSvr.mainState.doString(lua);
+            var file = Path.Combine(Path.GetTempPath(), "input-" + System.Guid.NewGuid() + ".txt");
+            File.WriteAllText(file, lines);
+            var input = new InputFile(file);
+            File.Delete(file);
+            for (int n = 0; n < 4; n++) { input.Apply(n); Player.Step(); }
+            return LuaSvr.mainState;
+        }
+
+        [Fact]
+        public void ATapFromTheHostsInputReachesLuaThroughInputMgr()
+        {
+            var lua = StartWithInput("0 pointer 300 300\n1 mouse 0 down\n2 mouse 0 up");
+            Assert.Equal("101,Gesture,105,Gesture,0,Gesture", Drain(lua, "GetInput").Split('|')[1]); // touch start, touch up, tap
+        }
+
+        [Fact]
+        public void AClickOnAButtonMadeInLuaReachesLuaAsItsClickEvent()
+        {
+            var lua = StartWithInput("0 pointer 640 600\n1 mouse 0 down\n2 mouse 0 up", @"local go = daldarel.res.ResMgr.NewGameObject('Btn')
+                go:GetOrAddComponent('Game.UI.ImageWrapper')
+                local btn = go:GetOrAddComponent('Game.UI.UIComponent.KButton')
+                go = UnityEngine.GameObject.ChangeObjectWrapper(go)
+                go:SetSizeDelta(200, 80) go:SetPos(640, 600, 0)
+                click, inst = btn:AddClickListener(), go:GetInstanceID()");
+            Assert.Equal($"{lua["click"]},{lua["inst"]}", Drain(lua, "GetUIEvent").Split('|')[1]);
+        }
+
+        [Fact]
+        public void EscapeKeyUpFromTheHostsInputReachesLuaThroughGameLuaMain()
+        {
+            var lua = StartWithInput("0 key Escape down\n1 key Escape up");
+            Assert.Equal("103,27", lua.doString("local t = {} daldarel.EventCenter.GetInput(t) return t[1] .. ',' .. t[3]"));
+        }
+
         [Fact]
         public void EachEventQueueReachesLuaThroughItsGetter()
         {

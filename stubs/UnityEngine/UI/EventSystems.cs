@@ -1,5 +1,7 @@
-// Stand-in for Unity's UnityEngine.EventSystems: event data, handler interfaces and real dispatch to the components that implement them.
+// Stand-in for Unity's UnityEngine.EventSystems: event data, handler interfaces and real dispatch to the components that implement them;
+// the EventSystem also does the standalone input module's part (the pointers of Input over the UI's rects on screen).
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.EventSystems
 {
@@ -146,6 +148,79 @@ namespace UnityEngine.EventSystems
             currentSelectedGameObject = selected;
             ExecuteEvents.Execute(currentSelectedGameObject, pointer, ExecuteEvents.selectHandler);
             alreadySelecting = false;
+        }
+
+        // The UI under a point, topmost first: each active Graphic that is a raycast target and whose rect on screen (through its
+        // canvas's camera, none for an overlay) holds the point; a higher canvas sorting order, then later in the hierarchy, is on top.
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+        {
+            raycastResults.Clear();
+            var hits = new List<(UI.Graphic g, int order, int index)>();
+            foreach (var root in SceneManagement.SceneManager.AllRoots())
+                foreach (var g in root.GetComponentsInChildren<UI.Graphic>())
+                {
+                    var canvas = g.GetComponentInParent<Canvas>();
+                    var cam = canvas != null && canvas.renderMode != RenderMode.ScreenSpaceOverlay ? canvas.worldCamera : null;
+                    if (g.raycastTarget && g.isActiveAndEnabled && RectTransformUtility.RectangleContainsScreenPoint(g.rectTransform, eventData.position, cam))
+                        hits.Add((g, canvas != null ? canvas.sortingOrder : 0, hits.Count));
+                }
+            foreach (var h in hits.OrderByDescending(h => h.order).ThenByDescending(h => h.index))
+                raycastResults.Add(new RaycastResult { gameObject = h.g.gameObject, screenPosition = eventData.position, worldPosition = h.g.transform.position });
+        }
+
+        // The standalone input module's part, each frame: the mouse's left button, or each touch, is a pointer; the UI element under
+        // it gets enter/exit, down, up and click, and the drag handler above it begin-drag, drag and end-drag.
+        readonly Dictionary<int, PointerEventData> m_Pointers = new Dictionary<int, PointerEventData>();
+        protected virtual void Update()
+        {
+            if (current != this) return;
+            if (Input.touchCount > 0)
+                foreach (var t in Input.touches) Process(t.fingerId, t.position, t.phase == TouchPhase.Began, t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled, true);
+            else Process(-1, Input.mousePosition, Input.GetMouseButtonDown(0), Input.GetMouseButtonUp(0), Input.GetMouseButton(0));
+        }
+
+        void Process(int id, Vector2 position, bool pressed, bool released, bool held)
+        {
+            if (!m_Pointers.TryGetValue(id, out var p)) m_Pointers[id] = p = new PointerEventData(this) { pointerId = id, position = position };
+            p.delta = position - p.position;
+            p.position = position;
+            var hits = new List<RaycastResult>();
+            RaycastAll(p, hits);
+            p.pointerCurrentRaycast = hits.FirstOrDefault();
+            var target = p.pointerCurrentRaycast.gameObject;
+            if (p.pointerEnter != target)
+            {
+                ExecuteEvents.ExecuteHierarchy(p.pointerEnter, p, ExecuteEvents.pointerExitHandler);
+                p.pointerEnter = target;
+                ExecuteEvents.ExecuteHierarchy(target, p, ExecuteEvents.pointerEnterHandler);
+            }
+            if (pressed)
+            {
+                p.pressPosition = position; p.eligibleForClick = true; p.dragging = false;
+                p.pointerPress = ExecuteEvents.ExecuteHierarchy(target, p, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+                p.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(target);
+                ExecuteEvents.Execute(p.pointerDrag, p, ExecuteEvents.initializePotentialDrag);
+            }
+            else if (held && p.pointerDrag != null)
+            {
+                if (!p.dragging && (position - p.pressPosition).sqrMagnitude >= pixelDragThreshold * pixelDragThreshold)
+                {
+                    ExecuteEvents.Execute(p.pointerDrag, p, ExecuteEvents.beginDragHandler);
+                    p.dragging = true;
+                    if (p.pointerPress != p.pointerDrag) { ExecuteEvents.Execute(p.pointerPress, p, ExecuteEvents.pointerUpHandler); p.eligibleForClick = false; p.pointerPress = null; }
+                }
+                if (p.dragging && p.IsPointerMoving()) ExecuteEvents.Execute(p.pointerDrag, p, ExecuteEvents.dragHandler);
+            }
+            if (!released) return;
+            ExecuteEvents.Execute(p.pointerPress, p, ExecuteEvents.pointerUpHandler);
+            if (p.eligibleForClick && p.pointerPress != null && ExecuteEvents.GetEventHandler<IPointerClickHandler>(target) == p.pointerPress)
+                ExecuteEvents.Execute(p.pointerPress, p, ExecuteEvents.pointerClickHandler);
+            if (p.dragging) ExecuteEvents.Execute(p.pointerDrag, p, ExecuteEvents.endDragHandler);
+            p.eligibleForClick = p.dragging = false;
+            p.pointerPress = p.pointerDrag = null;
+            if (id < 0) return;
+            ExecuteEvents.ExecuteHierarchy(p.pointerEnter, p, ExecuteEvents.pointerExitHandler); // a lifted finger leaves
+            m_Pointers.Remove(id);
         }
     }
 }
