@@ -36,6 +36,11 @@ public class CameraPlugin : MonoBehaviour
 
     public void applyPermission()
     {
+#if UNITY_ANDROID
+        doCheckPermissionNew();
+#else
+        StartCoroutine(doApply());
+#endif
     }
 
     private System.Collections.IEnumerator doApply()

@@ -306,18 +306,24 @@ public class FxTests
         Assert.Null(U.Graphic.defaultGraphicMaterial.GetTexture("_MainTex"));
     }
 
-    // Camera permission from the native side: 0 allows, anything else denies; each answer is an event for Lua.
+    // Camera permission asked from Lua (the WebCam authorisation here) or answered by the native side: 0 allows, anything
+    // else denies; each answer is an event for Lua.
     [Fact]
     public void CameraPluginTakesPermissionAnswersAndSendsAnEvent()
     {
         GameHost.Boot();
+        new SLua.LuaSvr().init(null, null);
+        LuaUtil.ExtLuaState(SLua.LuaSvr.mainState.L);
         EventCenter.camPermissionChangeEventList.Clear();
         var plugin = Go("CameraPlugin", null, typeof(CameraPlugin)).GetComponent<CameraPlugin>();
+        SLua.LuaSvr.mainState.doString("UnityEngine.GameObject.Find('CameraPlugin'):GetComponent('CameraPlugin'):applyPermission()");
+        GameHost.Step(1);
+        Assert.Equal(CameraPlugin.PermissionState.ALLOW, plugin._permission);
         plugin.onPermissionChange("0");
         Assert.Equal(CameraPlugin.PermissionState.ALLOW, plugin._permission);
         plugin.onPermissionChange("-1");
         Assert.Equal(CameraPlugin.PermissionState.DENY, plugin._permission);
-        Assert.Equal(2, EventCenter.camPermissionChangeEventList.Count);
+        Assert.Equal(3, EventCenter.camPermissionChangeEventList.Count);
     }
 
     // The player entering a mechanism starts its animator (and tells Lua); one without an animator switches off.

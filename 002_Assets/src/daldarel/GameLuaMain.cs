@@ -67,6 +67,7 @@ namespace daldarel
             { EventCenter.AddKeyUpEvent(KeyCode.Return); }
             if (Input.GetKeyUp(KeyCode.Tab))
             { EventCenter.AddKeyUpEvent(KeyCode.Tab); }
+            IsInputFocus = Game.UI.UIComponent.KInputField.IsInputFocus;
             TrySetImeEnable(IsInputFocus);
 
             DaldarelGlobal.GetVendor().update();
