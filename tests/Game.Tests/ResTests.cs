@@ -62,12 +62,13 @@ namespace Game.Tests
         public void ResMgrFromLuaLoadsAssetsAndALevel()
         {
             var lua = StartLuaMain();
-            lua.doString("daldarel.res.ResMgr.PreloadAssetsAsync(11, {'ui/panela', 'ui/panelb'})");
+            lua.doString("daldarel.res.ResMgr.PreloadAssetsAsync(11, {'ui/PanelA', 'ui/panelb'}) daldarel.res.ResMgr.LoadSync('Audio/Hit')");
             Assert.True(GameHost.StepUntil(() => AssetsLoaded(11), 60));
             var a = ((GameObjectWrapper)lua.doString("return daldarel.res.ResMgr.GetGameObject('ui/PanelA', true)")).go;
             var b = ((GameObjectWrapper)lua.doString("return daldarel.res.ResMgr.GetGameObject('ui/panelb', false)")).go;
             Assert.Equal(new[] { "PanelA(Clone)", "panelb(Clone)" }, new[] { a.name, b.name });
             Assert.True(ResMgr.IsAssetAlive("ui/panela"));
+            Assert.True(ResMgr.IsAssetLoaded("audio/hit")); // kept under the lower-cased path the getters ask for
             // the scene's path in ab_cfg keeps its capitals (ABConfig looks its lower-cased keys up by the raw path)
             lua.doString("daldarel.res.ResMgr.LoadLevelAsync(12, 'Battle', false)");
             Assert.True(GameHost.StepUntil(() => LevelLoaded(12), 60));
@@ -89,6 +90,7 @@ namespace Game.Tests
                 Assert.Null(lua.doString("return daldarel.res.ResMgr.GetGameObject('ui/nosuch', true)"));
                 Assert.Contains(errors, e => e.Contains("ui/nosuch"));
                 Assert.Contains(errors, e => e.Contains("NoScene"));
+                Assert.True(GameHost.StepUntil(() => LevelLoaded(14), 60)); // the level's event, skipping the level
                 Assert.Equal("LuaMain", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             }
             finally { OnABError -= onError; }
@@ -115,12 +117,19 @@ namespace Game.Tests
         [Fact]
         public void ABConfigLocatesBundlesAndThePatchCacheChecksTheirMd5()
         {
-            StartLuaMain();
+            var lua = StartLuaMain();
             var info = GetAssetInfo("UI/PanelA");
             Assert.Equal(new[] { "ui.ab", "common.ab" }, info.abInfo.bundles);
             Assert.Equal(ABLocate.patch, QueryLocate("ui.ab"));
             Assert.Equal(Path.Combine(PatchPath, "ui.ab"), info.abInfo.path.filePath);
             Assert.Equal(ABLocate.none, QueryLocate("nosuch.ab"));
+            // from Lua: the bundles a DLC bundle still has to download, the bundles whose file is missing
+            DaldarelGlobal.abCfg.nodes = DaldarelGlobal.abCfg.nodes.Append(new ABNodeBase { name = "dlc.ab", idx = 5, hash = "", depends = new[] { 4 } }).ToArray();
+            ABConfig.Init();
+            File.Delete(Path.Combine(PatchPath, "scene.ab"));
+            Assert.Equal("1:dlc.ab 0: 2:dlc.ab,scene.ab 0: ", lua.doString(@"local U, s = daldarel.Utils, ''
+                for _, c in ipairs({{U.CheckDlcAsset, 'dlc.ab'}, {U.CheckDlcAsset, 'ui.ab'}, {U.CheckBundleValid, 'dlc.ab'}, {U.CheckBundleValid, 'ui.ab'}}) do
+                    local t = {} s = s .. c[1](t, c[2]) .. ':' .. table.concat(t, ',') .. ' ' end return s"));
             Assert.False(HasAsset("ui/nosuch"));
             // the patch cache: a bundle changed on disk since its MD5 was verified is expired
             int rest = 0;

@@ -207,13 +207,35 @@ namespace daldarel.res
             return ABLoaderBundleTask.Instance.GetBundleCnt();
         }
 
+        public override void CheckDlcBundle(string name, List<string> errList)
+        {
+            foreach (var bundle in ABConfig.GetABInfo(name).bundles)
+            {
+                if (ABDownloadManager.Instance.IsNeedDownload(bundle))
+                {
+                    errList.Add(bundle);
+                }
+            }
+        }
+
+        public override void CheckBundleValid(string path, List<string> errList)
+        {
+            foreach (var bundle in ABConfig.GetABInfo(path).bundles)
+            {
+                if (!System.IO.File.Exists(ABConfig.GetABInfo(bundle).path.filePath))
+                {
+                    errList.Add(bundle);
+                }
+            }
+        }
+
         public override void LoadLevelAsync(int id, string sceneName, bool additive)
         {
             if (!CheckAssetPathValid(sceneName, true))
             {
                 daldarel.Service.Log.UnityError(string.Format("LoadLevelAsync {0} asset is something wrong!", sceneName));
                 //跳过资源 继续跳转场景
-                LoadingQueueJob job1 = new LoadingQueueJob { id = id, waitingCnt = 0, instState = AssetInstState.Done, session = GSession };
+                LoadingQueueJob job1 = new LoadingQueueJob { id = id, waitingCnt = 0, instState = AssetInstState.Done, isLevel = true, session = GSession };
                 OnNewLoadingJob(job1);
                 DoBeginAsyncLoad(job1);
                 return;
@@ -327,7 +349,7 @@ namespace daldarel.res
             tmpList.Clear();
             for (int i = 0; i < list.Count; i++)
             {
-                string assetPath = list[i];
+                string assetPath = UniqueString.ToLower(list[i]);
                 if (CheckAssetPathValid(assetPath))
                 {
                     var cfg = ABConfig.GetAssetInfo(assetPath);
@@ -383,6 +405,7 @@ namespace daldarel.res
 
         public override void LoadSync(string assetPath)
         {
+            assetPath = UniqueString.ToLower(assetPath);
             if (!CheckAssetPathValid(assetPath))
             {
                 daldarel.Service.Log.UnityError(string.Format("LoadSync {0} asset is something wrong!", assetPath));

@@ -115,7 +115,7 @@ public class ABLoaderAssetTask {
     {
         // 加载这个asset之前,先检查一下是否被已经被加载了!!
         // 加载资源有很多时间是可以被节省的.在LoadingAssetTask列表里面加上检查,判断是否已经被加载了!!
-        if (m_master.IsAssetLoaded(job.assetInfo.abRes.path))
+        if (m_master.IsAssetLoaded(job.assetPath))
         {
             m_loadedCb(job, null);
             yield break;
