@@ -91,8 +91,8 @@ public class AnalogJoystick : MonoBehaviour
                 {
                     return;
                 }
-                pos.Normalize();
                 lastPos = pos;
+                pos.Normalize();
                 Transform ck = cat.transform;
                 lastCameraRight = ck.right;
                 Vector3 x = lastCameraRight;

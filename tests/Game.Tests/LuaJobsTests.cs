@@ -101,11 +101,11 @@ namespace Game.Tests
         public void LogServiceWritesLinesTracesAndErrorsToItsFile()
         {
             using var lua = StartLua();
-            Run(lua, "local L = daldarel.Service.Log L.Line('line one') L.Line('line {0}', 2) L.LineTrace('trace {0}', 7) L.LineError('err one') L.Flush()");
+            Run(lua, "local L = daldarel.Service.Log L.Line('line one') L.Line(3, 'line {0}', 'two') L.LineTrace('trace {0}', 7) L.LineError('err one') L.Flush()");
             var file = (string)typeof(daldarel.Service.AsyncLog).GetField("filePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(daldarel.Service.Log.asyncLog);
             Assert.Equal("Log", Path.GetFileName(Path.GetDirectoryName(file)));
             var text = File.ReadAllText(file);
-            foreach (var s in new[] { "line one", "line {0}", "trace 7", "err one" }) Assert.Contains(s, text);
+            foreach (var s in new[] { "line one", "line two", "trace 7", "err one" }) Assert.Contains(s, text);
             Assert.Contains("No matched override function Line", Fails(lua, "daldarel.Service.Log.Line({}, {})"));
         }
 

@@ -249,8 +249,8 @@ namespace Game.Tests
             new GameObject("Main Camera", typeof(Camera));
             new GameObject("Analog", typeof(AnalogJoystick));
             GameHost.Step(1);
-            // W+D: start, then a diagonal move (world forward-right), then no key: end; X is no WASD key: an error
-            lua.doString("daldarel.Global.ProcessAnalogJoystickInput(119, 0, 0, 0) daldarel.Global.ProcessAnalogJoystickInput(119, 100, 0, 0) daldarel.Global.ProcessAnalogJoystickInput(0, 0, 0, 0)");
+            // W+D: start, then a diagonal move (world forward-right) sent once while held, then no key: end; X is no WASD key: an error
+            lua.doString("local P = daldarel.Global.ProcessAnalogJoystickInput P(119, 0, 0, 0) P(119, 100, 0, 0) P(119, 100, 0, 0) P(0, 0, 0, 0)");
             Assert.Equal("0,3|200,201,3.53553,0,3.53553,202", Drain(lua, "GetInput"));
             Assert.Throws<LuaException>(() => lua.doString("daldarel.Global.ProcessAnalogJoystickInput(120, 0, 0, 0)"));
 

@@ -170,7 +170,7 @@ namespace daldarel.Service
         }
         public static void Line(LogType type, string format, params object[] objects)
         {
-            string line = format;
+            string line = objects.Length > 0 ? string.Format(format, objects) : format;
             Producer(type, line);
         }
         public static void Line(string str, LogType type)
