@@ -48,7 +48,7 @@ public class Bootstrap {
       if (isReviewVersion && review.server_list != null) {
         return review.server_list;
       }
-      if (formal != null && formal.server_list != null) {
+      if (formal != null && formal.server_list.Length > 0) {
         return formal.server_list;
       }
       return server_list;
@@ -63,7 +63,7 @@ public class Bootstrap {
       if (isReviewVersion && review.patch_url != null) {
         return review.patch_url;
       }
-      if (formal != null && formal.patch_url != null) {
+      if (formal != null && formal.patch_url.Length > 0) {
         return formal.patch_url;
       }
       return patch_url;
@@ -78,7 +78,7 @@ public class Bootstrap {
       if (isReviewVersion && review.dlc_url != null) {
         return review.dlc_url;
       }
-      if (formal != null && formal.dlc_url != null) {
+      if (formal != null && formal.dlc_url.Length > 0) {
         return formal.dlc_url;
       }
       return dlc_url;
@@ -93,7 +93,7 @@ public class Bootstrap {
       if (isReviewVersion && review.anno_url != null) {
         return review.anno_url;
       }
-      if (formal != null && formal.anno_url != null) {
+      if (formal != null && formal.anno_url.Length > 0) {
         return formal.anno_url;
       }
       return anno_url;
@@ -108,7 +108,7 @@ public class Bootstrap {
       if (isReviewVersion && review.campaign_anno_url != null) {
         return review.campaign_anno_url;
       }
-      if (formal != null && formal.campaign_anno_url != null) {
+      if (formal != null && formal.campaign_anno_url.Length > 0) {
         return formal.campaign_anno_url;
       }
       return campaign_anno_url;
@@ -121,7 +121,7 @@ public class Bootstrap {
       if (isReviewVersion && review.anno_tag != null) {
         return review.anno_tag;
       }
-      if (formal != null && formal.anno_tag != null) {
+      if (formal != null && formal.anno_tag.Length > 0) {
         return formal.anno_tag;
       }
       return anno_tag;
@@ -134,7 +134,7 @@ public class Bootstrap {
       if (isReviewVersion && review.product_id != null) {
         return review.product_id;
       }
-      if (formal != null && formal.product_id != null) {
+      if (formal != null && !string.IsNullOrEmpty(formal.product_id)) {
         return formal.product_id;
       }
       return product_id;
@@ -147,7 +147,7 @@ public class Bootstrap {
       if (isReviewVersion && review.product_env != null) {
         return review.product_env;
       }
-      if (formal != null && formal.product_env != null) {
+      if (formal != null && !string.IsNullOrEmpty(formal.product_env)) {
         return formal.product_env;
       }
       return product_env;

@@ -164,7 +164,10 @@ namespace Game.Tests
             var formal = Bootstrap.CreateFromJson(json, "1.2.0");
             Assert.Equal(new[] { "http://a", "http://b" }, formal.PatchUrls);
             Assert.True(formal.isActiveDlc);
-            Assert.True(Bootstrap.CreateFromJson("{\"patch_url\": [\"http://top\"]}", "1.0").isActiveDlc); // no formal section
+            var top = Bootstrap.CreateFromJson("{\"patch_url\": [\"http://top\"], \"product_id\": \"p\"}", "1.0"); // no formal section: the top level
+            Assert.True(top.isActiveDlc);
+            Assert.Equal(new[] { "http://top" }, top.PatchUrls);
+            Assert.Equal("p", top.ProductId);
             Assert.ThrowsAny<Exception>(() => Bootstrap.CreateFromJson("{\"version\": \"x\", \"review\": {}}", "1.0"));
 
             var (oldCfg, oldSvr) = (DaldarelGlobal.bootCfg, DaldarelGlobal.PatchSvr);

@@ -195,6 +195,12 @@ public class FxTests
 
         fx.SetActive(false); rep.level = 0; fx.SetActive(true);
         Assert.True(p1.emission.enabled && p1.isPlaying);
+        // reused by an effect proxy of level 1: the replay starts at that level
+        fx.SetActive(false);
+        var ep = EffectProxy.Create(false, 5f).GetComponent<EffectProxy>();
+        ep.SetEffectLevel(1);
+        ep.SetFXObj(fx);
+        Assert.False(p1.emission.enabled);
     }
 
     static void Set(object o, string field, object v) => o.GetType().GetField(field, BF.NonPublic | BF.Public | BF.Instance).SetValue(o, v);

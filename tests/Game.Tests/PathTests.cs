@@ -66,11 +66,12 @@ namespace Game.Tests
         public void WithoutANavMeshPathTheSearchEndsInError()
         {
             var lua = Start();
+            lua.doString("find('pathdata/u', 10, -5, 50, -5)"); // a search that found its 2 points
             var wall = new GameObject("wall").AddComponent<BoxCollider>();
             wall.gameObject.layer = 21;
             wall.transform.position = new Vector3(5, 205, -2.5f);
             NavMesh.hasNavMeshData = false;
-            try { Assert.StartsWith("false 2 ", (string)lua.doString("return find('pathdata/u', 10, -5, 100, -5)")); }
+            try { Assert.Equal("false 2 0: ", lua.doString("return find('pathdata/u', 10, -5, 100, -5)")); }
             finally { NavMesh.hasNavMeshData = true; }
         }
     }

@@ -19,7 +19,7 @@ namespace Game.Tests
             ("font.ab", new int[0], new[] { "Assets/Resources/GUIDesc/font/DroidSansFallback.ttf" }),
             ("shader.ab", new int[0], new[] { "Assets/Rawdata/Shaders/Role_Cover.shader" }),
             ("ui.ab", new[] { 3 }, new[] { "Assets/Resources/ui/PanelA.prefab", "Assets/Resources/ui/panelb.prefab" }),
-            ("common.ab", new int[0], new[] { "Assets/Resources/audio/bgm1.ogg", "Assets/Resources/audio/bgm2.ogg", "Assets/Resources/audio/hit.wav" }),
+            ("common.ab", new int[0], new[] { "Assets/Resources/audio/bgm1.ogg", "Assets/Resources/audio/bgm2.ogg", "Assets/Resources/audio/hit.wav", "Assets/Resources/texturepack/pics/pics.png" }),
             ("scene.ab", new int[0], new[] { "Assets/Scenes/Battle.unity" }),
         };
 
@@ -62,8 +62,9 @@ namespace Game.Tests
         public void ResMgrFromLuaLoadsAssetsAndALevel()
         {
             var lua = StartLuaMain();
-            lua.doString("daldarel.res.ResMgr.PreloadAssetsAsync(11, {'ui/PanelA', 'ui/panelb'}) daldarel.res.ResMgr.LoadSync('Audio/Hit')");
+            lua.doString("daldarel.res.ResMgr.PreloadAssetsAsync(11, {'ui/PanelA', 'ui/panelb'})");
             Assert.True(GameHost.StepUntil(() => AssetsLoaded(11), 60));
+            lua.doString("daldarel.res.ResMgr.LoadSync('Audio/Hit')");
             var a = ((GameObjectWrapper)lua.doString("return daldarel.res.ResMgr.GetGameObject('ui/PanelA', true)")).go;
             var b = ((GameObjectWrapper)lua.doString("return daldarel.res.ResMgr.GetGameObject('ui/panelb', false)")).go;
             Assert.Equal(new[] { "PanelA(Clone)", "panelb(Clone)" }, new[] { a.name, b.name });
@@ -264,7 +265,7 @@ namespace Game.Tests
         [Fact]
         public void SpriteAtlasShowsThePlaceholderUntilTheAtlasLoadsThenForgetsUnusedAtlases()
         {
-            StartLuaMain();
+            var lua = StartLuaMain();
             daldarel.ui.SpriteAtlas.Clear();
             ResMgr.SprProxy = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
             var imgs = new[] { "i1", "i2" }.Select(n => new GameObject(n).AddComponent<UnityEngine.UI.Image>()).ToArray();
@@ -288,6 +289,12 @@ namespace Game.Tests
             daldarel.ui.SpriteAtlas.GC(-1);
             daldarel.ui.SpriteAtlas.GC(-1);
             Assert.False(Atlas.Has(path));
+            // a RawImage shows a loaded atlas's texture; unloading its category from Lua lets the atlas go
+            var pics = daldarel.ui.SpriteAtlas.GetRealSprPath("pics");
+            ResMgr.LoadSync(pics);
+            lua["raw"] = new GameObject("raw").AddComponent<UnityEngine.UI.RawImage>().gameObject;
+            lua.doString("daldarel.ui.SpriteAtlas.ChangeSprite(raw, 'pics', '', 'photos') daldarel.ui.SpriteAtlas.UnloadCategory('photos')");
+            Assert.False(ResMgr.IsResInUse(pics));
         }
 
         [Fact]

@@ -91,6 +91,18 @@ function daldarel_lua_on_csharp_error(msg) end";
             Assert.Equal(new[] { "104" }, Notified()); // NotifyType.VENDOR_INIT, after SDK.InitOnUI reported success
         }
 
+        // A failed init (the SDK here never fails) shows a retry that asks the SDK again: Lua is not started a second time.
+        [Fact]
+        public void SdkInitRetryAsksTheSdkAgainOnly()
+        {
+            StartLuaMain();
+            LuaSvr.mainState.doString("notified = {}");
+            ((OnInit)typeof(GameLuaMain).GetField("onSDKInit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameLuaMain.Instance))(false, -1, "down");
+            GameObject.Find("MsgBox(Clone)").transform.Find("Confirm").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            GameHost.Step(5);
+            Assert.Empty(Notified());
+        }
+
         // The Android side: UnityPlayer.currentActivity runs the runnable; UnityCall.init sends privacy (100) then init (101).
         static List<string> AndroidJava(bool privacy, bool init, bool luaInit)
         {
@@ -300,24 +312,33 @@ function daldarel_lua_on_csharp_error(msg) end";
             server.Prefixes.Add("http://127.0.0.1:8121/");
             server.Start();
             string token = null, body = null;
-            var served = server.GetContextAsync().ContinueWith(t =>
+            void Upload(Func<int> send)
             {
-                var ctx = t.Result;
-                token = ctx.Request.Headers["ejoy-token"];
-                body = new StreamReader(ctx.Request.InputStream, Encoding.ASCII).ReadToEnd();
-                var reply = Encoding.ASCII.GetBytes("{\"text\":\"hi\"}");
-                ctx.Response.OutputStream.Write(reply, 0, reply.Length);
-                ctx.Response.Close();
-            });
-            int session = vw.uploadVoice("http://127.0.0.1:8121/voice", "tok");
-            Assert.True(GameHost.StepUntil(() => daldarel.Service.HttpSrv.events.Any(e => e.session == session), 300));
-            served.Wait();
-            var ev = daldarel.Service.HttpSrv.events.Last(e => e.session == session);
-            Assert.Equal(daldarel.Service.HttpSrv.HttpEventType.Succeed, ev.type);
-            Assert.Equal("{\"text\":\"hi\"}", Encoding.ASCII.GetString(ev.data2));
+                var served = server.GetContextAsync().ContinueWith(t =>
+                {
+                    var ctx = t.Result;
+                    token = ctx.Request.Headers["ejoy-token"];
+                    body = new StreamReader(ctx.Request.InputStream, Encoding.ASCII).ReadToEnd();
+                    var reply = Encoding.ASCII.GetBytes("{\"text\":\"hi\"}");
+                    ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                    ctx.Response.Close();
+                });
+                int session = send();
+                Assert.True(GameHost.StepUntil(() => daldarel.Service.HttpSrv.events.Any(e => e.session == session), 300));
+                served.Wait();
+                var ev = daldarel.Service.HttpSrv.events.Last(e => e.session == session);
+                Assert.Equal(daldarel.Service.HttpSrv.HttpEventType.Succeed, ev.type);
+                Assert.Equal("{\"text\":\"hi\"}", Encoding.ASCII.GetString(ev.data2));
+            }
+            Upload(() => vw.uploadVoice("http://127.0.0.1:8121/voice", "tok"));
             Assert.Equal("tok", token);
             Assert.Contains("#!AMR-voice", body);
             Assert.Contains("voice.amr", body);
+            // recorded at 16000 (AAC): the form says that rate
+            vw.startOptRecord(16000, 64000, 6, 3);
+            Upload(() => vw.uploadOptVoice("http://127.0.0.1:8121/voice", "tok", "audio/aac"));
+            Assert.Contains("name=\"rate\"\r\n\r\n16000\r\n", body);
+            Assert.Contains("voice.aac", body);
         }
 
         [Fact]

@@ -186,8 +186,6 @@ namespace daldarel
 
             newcc.lastTime = this.lastTime;
             newcc.manualDestroy = this.manualDestroy;
-            if (!fx.activeSelf)
-                fx.SetActive(true);
 
             EffectReplay ereplay;
             if (!effectReplayDic.TryGetValue(id, out ereplay))
@@ -200,6 +198,8 @@ namespace daldarel
                 ereplay.level = level;
                 ereplay.enabled = true;
             }
+            if (!fx.activeSelf)
+                fx.SetActive(true);
 
             newcc.Reset();
             newcc.daye = this;

@@ -27,6 +27,7 @@ namespace daldarel
 
         Action action;
         private bool sdkInitSuccess;
+        private TormeTra.OnInit onSDKInit;
 
         public LuaSvr GameLuaSvr
         {
@@ -137,7 +138,7 @@ namespace daldarel
         IEnumerator SDKInitCoroutine(IntPtr L)
         {
             float startTime = Time.realtimeSinceStartup;
-            TormeTra.SDK.InitOnUI(LuaSvr.mainState.L, (succ, code, msg) =>
+            onSDKInit = (succ, code, msg) =>
             {
                 if (!succ)
                 {
@@ -145,7 +146,7 @@ namespace daldarel
                     TormeTra.GarnorexLog.debug("ejoy init error:" + code + ",msg=" + msg);
                     LoadingProgress.Progress.ShowMsg("sdk init fail msg:"+msg+" errorcode:"+code, () =>
                     {
-                        StartCoroutine(SDKInitCoroutine(LuaSvr.mainState.L));
+                        TormeTra.SDK.InitOnUI(LuaSvr.mainState.L, onSDKInit);
                     }, LangMgr.GetLang(LangMgr.LangTable.TryAgain), null, null);
                 }
                 else
@@ -154,7 +155,8 @@ namespace daldarel
                     Log.UnityLine("ejoy init succ:" + (Time.realtimeSinceStartup - startTime));
                     TormeTra.GarnorexLog.debug("ejoy init succ");
                 }
-            });
+            };
+            TormeTra.SDK.InitOnUI(LuaSvr.mainState.L, onSDKInit);
 
             yield return new WaitUntil(() => sdkInitSuccess);
             yield return new WaitForEndOfFrame();

@@ -95,7 +95,7 @@ namespace daldarel
         {
 
             WWWForm form = new WWWForm();
-            form.AddField("rate", 8000);
+            form.AddField("rate", recordRate);
             form.AddField("transform", 0);
             form.AddBinaryData("audio", fileBytes, "voice.aac", contentType);
             Dictionary<string, string> headers = form.headers;

@@ -125,9 +125,9 @@ namespace  daldarel.Misc {
 
         public int GetPathData(out List<Vector3> data) {
             data = this.PathPoint;
+            PathPoint.Clear();
             if (this.status == SearchStatus.Done)
             {
-                PathPoint.Clear();
                 PathPoint.AddRange(ToStart);
                 PathPoint.AddRange(MainPath);
                 PathPoint.AddRange(ToEnd);

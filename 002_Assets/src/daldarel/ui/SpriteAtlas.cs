@@ -138,7 +138,7 @@ namespace daldarel.ui
         private static readonly string[] unloadTmp = new string[1];
 		private static void UnloadRes(string path)
 		{
-            if(dictSpr[path] != null)
+            if(dictSpr.ContainsKey(path) || spr2Catetory.ContainsKey(path))
             {
                 dictSpr.Remove(path);
                 dictName.Remove(path);
