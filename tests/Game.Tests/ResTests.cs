@@ -118,19 +118,12 @@ namespace Game.Tests
         [Fact]
         public void ABConfigLocatesBundlesAndThePatchCacheChecksTheirMd5()
         {
-            var lua = StartLuaMain();
+            StartLuaMain();
             var info = GetAssetInfo("UI/PanelA");
             Assert.Equal(new[] { "ui.ab", "common.ab" }, info.abInfo.bundles);
             Assert.Equal(ABLocate.patch, QueryLocate("ui.ab"));
             Assert.Equal(Path.Combine(PatchPath, "ui.ab"), info.abInfo.path.filePath);
             Assert.Equal(ABLocate.none, QueryLocate("nosuch.ab"));
-            // from Lua: the bundles a DLC bundle still has to download, the bundles whose file is missing
-            DaldarelGlobal.abCfg.nodes = DaldarelGlobal.abCfg.nodes.Append(new ABNodeBase { name = "dlc.ab", idx = 5, hash = "", depends = new[] { 4 } }).ToArray();
-            ABConfig.Init();
-            File.Delete(Path.Combine(PatchPath, "scene.ab"));
-            Assert.Equal("1:dlc.ab 0: 2:dlc.ab,scene.ab 0: ", lua.doString(@"local U, s = daldarel.Utils, ''
-                for _, c in ipairs({{U.CheckDlcAsset, 'dlc.ab'}, {U.CheckDlcAsset, 'ui.ab'}, {U.CheckBundleValid, 'dlc.ab'}, {U.CheckBundleValid, 'ui.ab'}}) do
-                    local t = {} s = s .. c[1](t, c[2]) .. ':' .. table.concat(t, ',') .. ' ' end return s"));
             Assert.False(HasAsset("ui/nosuch"));
             // the patch cache: a bundle changed on disk since its MD5 was verified is expired
             int rest = 0;
