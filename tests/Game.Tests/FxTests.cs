@@ -208,6 +208,12 @@ return table.concat({tostring(held), tostring(ep:IsActive()), tostring(fx.active
 
         fx.SetActive(false); rep.level = 0; fx.SetActive(true);
         Assert.True(p1.emission.enabled && p1.isPlaying);
+        // reused by an effect proxy of level 1: the replay starts at that level
+        fx.SetActive(false);
+        var ep = EffectProxy.Create(false, 5f).GetComponent<EffectProxy>();
+        ep.SetEffectLevel(1);
+        ep.SetFXObj(fx);
+        Assert.False(p1.emission.enabled);
     }
 
     static void Set(object o, string field, object v) => o.GetType().GetField(field, BF.NonPublic | BF.Public | BF.Instance).SetValue(o, v);
@@ -319,18 +325,24 @@ return table.concat({tostring(held), tostring(ep:IsActive()), tostring(fx.active
         Assert.Null(U.Graphic.defaultGraphicMaterial.GetTexture("_MainTex"));
     }
 
-    // Camera permission from the native side: 0 allows, anything else denies; each answer is an event for Lua.
+    // Camera permission asked from Lua (the WebCam authorisation here) or answered by the native side: 0 allows, anything
+    // else denies; each answer is an event for Lua.
     [Fact]
     public void CameraPluginTakesPermissionAnswersAndSendsAnEvent()
     {
         GameHost.Boot();
+        new SLua.LuaSvr().init(null, null);
+        LuaUtil.ExtLuaState(SLua.LuaSvr.mainState.L);
         EventCenter.camPermissionChangeEventList.Clear();
         var plugin = Go("CameraPlugin", null, typeof(CameraPlugin)).GetComponent<CameraPlugin>();
+        SLua.LuaSvr.mainState.doString("UnityEngine.GameObject.Find('CameraPlugin'):GetComponent('CameraPlugin'):applyPermission()");
+        GameHost.Step(1);
+        Assert.Equal(CameraPlugin.PermissionState.ALLOW, plugin._permission);
         plugin.onPermissionChange("0");
         Assert.Equal(CameraPlugin.PermissionState.ALLOW, plugin._permission);
         plugin.onPermissionChange("-1");
         Assert.Equal(CameraPlugin.PermissionState.DENY, plugin._permission);
-        Assert.Equal(2, EventCenter.camPermissionChangeEventList.Count);
+        Assert.Equal(3, EventCenter.camPermissionChangeEventList.Count);
     }
 
     // The player entering a mechanism starts its animator (and tells Lua); one without an animator switches off.
