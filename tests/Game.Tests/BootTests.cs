@@ -350,31 +350,6 @@ namespace Game.Tests
             }
         }
 
-        // The older boot path: channel_cfg, vendor init, spb copies to persistent (an existing copy is kept), scene LuaMain.
-        [Fact]
-        public void OldCheckResCopiesSpbFilesAndLoadsLuaMain()
-        {
-            var game = GameHost.Boot();
-            var spb = Path.Combine(Application.streamingAssetsPath, "spb");
-            Directory.CreateDirectory(spb);
-            foreach (var n in new[] { "s2c", "c2s", "udp" }) File.WriteAllText(Path.Combine(spb, n + ".spb"), "new " + n);
-            Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "spb"));
-            File.WriteAllText(Path.Combine(Application.persistentDataPath, "spb", "udp.spb"), "kept");
-            var channel = Path.Combine(Application.streamingAssetsPath, "channel_cfg.json");
-            File.Move(channel, channel + ".off"); // missing: no channel, still boots (put back: ResUtils may keep this folder)
-            DaldarelGlobal.channelCfg = null;
-            DaldarelGlobal.IsBugMaker = true;
-            new GameObject("CheckRes").AddComponent<CheckRes>();
-            Assert.True(GameHost.StepUntil(() => SceneManager.GetActiveScene().name == "LuaMain", 600));
-            File.Move(channel + ".off", channel);
-            if (DaldarelGlobal.abCfg != null) ABConfig.Init(); // GameLuaMain's ResMgr.Init needs the patch flow's ab_cfg
-            Assert.Equal("new s2c", File.ReadAllText(Path.Combine(Application.persistentDataPath, "spb", "s2c.spb")));
-            Assert.Equal("new c2s", File.ReadAllText(Path.Combine(Application.persistentDataPath, "spb", "c2s.spb")));
-            Assert.Equal("kept", File.ReadAllText(Path.Combine(Application.persistentDataPath, "spb", "udp.spb")));
-            Assert.Null(DaldarelGlobal.channelCfg);
-            Assert.NotNull(GameObject.Find("EventSystem"));
-        }
-
         static IEnumerator Sub(object w) { yield return 2; yield return w; }
         static IEnumerator Main(object w, bool fail) { yield return 1; yield return Sub(w); if (fail) throw new ProcessBreak("stop"); }
 

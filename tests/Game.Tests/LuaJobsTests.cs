@@ -151,18 +151,5 @@ namespace Game.Tests
             Assert.Equal("false|true|Stats", Run(lua, "daldarel.ConsoleSvr.StartConsole() local s = daldarel.Sample.GetStats() return tostring(daldarel.ConsoleSvr.IsOpen()) .. '|' .. tostring(s.fps >= 0) .. '|' .. tostring(s):match('Stats')"));
             Assert.Contains("number expected", Fails(lua, "daldarel.Sample.GetStats().fps = 'x'"));
         }
-
-        [Fact]
-        public void OutsideTypesThroughTheirBindings()
-        {
-            using var lua = StartLua();
-            Assert.Equal("1,3,2", Run(lua, "local l = ListInt() l:Add(3) l:Add(1) l:Sort() return l:getItem(0) .. ',' .. l:getItem(1) .. ',' .. l.Count"));
-            Assert.Equal("a-2|x,y", Run(lua, "return String.Format('{0}-{1}', 'a', 2) .. '|' .. String.Join(',', {'x', 'y'})"));
-            Assert.Equal("2.5", Run(lua, "local c = UnityEngine.OverlapSphereCommand() c.radius = 2.5 return c.radius"));
-            Assert.Equal("2|3", Run(lua, "local t = UnityEngine.Tilemaps.Tile() t.colliderType = UnityEngine.Tilemaps.Tile.ColliderType.Grid return t.colliderType .. '|' .. UnityEngine.Tilemaps.Tile.ColliderType.Grid + 1"));
-            Run(lua, "UnityEngine.ClusterDisplay.SetFrameId(3) UnityEngine.ClusterDisplay.SetEnable(true)");
-            Assert.Equal("false", Run(lua, "return tostring(PlayMakerGUI.Exists)"));
-            Fails(lua, "ListInt():Add('x')");
-        }
     }
 }

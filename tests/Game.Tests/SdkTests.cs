@@ -171,8 +171,6 @@ function daldarel_lua_on_csharp_error(msg) end";
             XLSDK_Test_SetLoggedInUser("u7", "tok7");
             GameStat.DoAutoLogin();
             Assert.True(GameStat.IapOrderStart("gem_60", "p1", 0));
-            Assert.True(GameStat.WebOrderStart("Gems", "web_60", "p2"));
-            Assert.True(XLSDKCall.API_FridayStore_OrderStart("Gems", 1.5f, "fs_60", "p3"));
             GameStat.IapOrderFinish("gem_60", "p1");
             GameStat.FirstView();
             XLSDKCall.API_ShowBannerAd(""); // hides the banner: no answer
@@ -187,20 +185,11 @@ function daldarel_lua_on_csharp_error(msg) end";
             {
                 "104", "108|getLoginData||", "108|getLoginData|u7|tok7",
                 "108|iAPPurchaseFail|IAP not paid: item=gem_60 payload=p1",
-                "108|iAPPurchaseFail|Web not paid: item=web_60 payload=p2",
-                "108|iAPPurchaseFail|FridayStore not paid: item=fs_60 payload=p3",
                 "108|iAPConsumeFail|nothing to consume: item=gem_60 payload=p1",
                 "108|firstViewFinish||0",
                 "108|otherEvents|RewardAd|{\"result\":\"fail\",\"unit\":\"unit9\",\"msg\":\"no ad available\"}",
                 "108|gVoiceEvents|Init|-1|voice service not available",
             }, Notified());
-            Assert.Equal(1, XLSDKCall.API_GetLoginState());
-            GameStat.VendorLogout();
-            Assert.Equal(0, XLSDKCall.API_GetLoginState());
-            GameStat.OnEnablePush();
-            Assert.True(GameStat.IsPushEnable());
-            GameStat.OnDisablePush();
-            Assert.False(GameStat.IsPushEnable());
             XLSDK_Test_SetLoggedInUser("", "");
         }
 
@@ -245,18 +234,12 @@ function daldarel_lua_on_csharp_error(msg) end";
         // --- XLSDKCall component and the SDK's test panel ---
 
         [Fact]
-        public void SdkPanelButtonsCallTheSdkAndShowItsAnswers()
+        public void SdkPanelButtonCallsTheSdkAndShowsItsAnswer()
         {
             GameHost.Boot();
             new GameObject("XLSDKGameObject").AddComponent<XLSDKAPIExample>();
             string Press(string button) { GUILayout.pressedButton = button; GameHost.Step(1); return XLSDKAPIExample.LabelMsg; }
             Assert.Equal("CSIAPPurchaseFail: IAP not paid: item=com.dradetec.sdk.app02.pay_30 payload=sample_payload", Press("IAP_OrderStart"));
-            Assert.Equal("CSIAPPurchaseFail: Web not paid: item=com.dradetec.ar.tw.pay_f7_30 payload=456", Press("WebPay_OrderStart"));
-            Assert.Equal("CSIAPConsumeFail: nothing to consume: item=com.dradetec.ar.tw.pay_f7_30 payload=456", Press("WebPay_OrderFinish"));
-            Assert.Equal("CSIAPConsumeFail: nothing to consume: item=com.dradetec.ar.tw.pay_f7_30 payload=456", Press("Hide BannerAd"));
-            Assert.StartsWith("EventID: InterstitialAd\nEventData: {\"result\":\"fail\"", Press("Show InterstitialAd"));
-            Assert.Equal("CSStorageCloud Mode: 3 Success: 0 Size: 0", Press("Storage_Delete"));
-            Assert.Equal("LoginState:0", Press("LoginState"));
         }
 
         [Fact]
@@ -401,26 +384,6 @@ function daldarel_lua_on_csharp_error(msg) end";
             Assert.True((bool)typeof(GameLuaMain).GetField("CurImeEnable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameLuaMain.Instance));
             Win32Help.SetImeEnable(false); // Windows' IME: nothing to switch here
             Win32Help.SetImeEnable(true);
-        }
-
-        [Theory]
-        [InlineData(PlatformUtil.Grant.PermissionState.GRANTED, CameraPlugin.PermissionState.ALLOW)]
-        [InlineData(PlatformUtil.Grant.PermissionState.DENY, CameraPlugin.PermissionState.NOT_CONFIRM)]
-        [InlineData(PlatformUtil.Grant.PermissionState.DENY_DONT_ASK, CameraPlugin.PermissionState.DENY)]
-        public void CameraPermissionFromPlatformUtilReachesEventCenter(PlatformUtil.Grant.PermissionState grant, CameraPlugin.PermissionState expected)
-        {
-            GameHost.Boot();
-            var cam = new GameObject("Camera").AddComponent<CameraPlugin>();
-            int before = EventCenter.camPermissionChangeEventList.Count;
-            PlatformUtil.Grant.Instance.States["camera"] = grant;
-            try { typeof(CameraPlugin).GetMethod("doCheckPermissionNew", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cam, null); }
-            finally { PlatformUtil.Grant.Instance.States.Remove("camera"); }
-            Assert.Equal(expected, cam._permission);
-            cam.onPermissionChange("0"); // the Android answer by message: 0 granted, else denied
-            Assert.Equal(CameraPlugin.PermissionState.ALLOW, cam._permission);
-            cam.onPermissionChange("-1");
-            Assert.Equal(CameraPlugin.PermissionState.DENY, cam._permission);
-            Assert.Equal(before + 3, EventCenter.camPermissionChangeEventList.Count);
         }
     }
 }

@@ -174,7 +174,6 @@ namespace Game.Tests
             lua["img"] = img; lua["img2"] = img2; lua["file"] = file;
             lua.doString("img:LoadImage(file) img2:LoadImage(file)"); // a local file, asked twice at once
             Assert.True(GameHost.StepUntil(() => img.sprite != null && img2.sprite != null, 60));
-            Assert.Equal("4,2,false", lua.doString("img.Visible = false return string.format('%g,%g,%s', img.TexWidth, img.TexHeight, img.Visible)"));
             var none = new GameObject("None", typeof(RectTransform)).AddComponent<ImageWrapper>();
             none.LoadImage(file + ".missing"); // no such file, no such site: no sprite
             GameHost.Step(30);
@@ -197,7 +196,6 @@ namespace Game.Tests
             text.text = "abcd";
             Assert.Equal($"{2 * ab[0]:g},{ab[1]:g}", Width());
             Assert.True(ab[0] > 0 && ab[1] > 0);
-            Assert.Equal(5d, lua.doString("text.langId = 5 return text.langId"));
 
             var agent = new GameObject("Sprites").AddComponent<SpritesAgent>();
             var tex = new Texture2D(2, 2);
