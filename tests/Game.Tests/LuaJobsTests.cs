@@ -137,7 +137,7 @@ namespace Game.Tests
             Assert.Equal(new Vector3(1, 2, 3), ui.transform.localPosition);
             Assert.Contains("number expected", Fails(lua, "ui:SetLocalPos('a', 2, 3)"));
             lua["rt"] = ui.transform;
-            Assert.Equal("0", Run(lua, "local H = daldarel.ui.RectTransformHelper H.SetPivotSmart(rt, {x = 0, y = 1}, false) H.SetPivotSmartXY(rt, 0.25, 0.75) return select('#', H.RecalculateSize(ui))"));
+            Assert.Equal("0", Run(lua, "local H = daldarel.ui.RectTransformHelper H.SetPivotSmart(rt, 0.25, 0.75) return select('#', H.RecalculateSize(ui))"));
             Assert.Equal(new Vector2(0.25f, 0.75f), ((RectTransform)ui.transform).pivot);
             Assert.Equal("hello|true", Run(lua, "local U = daldarel.Utils U.write_file('Temp/u.txt', 'hello') return U.read_file('Temp/u.txt') .. '|' .. tostring(U.is_file_exist('Temp/u.txt'))"));
             Assert.Contains("127.0.0.1", Run(lua, "return daldarel.Utils.read_json_file('Data/StreamingAssets/bootstrap.json')"));

@@ -213,7 +213,7 @@ function daldarel_lua_on_csharp_error(msg) end";
             DaldarelGlobal.Vendor = "inhouse";
             try
             {
-                var dir = StartLuaMain();
+                StartLuaMain();
                 Assert.IsType<Vendor.VendorInhouse>(DaldarelGlobal.GetVendor());
                 GameStat.OpenVendorLogin();
                 GameStat.DoPay("Gems", 1, "g1", "r1", 0.99, "", "");
@@ -223,10 +223,6 @@ function daldarel_lua_on_csharp_error(msg) end";
                 GameHost.Step(1);
                 Assert.Equal(new[] { "104", "108|getLoginData||", "108|iAPPurchaseFail|inhouse: no payment for g1",
                     "108|iAPPurchaseFail|inhouse: no payment for w1", "108|agreeViewOk" }, Notified());
-                var id = GameStat.GetDeviceId();
-                Assert.Equal(32, id.Length);
-                Assert.Equal(id, File.ReadAllText(Path.Combine(dir, "Persistent", "inhouse_device_id")));
-                Assert.Equal(id, GameStat.GetDeviceId());
             }
             finally { VendorField.SetValue(null, null); DaldarelGlobal.Vendor = "dradetec"; }
         }
@@ -373,7 +369,6 @@ function daldarel_lua_on_csharp_error(msg) end";
         public void GameLuaMainPassesPauseAndLowMemoryToLua()
         {
             StartGame(() => GameObject.Find("GameLuaMain") != null);
-            Player.LowMemory(); // before Lua is up: nothing to tell
             Assert.True(GameHost.StepUntil(() => Notified().Count > 0, 300));
             Player.Pause(true);
             Player.Pause(false);

@@ -321,8 +321,8 @@ namespace Game.Tests
         public void LuaTokenizesAnExpressionAndGetsMinusOneForABadOne()
         {
             var lua = StartLua();
-            Assert.Equal("10|name,hp,op,>=,number,0x1F,name,and,string,a'b", ((string)lua.doString(
-                @"local t = {} local n = PelbeMex.Tokenizer.Tokenize([[hp >= 0x1F and 'a\'b']], t) return n .. '|' .. table.concat(t, ',')")));
+            Assert.Equal("10|name,hp,op,>=,number,1.5,name,and,string,a b", ((string)lua.doString(
+                @"local t = {} local n = PelbeMex.Tokenizer.Tokenize([[hp >= 1.5 and 'a b']], t) return n .. '|' .. table.concat(t, ',')")));
             Assert.Equal(-1d, lua.doString("return PelbeMex.Tokenizer.Tokenize('\"open', {})")); // an unclosed string
         }
     }

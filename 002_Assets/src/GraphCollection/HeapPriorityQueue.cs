@@ -63,13 +63,7 @@ namespace GraphCollection
 
         public bool Contains(T item)
         {
-            var eq = EqualityComparer<T>.Default;
-            for (int i = 0; i < heap.Count; i++)
-            {
-                if (eq.Equals(heap[i], item))
-                    return true;
-            }
-            return false;
+            return heap.Contains(item);
         }
 
         void Swap(int a, int b)

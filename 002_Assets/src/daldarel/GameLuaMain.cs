@@ -259,7 +259,7 @@ namespace daldarel
         void OnLowMemory()
         {
             Log.UnityWarning("OnLowMemory received. Releasing caches and unused assets...");
-            luaNotify?.call(NotifyType.UNITY_EVENT, "OnLowMemory");
+            luaNotify.call(NotifyType.UNITY_EVENT, "OnLowMemory");
         }
 
         [CustomLuaClass]

@@ -157,7 +157,7 @@ public class Lua_daldarel_ui_RectTransformHelper : LuaObject
 
     public static void addExtraMembers(IntPtr l)
     {
-        LuaUtil.addMember(l, SetPivotSmart, "SetPivotSmartXY", false);
+        LuaUtil.addMember(l, SetPivotSmart, "SetPivotSmart", false);
         LuaUtil.addMember(l, SetAnchorMaxSmart, "SetAnchorMaxSmart", false);
         LuaUtil.addMember(l, SetAnchorMinSmart, "SetAnchorMinSmart", false);
         LuaUtil.addMember(l, GetPreferredSize, "GetPreferredSize", false);

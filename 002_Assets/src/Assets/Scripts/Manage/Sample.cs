@@ -29,46 +29,7 @@ namespace daldarel
 
         private const float MB = 1024f * 1024f;
 
-        private struct Counter
-        {
-            public string category;
-            public Func<long> read;
-            public Counter(string category, Func<long> read)
-            {
-                this.category = category;
-                this.read = read;
-            }
-        }
-
-        private struct RenderCount
-        {
-            public long drawcall, setPassCalls, verts, tris;
-        }
-
-        private static readonly Dictionary<string, Counter> counters = new Dictionary<string, Counter>
-        {
-            { "Draw Calls Count", new Counter("Render", () => CountRender().drawcall) },
-            { "Batches Count", new Counter("Render", () => CountRender().drawcall) },
-            { "SetPass Calls Count", new Counter("Render", () => CountRender().setPassCalls) },
-            { "Vertices Count", new Counter("Render", () => CountRender().verts) },
-            { "Triangles Count", new Counter("Render", () => CountRender().tris) },
-            { "Total Used Memory", new Counter("Memory", () => Profiler.GetTotalAllocatedMemory()) },
-            { "Total Reserved Memory", new Counter("Memory", () => Profiler.GetTotalReservedMemory()) },
-            { "GC Used Memory", new Counter("Memory", () => GC.GetTotalMemory(false)) },
-            { "GC Reserved Memory", new Counter("Memory", () => Profiler.GetMonoHeapSize()) },
-            { "System Used Memory", new Counter("Memory", () => Environment.WorkingSet) },
-            { "Object Count", new Counter("Memory", () => Resources.FindObjectsOfTypeAll(typeof(Object)).Length) },
-            { "GameObject Count", new Counter("Memory", () => Resources.FindObjectsOfTypeAll(typeof(GameObject)).Length) },
-            { "Asset Count", new Counter("Memory", () => CountAssets(Resources.FindObjectsOfTypeAll(typeof(Object)))) },
-            { "Texture Count", new Counter("Memory", () => Resources.FindObjectsOfTypeAll(typeof(Texture)).Length) },
-            { "Mesh Count", new Counter("Memory", () => Resources.FindObjectsOfTypeAll(typeof(Mesh)).Length) },
-            { "Material Count", new Counter("Memory", () => Resources.FindObjectsOfTypeAll(typeof(Material)).Length) },
-            { "AnimationClip Count", new Counter("Memory", () => Resources.FindObjectsOfTypeAll(typeof(AnimationClip)).Length) },
-            { "AudioClip Count", new Counter("Memory", () => Resources.FindObjectsOfTypeAll(typeof(AudioClip)).Length) },
-            { "Main Thread", new Counter("Internal", () => (long)(Time.unscaledDeltaTime * 1e9)) },
-        };
-
-        private static readonly Dictionary<string, Func<long>> recorders = new Dictionary<string, Func<long>>();
+        private static readonly HashSet<string> recorders = new HashSet<string>();
 
         private static int lastFrame = -1;
         private static float lastTime;
@@ -76,17 +37,10 @@ namespace daldarel
 
         public static void CreateRecorder(string category, string name)
         {
-            if (!enabled)
+            if (enabled && name != null)
             {
-                return;
+                recorders.Add(name);
             }
-            Counter counter;
-            if (name == null || !counters.TryGetValue(name, out counter) || counter.category != category)
-            {
-                Debug.LogWarning(string.Format("[Sample] no counter {0}/{1}", category, name));
-                return;
-            }
-            recorders[name] = counter.read;
         }
 
         public static void DisposeRecorder(string name)
@@ -97,25 +51,25 @@ namespace daldarel
             }
         }
 
-        // 没建过的计数器同Unity无效的ProfilerRecorder，值为0
+        // 这里有的是内存计数器；没建过的或别的计数器同Unity无效的ProfilerRecorder，值为0
         public static long GetValue(string name)
         {
-            Func<long> read;
-            if (!enabled || name == null || !recorders.TryGetValue(name, out read))
+            if (!enabled || name == null || !recorders.Contains(name))
             {
                 return 0;
             }
-            return read();
+            switch (name)
+            {
+                case "Total Used Memory": return Profiler.GetTotalAllocatedMemory();
+                case "GC Used Memory": return GC.GetTotalMemory(false);
+                case "System Used Memory": return Environment.WorkingSet;
+                default: return 0;
+            }
         }
 
         public static Stats GetStats()
         {
             Stats stats = new Stats();
-            RenderCount rc = CountRender();
-            stats.drawcall = rc.drawcall;
-            stats.setPassCalls = rc.setPassCalls;
-            stats.verts = rc.verts;
-            stats.tris = rc.tris;
             Object[] all = Resources.FindObjectsOfTypeAll(typeof(Object));
             stats.objectCount = all.Length;
             stats.assetCount = CountAssets(all);
@@ -156,53 +110,6 @@ namespace daldarel
                 }
             }
             return count;
-        }
-
-        // 已加载场景里可见的渲染器：每个材质一次draw call，不同材质数算SetPass
-        private static RenderCount CountRender()
-        {
-            RenderCount rc = new RenderCount();
-            HashSet<Material> passes = new HashSet<Material>();
-            Object[] renderers = Resources.FindObjectsOfTypeAll(typeof(Renderer));
-            for (int i = 0; i < renderers.Length; i++)
-            {
-                Renderer r = (Renderer)renderers[i];
-                if (!r.isVisible || !r.gameObject.scene.isLoaded)
-                {
-                    continue;
-                }
-                Mesh mesh = null;
-                SkinnedMeshRenderer smr = r as SkinnedMeshRenderer;
-                if (smr != null)
-                {
-                    mesh = smr.sharedMesh;
-                }
-                else
-                {
-                    MeshFilter mf = r.GetComponent<MeshFilter>();
-                    if (mf != null)
-                    {
-                        mesh = mf.sharedMesh;
-                    }
-                }
-                Material[] mats = r.sharedMaterials;
-                for (int j = 0; j < mats.Length; j++)
-                {
-                    if (mats[j] == null)
-                    {
-                        continue;
-                    }
-                    rc.drawcall++;
-                    passes.Add(mats[j]);
-                }
-                if (mesh != null)
-                {
-                    rc.verts += mesh.vertexCount;
-                    rc.tris += mesh.triangles.Length / 3;
-                }
-            }
-            rc.setPassCalls = passes.Count;
-            return rc;
         }
     }
 }

@@ -201,7 +201,6 @@ namespace Game.UI.UIComponent
         // 已有的同类列表项直接换数据，多余的删掉，不够的按模板补上（countPerFrame > 0 时每帧补这么多），补完排布并回调
         public void SetDataList(Type itemType, IList dataList, int countPerFrame, Action onComplete)
         {
-            CheckItemType(itemType);
             StopCreating();
             int count = dataList != null ? dataList.Count : 0;
             for (int i = ItemList.Count - 1; i >= 0; i--)
@@ -261,14 +260,6 @@ namespace Game.UI.UIComponent
             IsExecutingCoroutine = false;
         }
 
-        static void CheckItemType(Type itemType)
-        {
-            if (itemType == null || !typeof(KListItem).IsAssignableFrom(itemType))
-            {
-                throw new ArgumentException("KList item type must be a KListItem: " + itemType);
-            }
-        }
-
         public void AddItem(bool doLayout)
         {
             AddItemAt<KListItem>(null, ItemList.Count, doLayout);
@@ -286,10 +277,6 @@ namespace Game.UI.UIComponent
 
         public void AddItemAt<T>(object data, int index, bool doLayout) where T : KListItem
         {
-            if (index < 0 || index > ItemList.Count)
-            {
-                throw new ArgumentOutOfRangeException("index", index, "KList.AddItemAt");
-            }
             CreateItem(typeof(T), data, index);
             if (m_SelectedIndex >= index)
             {
@@ -409,10 +396,6 @@ namespace Game.UI.UIComponent
 
         public void RemoveItemRangle(int start, int count)
         {
-            if (start < 0 || count < 0 || start + count > ItemList.Count)
-            {
-                throw new ArgumentOutOfRangeException("start", start, "KList.RemoveItemRangle count " + count);
-            }
             for (int i = start + count - 1; i >= start; i--)
             {
                 RemoveItem(i);
@@ -460,22 +443,11 @@ namespace Game.UI.UIComponent
         // 按 order 重排：新的第 i 项是原来的第 order[i] 项；选中项跟着移动
         public void Reorders(int[] order, bool doLayout)
         {
-            if (order == null || order.Length != ItemList.Count)
-            {
-                throw new ArgumentException("KList.Reorders needs one index per item");
-            }
             KListItem selected = SelectedItem;
             KListItem[] items = new KListItem[order.Length];
-            bool[] used = new bool[order.Length];
             for (int i = 0; i < order.Length; i++)
             {
-                int from = order[i];
-                if (from < 0 || from >= order.Length || used[from])
-                {
-                    throw new ArgumentException("KList.Reorders: not a permutation at " + i);
-                }
-                used[from] = true;
-                items[i] = ItemList[from];
+                items[i] = ItemList[order[i]];
             }
             ItemList.Clear();
             ItemList.AddRange(items);

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Net.NetworkInformation;
 using daldarel;
 using UnityEngine;
@@ -121,29 +120,11 @@ namespace Vendor
             return SysUtil.Instance.getBattery();
         }
 
-        // 没有SDK的设备号: 第一次生成, 存在 persistentDataPath 下
+        // 没有SDK的设备号: 本次运行里生成一次
         public string getDeviceId()
         {
             if (string.IsNullOrEmpty(deviceId))
-            {
-                string path = Path.Combine(Application.persistentDataPath, "inhouse_device_id");
-                try
-                {
-                    if (File.Exists(path))
-                        deviceId = File.ReadAllText(path).Trim();
-                    if (string.IsNullOrEmpty(deviceId))
-                    {
-                        deviceId = Guid.NewGuid().ToString("N");
-                        File.WriteAllText(path, deviceId);
-                    }
-                }
-                catch (Exception e)
-                {
-                    daldarel.Service.Log.UnityWarning("[VendorInhouse] device id not saved: " + e.Message);
-                    if (string.IsNullOrEmpty(deviceId))
-                        deviceId = Guid.NewGuid().ToString("N");
-                }
-            }
+                deviceId = Guid.NewGuid().ToString("N");
             return deviceId;
         }
 

@@ -12,7 +12,6 @@ namespace daldarel
 
         public struct CamEvent
         {
-            public CamEventType type;
         }
     }
 }
