@@ -10,7 +10,6 @@ public class BaseFinger
     public int fingerIndex, touchCount;
     public Vector2 startPosition, position, deltaPosition;
     public float actionTime, deltaTime;
-    public Camera pickedCamera;
     public GameObject pickedObject, pickedUIElement;
     public bool isOverGui;
 }

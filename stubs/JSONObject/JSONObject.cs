@@ -29,8 +29,6 @@ public class JSONObject
         catch (JsonException) { type = Type.NULL; list = null; keys = null; }
     }
 
-    public int Count => list?.Count ?? -1;
-
     static void Fill(JSONObject o, JsonReader r)
     {
         switch (r.TokenType)

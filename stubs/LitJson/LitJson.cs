@@ -26,39 +26,20 @@ namespace LitJson
         public JsonData(double v) { type = JsonType.Double; value = v; }
         public JsonData(string v) { type = JsonType.String; value = v; }
 
-        public JsonType GetJsonType() => type;
         public void SetJsonType(JsonType t)
         {
             if (t == type) return;
             type = t; obj = null; list = null;
             value = t switch { JsonType.Object => obj = new Dictionary<string, JsonData>(), JsonType.Array => list = new List<JsonData>(), JsonType.String => "", JsonType.Int => 0, JsonType.Long => 0L, JsonType.Double => 0.0, JsonType.Boolean => false, _ => (object)null };
         }
-        public bool IsObject => type == JsonType.Object;
-        public bool IsArray => type == JsonType.Array;
-        public bool IsString => type == JsonType.String;
-        public bool IsInt => type == JsonType.Int;
-        public bool IsLong => type == JsonType.Long;
         public bool IsDouble => type == JsonType.Double;
-        public bool IsBoolean => type == JsonType.Boolean;
 
         Dictionary<string, JsonData> Obj { get { if (type == JsonType.None) SetJsonType(JsonType.Object); return obj ?? throw new InvalidOperationException("Instance of JsonData is not a dictionary"); } }
         List<JsonData> List { get { if (type == JsonType.None) SetJsonType(JsonType.Array); return list ?? throw new InvalidOperationException("Instance of JsonData is not a list"); } }
 
-        public int Count => type == JsonType.Array ? list.Count : Obj.Count;
         public ICollection<string> Keys => Obj.Keys;
-        public bool ContainsKey(string key) => Obj.ContainsKey(key);
         public JsonData this[string key] { get => Obj[key]; set => Obj[key] = value; }
-        public JsonData this[int index] { get => List[index]; set => List[index] = value; }
-        public int Add(object v) { List.Add(v as JsonData ?? Wrap(v)); return list.Count - 1; }
-        public void Clear() { obj?.Clear(); list?.Clear(); }
         public IEnumerator GetEnumerator() => type == JsonType.Object ? (IEnumerator)obj.GetEnumerator() : List.GetEnumerator();
-
-        static JsonData Wrap(object v) => v switch
-        {
-            null => null, JsonData d => d, bool b => new JsonData(b), int i => new JsonData(i), long l => new JsonData(l),
-            float f => new JsonData((double)f), double d => new JsonData(d), string s => new JsonData(s),
-            _ => JsonMapper.ToObject(JsonConvert.SerializeObject(v))
-        };
 
         public static implicit operator JsonData(bool v) => new JsonData(v);
         public static implicit operator JsonData(int v) => new JsonData(v);
@@ -78,7 +59,6 @@ namespace LitJson
             using (var w = new JsonTextWriter(sw)) Write(w, this);
             return sw.ToString();
         }
-        public void ToJson(JsonWriter writer) => Write(writer, this);
         static void Write(JsonWriter w, JsonData d)
         {
             if (d == null) { w.WriteNull(); return; }
@@ -139,6 +119,5 @@ namespace LitJson
             try { return JsonConvert.DeserializeObject<T>(json, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None }); }
             catch (Newtonsoft.Json.JsonException e) { throw new JsonException(e.Message, e); }
         }
-        public static string ToJson(object o) => o is JsonData d ? d.ToJson() : JsonConvert.SerializeObject(o);
     }
 }

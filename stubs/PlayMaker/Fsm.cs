@@ -14,10 +14,7 @@ namespace HutongGames.PlayMaker
     {
         static readonly Dictionary<string, FsmEvent> registry = new Dictionary<string, FsmEvent>();
         public string Name { get; set; }
-        public bool IsGlobal { get; set; }
         public FsmEvent(string name) { Name = name; }
-        public static List<FsmEvent> EventList { get { lock (registry) return registry.Values.ToList(); } }
-        public static FsmEvent FindEvent(string name) { lock (registry) return name != null && registry.TryGetValue(name, out var e) ? e : null; }
         public static FsmEvent GetFsmEvent(string name)
         {
             lock (registry) { if (!registry.TryGetValue(name, out var e)) registry[name] = e = new FsmEvent(name); return e; }
@@ -36,9 +33,7 @@ namespace HutongGames.PlayMaker
     {
         public string Name { get; set; }
         public Fsm Fsm { get; set; }
-        public string Description { get; set; } = "";
         public FsmTransition[] Transitions { get; set; } = new FsmTransition[0];
-        public FsmState(Fsm fsm) { Fsm = fsm; }
         public override string ToString() => Name;
     }
 

@@ -44,7 +44,6 @@ namespace HutongGames.PlayMaker
     {
         public VariableType ElementType { get; set; }
         public object[] Values { get; set; } = new object[0];
-        public int Length => Values.Length;
         public override VariableType VariableType => VariableType.Array;
         public override object RawValue { get => Values; set => Values = (object[])value; }
         public override NamedVariable Clone() => new FsmArray { Name = Name, Tooltip = Tooltip, ShowInInspector = ShowInInspector, ElementType = ElementType, Values = (object[])Values.Clone() };

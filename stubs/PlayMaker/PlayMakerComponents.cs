@@ -9,14 +9,12 @@ using UnityEngine;
 
 public class FsmTemplate : ScriptableObject
 {
-    public string category = "";
     public Fsm fsm = new Fsm();
 }
 
 public class PlayMakerGlobals : ScriptableObject
 {
     public FsmVariables Variables { get; set; } = new FsmVariables();
-    public List<string> Events { get; set; } = new List<string>();
 }
 
 // Base of the components PlayMaker adds to forward Unity messages to its FSMs.

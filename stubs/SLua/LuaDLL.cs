@@ -60,9 +60,7 @@ namespace SLua
         [DllImport(DLL, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_rawget(IntPtr l, int idx);
         [DllImport(DLL, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_rawgeti(IntPtr l, int idx, long n);
         [DllImport(DLL, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_createtable(IntPtr l, int narr, int nrec);
-        [DllImport(DLL, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_getmetatable(IntPtr l, int idx);
         [DllImport(DLL, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_setglobal(IntPtr l, string name);
-        [DllImport(DLL, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_settable(IntPtr l, int idx);
         [DllImport(DLL, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_setfield(IntPtr l, int idx, string k);
         [DllImport(DLL, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rawset(IntPtr l, int idx);
         [DllImport(DLL, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rawseti(IntPtr l, int idx, long n);
@@ -79,7 +77,6 @@ namespace SLua
         public static void lua_remove(IntPtr l, int idx) { lua_rotate(l, idx, -1); lua_pop(l, 1); }
         public static bool lua_isnil(IntPtr l, int idx) => lua_type(l, idx) == (int)LuaTypes.LUA_TNIL;
         public static bool lua_istable(IntPtr l, int idx) => lua_type(l, idx) == (int)LuaTypes.LUA_TTABLE;
-        public static bool lua_isfunction(IntPtr l, int idx) => lua_type(l, idx) == (int)LuaTypes.LUA_TFUNCTION;
         public static double lua_tonumber(IntPtr l, int idx) => lua_tonumberx(l, idx, IntPtr.Zero);
         public static int lua_tointeger(IntPtr l, int idx) => (int)lua_tointegerx(l, idx, IntPtr.Zero);
         public static bool lua_toboolean(IntPtr l, int idx) => lua_toboolean_(l, idx) != 0;

@@ -341,8 +341,7 @@ namespace SLua
     public class LuaTable : LuaVar
     {
         public LuaTable(IntPtr l, int p) : base(l, p) { }
-        public object this[string key] { get => get(key); set => set(key, value); }
-        public object this[int key] { get => get(key); set => set(key, value); }
+        public object this[int key] => get(key);
         public int length() { push(state.L); int n = LuaDLL.lua_rawlen(state.L, -1); LuaDLL.lua_pop(state.L, 1); return n; }
         object get(object key)
         {
@@ -353,15 +352,6 @@ namespace SLua
             object r = LuaObject.checkVar(l, -1, typeof(object));
             LuaDLL.lua_pop(l, 2);
             return r;
-        }
-        void set(object key, object v)
-        {
-            IntPtr l = state.L;
-            push(l);
-            LuaObject.pushValue(l, key);
-            LuaObject.pushValue(l, v);
-            LuaDLL.lua_rawset(l, -3);
-            LuaDLL.lua_pop(l, 1);
         }
     }
 }

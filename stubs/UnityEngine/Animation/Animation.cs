@@ -27,10 +27,7 @@ namespace UnityEngine
         AnimationEvent[] m_Events = new AnimationEvent[0];
         public AnimationClip() { }
         public float length { get; set; }
-        public float frameRate { get; set; } = 60f;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; }
-        public bool isLooping => wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong;
         public AnimationEvent[] events { get => (AnimationEvent[])m_Events.Clone(); set { m_Events = value != null ? (AnimationEvent[])value.Clone() : new AnimationEvent[0]; Array.Sort(m_Events, (a, b) => a.time.CompareTo(b.time)); } }
         public void AddEvent(AnimationEvent evt) { var l = new List<AnimationEvent>(m_Events) { evt }; events = l.ToArray(); }
         internal AnimationEvent[] Events => m_Events;
@@ -86,7 +83,6 @@ namespace UnityEngine
         public bool IsPlaying(string name) => this[name]?.enabled == true;
         public AnimationState this[string name] { get { foreach (var s in m_States) if (s.name == name) return s; return null; } }
         public IEnumerator GetEnumerator() => m_States.ToArray().GetEnumerator();
-        public int GetClipCount() => m_States.Count;
 
         AnimationState AddState(AnimationClip c, string name) { var s = new AnimationState(this, c, name, wrapMode); m_States.Add(s); return s; }
         public void AddClip(AnimationClip clip, string newName)
@@ -97,11 +93,9 @@ namespace UnityEngine
         }
         public AnimationClip GetClip(string name) => this[name]?.clip;
         public void RemoveClip(AnimationClip clip) { foreach (var s in m_States.FindAll(s => s.clip == clip)) Drop(s); }
-        public void RemoveClip(string clipName) { var s = this[clipName]; if (s != null) Drop(s); }
         void Drop(AnimationState s) { m_States.Remove(s); m_Queue.Remove(s); s.m_Owner = null; s.enabled = false; }
 
         public bool Play() => m_Clip != null && Play(m_Clip.name);
-        public bool Play(PlayMode mode) => m_Clip != null && Play(m_Clip.name, mode);
         public bool Play(string animation) => Play(animation, PlayMode.StopSameLayer);
         public bool Play(string animation, PlayMode mode)
         {
@@ -117,7 +111,6 @@ namespace UnityEngine
             m_Queue.Remove(keep);
         }
 
-        public void CrossFade(string animation) => CrossFade(animation, 0.3f, PlayMode.StopSameLayer);
         public void CrossFade(string animation, float fadeLength) => CrossFade(animation, fadeLength, PlayMode.StopSameLayer);
         public void CrossFade(string animation, float fadeLength, PlayMode mode)
         {
@@ -131,7 +124,6 @@ namespace UnityEngine
             s.m_FadeTarget = 1f; s.m_FadeSpeed = 1f / fadeLength;
         }
 
-        public AnimationState PlayQueued(string animation) => PlayQueued(animation, QueueMode.CompleteOthers, PlayMode.StopSameLayer);
         public AnimationState PlayQueued(string animation, QueueMode queue) => PlayQueued(animation, queue, PlayMode.StopSameLayer);
         public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode)
         {
@@ -145,7 +137,6 @@ namespace UnityEngine
         public void Stop() { foreach (var s in m_States) s.Halt(); m_Queue.Clear(); }
         public void Stop(string name) { var s = this[name]; if (s != null) { s.Halt(); m_Queue.Remove(s); } }
         public void Rewind() { foreach (var s in m_States) s.time = 0f; }
-        public void Rewind(string name) { var s = this[name]; if (s != null) s.time = 0f; }
 
         void Update()
         {
@@ -214,8 +205,6 @@ namespace UnityEngine
 
     public struct Keyframe
     {
-        public Keyframe(float time, float value) : this(time, value, 0f, 0f) { }
-        public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
         public float time { get; set; }
         public float value { get; set; }
         public float inTangent { get; set; }
@@ -229,24 +218,8 @@ namespace UnityEngine
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
         public AnimationCurve() : this(new Keyframe[0]) { }
         public Keyframe[] keys { get => (Keyframe[])m_Keys.Clone(); set { m_Keys = value != null ? (Keyframe[])value.Clone() : new Keyframe[0]; Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time)); } }
-        public int length => m_Keys.Length;
-        public Keyframe this[int index] => m_Keys[index];
         public WrapMode preWrapMode { get; set; } = WrapMode.ClampForever;
         public WrapMode postWrapMode { get; set; } = WrapMode.ClampForever;
-
-        public int AddKey(Keyframe key)
-        {
-            foreach (var k in m_Keys) if (k.time == key.time) return -1;
-            keys = new List<Keyframe>(m_Keys) { key }.ToArray();
-            return Array.FindIndex(m_Keys, k => k.time == key.time);
-        }
-        // A key added by time and value gets a smooth tangent: the slope between its neighbours.
-        public int AddKey(float time, float value)
-        {
-            int i = AddKey(new Keyframe(time, value));
-            if (i > 0 && i < m_Keys.Length - 1) { var p = m_Keys[i - 1]; var n = m_Keys[i + 1]; float t = (n.value - p.value) / (n.time - p.time); m_Keys[i].inTangent = m_Keys[i].outTangent = t; }
-            return i;
-        }
 
         public float Evaluate(float time)
         {
@@ -270,13 +243,5 @@ namespace UnityEngine
             float s = (time - a.time) / dt, s2 = s * s, s3 = s2 * s;
             return (2 * s3 - 3 * s2 + 1) * a.value + (s3 - 2 * s2 + s) * dt * a.outTangent + (-2 * s3 + 3 * s2) * b.value + (s3 - s2) * dt * b.inTangent;
         }
-
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            float t = timeEnd == timeStart ? 0f : (valueEnd - valueStart) / (timeEnd - timeStart);
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, t), new Keyframe(timeEnd, valueEnd, t, 0f));
-        }
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd) => new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
-        public static AnimationCurve Constant(float timeStart, float timeEnd, float value) => new AnimationCurve(new Keyframe(timeStart, value), new Keyframe(timeEnd, value));
     }
 }

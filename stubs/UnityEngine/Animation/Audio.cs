@@ -1,4 +1,4 @@
-// Stand-in for Unity's audio (AudioSource, AudioClip, AudioListener): playback time, one-shots and sample data are real; nothing is heard.
+// Stand-in for Unity's audio (AudioSource, AudioClip, AudioListener): playback time and one-shots are real; nothing is heard.
 using System;
 using System.Collections.Generic;
 
@@ -7,28 +7,10 @@ namespace UnityEngine
     // A blank placeholder asset unless made by Create; its length follows its samples and frequency.
     public sealed class AudioClip : Object
     {
-        float[] m_Data = new float[0];
         public AudioClip() { }
         public int samples { get; private set; }
-        public int channels { get; private set; }
         public int frequency { get; private set; }
         public float length => frequency > 0 ? (float)samples / frequency : 0f;
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-            => new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency, m_Data = new float[lengthSamples * channels] };
-        public bool GetData(float[] data, int offsetSamples)
-        {
-            int start = offsetSamples * channels;
-            if (m_Data.Length == 0 || start < 0) return false;
-            for (int i = 0; i < data.Length; i++) data[i] = m_Data[(start + i) % m_Data.Length];
-            return true;
-        }
-        public bool SetData(float[] data, int offsetSamples)
-        {
-            int start = offsetSamples * channels;
-            if (m_Data.Length == 0 || start < 0) return false;
-            for (int i = 0; i < data.Length; i++) m_Data[(start + i) % m_Data.Length] = data[i];
-            return true;
-        }
     }
 
     public sealed class AudioListener : Behaviour
@@ -45,24 +27,17 @@ namespace UnityEngine
         internal override void ResetForClone() { base.ResetForClone(); m_Shots = new List<float>(); m_Playing = m_Paused = false; time = 0f; }
 
         public AudioClip clip { get; set; }
-        public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public float spatialBlend { get; set; }
-        public int priority { get; set; } = 128;
         public float time { get; set; }
         // Playing while the clip's time runs (or a one-shot sounds).
         public bool isPlaying => (m_Playing && !m_Paused) || m_Shots.Count > 0;
 
         public void Play() => PlayDelayed(0f);
         public void PlayDelayed(float delay) { if (clip == null) return; m_Playing = true; m_Paused = false; m_Delay = delay; time = 0f; }
-        public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
         public void PlayOneShot(AudioClip clip, float volumeScale) { if (clip != null && clip.length > 0f) m_Shots.Add(clip.length); }
         public void Stop() { m_Playing = m_Paused = false; time = 0f; m_Shots.Clear(); }
-        public void Pause() { if (m_Playing) m_Paused = true; }
-        public void UnPause() => m_Paused = false;
 
         void OnEnable() { if (playOnAwake && clip != null && !m_Playing) Play(); }
         void OnDisable() => Stop();

@@ -19,9 +19,8 @@ namespace UnityEngine
     {
         GradientColorKey[] m_Colors = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
         GradientAlphaKey[] m_Alphas = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
-        public GradientColorKey[] colorKeys { get => (GradientColorKey[])m_Colors.Clone(); set { m_Colors = (GradientColorKey[])value.Clone(); Array.Sort(m_Colors, (a, b) => a.time.CompareTo(b.time)); } }
-        public GradientAlphaKey[] alphaKeys { get => (GradientAlphaKey[])m_Alphas.Clone(); set { m_Alphas = (GradientAlphaKey[])value.Clone(); Array.Sort(m_Alphas, (a, b) => a.time.CompareTo(b.time)); } }
-        public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys) { this.colorKeys = colorKeys; this.alphaKeys = alphaKeys; }
+        public GradientColorKey[] colorKeys => (GradientColorKey[])m_Colors.Clone();
+        public GradientAlphaKey[] alphaKeys => (GradientAlphaKey[])m_Alphas.Clone();
         public Color Evaluate(float time)
         {
             var c = Blend(m_Colors.Length, i => m_Colors[i].time, (i, j, t) => Color.Lerp(m_Colors[i].color, m_Colors[j].color, t), time, Color.white);
@@ -43,16 +42,13 @@ namespace UnityEngine
         public struct MinMaxCurve
         {
             public MinMaxCurve(float constant) : this() { mode = ParticleSystemCurveMode.Constant; constantMax = constant; curveMultiplier = 1f; }
-            public MinMaxCurve(float min, float max) : this() { mode = ParticleSystemCurveMode.TwoConstants; constantMin = min; constantMax = max; curveMultiplier = 1f; }
-            public MinMaxCurve(float multiplier, AnimationCurve curve) : this() { mode = ParticleSystemCurveMode.Curve; curveMultiplier = multiplier; curveMax = curve; }
             public ParticleSystemCurveMode mode { get; set; }
             public float constantMin { get; set; }
             public float constantMax { get; set; }
-            public float constant { get => constantMax; set => constantMax = value; }
+            public float constant => constantMax;
             public float curveMultiplier { get; set; }
             public AnimationCurve curveMin { get; set; }
             public AnimationCurve curveMax { get; set; }
-            public AnimationCurve curve { get => curveMax; set => curveMax = value; }
             public float Evaluate(float time) => Evaluate(time, 1f);
             public float Evaluate(float time, float lerpFactor) => mode switch
             {
@@ -68,16 +64,14 @@ namespace UnityEngine
         public struct MinMaxGradient
         {
             public MinMaxGradient(Color color) : this() { mode = ParticleSystemGradientMode.Color; colorMax = color; }
-            public MinMaxGradient(Color min, Color max) : this() { mode = ParticleSystemGradientMode.TwoColors; colorMin = min; colorMax = max; }
             public MinMaxGradient(Gradient gradient) : this() { mode = ParticleSystemGradientMode.Gradient; gradientMax = gradient; }
             public ParticleSystemGradientMode mode { get; set; }
             public Color colorMin { get; set; }
             public Color colorMax { get; set; }
-            public Color color { get => colorMax; set => colorMax = value; }
+            public Color color => colorMax;
             public Gradient gradientMin { get; set; }
             public Gradient gradientMax { get; set; }
-            public Gradient gradient { get => gradientMax; set => gradientMax = value; }
-            public Color Evaluate(float time) => Evaluate(time, 1f);
+            public Gradient gradient => gradientMax;
             public Color Evaluate(float time, float lerpFactor) => mode switch
             {
                 ParticleSystemGradientMode.TwoColors => Color.Lerp(colorMin, colorMax, lerpFactor),
@@ -119,50 +113,44 @@ namespace UnityEngine
             internal Data d;
             public float duration { get => d.duration; set => d.duration = value; }
             public bool loop { get => d.loop; set => d.loop = value; }
-            public MinMaxCurve startDelay { get => d.startDelay; set => d.startDelay = value; }
+            public MinMaxCurve startDelay => d.startDelay;
             public MinMaxCurve startLifetime { get => d.startLifetime; set => d.startLifetime = value; }
-            public MinMaxCurve startSpeed { get => d.startSpeed; set => d.startSpeed = value; }
-            public MinMaxCurve startSize { get => d.startSize; set => d.startSize = value; }
-            public MinMaxGradient startColor { get => d.startColor; set => d.startColor = value; }
-            public float simulationSpeed { get => d.simulationSpeed; set => d.simulationSpeed = value; }
-            public bool playOnAwake { get => d.playOnAwake; set => d.playOnAwake = value; }
-            public int maxParticles { get => d.maxParticles; set => d.maxParticles = value; }
+            public MinMaxGradient startColor => d.startColor;
         }
         public struct EmissionModule
         {
             internal Data d;
             public bool enabled { get => d.emission; set => d.emission = value; }
-            public MinMaxCurve rateOverTime { get => d.rateOverTime; set => d.rateOverTime = value; }
         }
         public struct ShapeModule
         {
             internal Data d;
-            public bool enabled { get => d.shape; set => d.shape = value; }
-            public ParticleSystemShapeType shapeType { get => d.shapeType; set => d.shapeType = value; }
-            public float angle { get => d.angle; set => d.angle = value; }
-            public float radius { get => d.radius; set => d.radius = value; }
-            public float radiusThickness { get => d.radiusThickness; set => d.radiusThickness = value; }
-            public float arc { get => d.arc; set => d.arc = value; }
-            public ParticleSystemShapeMultiModeValue arcMode { get => d.arcMode; set => d.arcMode = value; }
-            public float arcSpread { get => d.arcSpread; set => d.arcSpread = value; }
-            public float length { get => d.length; set => d.length = value; }
-            public Vector3 position { get => d.position; set => d.position = value; }
-            public Vector3 scale { get => d.scale; set => d.scale = value; }
+            public bool enabled => d.shape;
+            public ParticleSystemShapeType shapeType => d.shapeType;
+            public float angle => d.angle;
+            public float radius => d.radius;
+            public float radiusThickness => d.radiusThickness;
+            public float arc => d.arc;
+            public ParticleSystemShapeMultiModeValue arcMode => d.arcMode;
+            public float arcSpread => d.arcSpread;
+            public float length => d.length;
+            public Vector3 position => d.position;
+            public Vector3 scale => d.scale;
         }
         public struct ColorOverLifetimeModule
         {
             internal Data d;
-            public bool enabled { get => d.colorOverLifetime; set => d.colorOverLifetime = value; }
-            public MinMaxGradient color { get => d.lifeColor; set => d.lifeColor = value; }
+            public bool enabled => d.colorOverLifetime;
+            public MinMaxGradient color => d.lifeColor;
         }
         public struct SizeOverLifetimeModule
         {
             internal Data d;
-            public bool enabled { get => d.sizeOverLifetime; set => d.sizeOverLifetime = value; }
-            public float sizeMultiplier { get => d.sizeMultiplier; set => d.sizeMultiplier = value; }
-            public MinMaxCurve x { get => d.sizeX; set => d.sizeX = value; }
-            public MinMaxCurve y { get => d.sizeY; set => d.sizeY = value; }
-            public MinMaxCurve z { get => d.sizeZ; set => d.sizeZ = value; }
+            public bool enabled => d.sizeOverLifetime;
+            public float sizeMultiplier => d.sizeMultiplier;
+            public MinMaxCurve x => d.sizeX;
+            public MinMaxCurve y => d.sizeY;
+            public MinMaxCurve z => d.sizeZ;
         }
         public struct TrailModule
         {
@@ -191,12 +179,8 @@ namespace UnityEngine
 
         public bool useAutoRandomSeed { get; set; } = true;
         public uint randomSeed { get; set; }
-        public float time { get => m_Time; set => m_Time = value; }
         public int particleCount => m_Particles.Count;
         public bool isPlaying => m_Run == Run.Playing;
-        public bool isPaused => m_Run == Run.Paused;
-        public bool isStopped => m_Run == Run.Stopped;
-        public bool isEmitting => m_Run == Run.Playing && m_Emitting;
 
         List<ParticleSystem> Systems(bool withChildren) => withChildren ? new List<ParticleSystem>(GetComponentsInChildren<ParticleSystem>(true)) : new List<ParticleSystem> { this };
 
@@ -219,12 +203,9 @@ namespace UnityEngine
                 if (p.m_Particles.Count == 0) p.m_Run = Run.Stopped;
             }
         }
-        public void Pause() => Pause(true);
-        public void Pause(bool withChildren) { foreach (var p in Systems(withChildren)) if (p.m_Run == Run.Playing) p.m_Run = Run.Paused; }
         public void Clear() => Clear(true);
         public void Clear(bool withChildren) { foreach (var p in Systems(withChildren)) { p.m_Particles.Clear(); if (!p.m_Emitting) p.m_Run = Run.Stopped; } }
         public void Simulate(float t) => Simulate(t, true, true);
-        public void Simulate(float t, bool withChildren) => Simulate(t, withChildren, true);
         // As Unity: the system is left paused at the simulated time.
         public void Simulate(float t, bool withChildren, bool restart)
         {

@@ -14,17 +14,11 @@ namespace UnityEngine
         public Vector3 cellGap => Source.m_CellGap;
         Vector3 Step => cellSize + cellGap;
         public Vector3 CellToLocalInterpolated(Vector3 cell) { var s = Step; return new Vector3(cell.x * s.x, cell.y * s.y, cell.z * s.z); }
-        public Vector3 LocalToCellInterpolated(Vector3 local) { var s = Step; return new Vector3(s.x != 0 ? local.x / s.x : 0, s.y != 0 ? local.y / s.y : 0, s.z != 0 ? local.z / s.z : 0); }
         public Vector3 CellToLocal(Vector3Int cell) => CellToLocalInterpolated(cell);
-        public Vector3Int LocalToCell(Vector3 local) { var c = LocalToCellInterpolated(local); return new Vector3Int(Mathf.FloorToInt(c.x), Mathf.FloorToInt(c.y), Mathf.FloorToInt(c.z)); }
-        public Vector3 CellToWorld(Vector3Int cell) => transform.TransformPoint(CellToLocal(cell));
-        public Vector3Int WorldToCell(Vector3 world) => LocalToCell(transform.InverseTransformPoint(world));
     }
 
     public sealed class Grid : GridLayout
     {
-        public new Vector3 cellSize { get => m_CellSize; set => m_CellSize = value; }
-        public new Vector3 cellGap { get => m_CellGap; set => m_CellGap = value; }
     }
 }
 
@@ -53,7 +47,6 @@ namespace UnityEngine.Tilemaps
 
     public struct TileChangeData
     {
-        public TileChangeData(Vector3Int position, TileBase tile, Color color, Matrix4x4 transform) { this.position = position; this.tile = tile; this.color = color; this.transform = transform; }
         public Vector3Int position { get; set; }
         public TileBase tile { get; set; }
         public Color color { get; set; }
@@ -65,11 +58,7 @@ namespace UnityEngine.Tilemaps
     {
         internal readonly Tilemap m_Map;
         internal ITilemap(Tilemap map) { m_Map = map; }
-        public BoundsInt cellBounds => m_Map.cellBounds;
-        public TileBase GetTile(Vector3Int position) => m_Map.GetTile(position);
-        public T GetTile<T>(Vector3Int position) where T : TileBase => m_Map.GetTile(position) as T;
         public void RefreshTile(Vector3Int position) => m_Map.RefreshTile(position);
-        public T GetComponent<T>() => m_Map.GetComponent<T>();
     }
 
     public abstract class TileBase : ScriptableObject

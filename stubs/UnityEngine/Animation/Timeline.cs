@@ -26,26 +26,20 @@ namespace UnityEngine.Playables
         public PlayState state { get; private set; }
         public double time { get; set; }
         public double duration => playableAsset != null ? playableAsset.duration : 0;
-        public event Action<PlayableDirector> played, paused, stopped;
 
         public void SetGenericBinding(Object key, Object value) { if (key is null) return; if (value is null) m_Bindings.Remove(key); else m_Bindings[key] = value; }
         public Object GetGenericBinding(Object key) => key is not null && m_Bindings.TryGetValue(key, out var v) ? v : null;
         public void RebuildGraph() => Evaluate();
 
-        public void Play(PlayableAsset asset) { playableAsset = asset; Play(); }
         public void Play()
         {
             if (playableAsset == null || state == PlayState.Playing) return;
             if (time == 0) { m_Before.Clear(); foreach (var (_, go) in Activations()) if (go != null) m_Before[go] = go.activeSelf; }
             state = PlayState.Playing;
             Evaluate();
-            played?.Invoke(this);
         }
-        public void Pause() { if (state != PlayState.Playing) return; state = PlayState.Paused; paused?.Invoke(this); }
-        public void Resume() => Play();
         public void Stop()
         {
-            bool was = state == PlayState.Playing || time > 0;
             state = PlayState.Paused; time = 0;
             foreach (var (track, go) in Activations())
             {
@@ -57,7 +51,6 @@ namespace UnityEngine.Playables
                     case ActivationTrack.PostPlaybackState.Revert: if (m_Before.TryGetValue(go, out var a)) go.SetActive(a); break;
                 }
             }
-            if (was) stopped?.Invoke(this);
         }
 
         // Each activation track shows its bound object while the director time is inside one of its clips.
@@ -116,7 +109,6 @@ namespace UnityEngine.Timeline
         public bool muted { get; set; }
         public PlayableAsset parent { get; internal set; }
         public IEnumerable<TimelineClip> GetClips() => m_Clips.ToArray();
-        public IEnumerable<TrackAsset> GetChildTracks() => m_Children.ToArray();
         public override double duration { get { double d = 0; foreach (var c in m_Clips) d = Math.Max(d, c.end); return d; } }
         internal virtual PlayableAsset CreateDefaultAsset() => null;
 
@@ -162,7 +154,6 @@ namespace UnityEngine.Timeline
             if (parent != null) parent.m_Children.Add(t); else m_Tracks.Add(t);
             return t;
         }
-        public IEnumerable<TrackAsset> GetRootTracks() => m_Tracks.ToArray();
         public IEnumerable<TrackAsset> GetOutputTracks()
         {
             var all = new List<TrackAsset>();

@@ -37,7 +37,6 @@ namespace UnityEngine
     {
         internal Object[] m_All = new Object[0];
         public Object asset => m_All.Length > 0 ? m_All[0] : null;
-        public Object[] allAssets => m_All;
     }
     public class AssetBundleCreateRequest : AsyncOperation { internal AssetBundle m_Bundle; public AssetBundle assetBundle => m_Bundle; }
 
@@ -158,10 +157,7 @@ namespace UnityEngine
         readonly List<string> m_Assets = new List<string>();
         readonly Dictionary<string, Object> m_Cache = new Dictionary<string, Object>();
 
-        public bool isStreamedSceneAssetBundle => m_Assets.Count > 0 && m_Assets.All(a => a.EndsWith(".unity", StringComparison.OrdinalIgnoreCase));
-
         public static AssetBundle LoadFromFile(string path) => LoadFromFile(path, 0, 0);
-        public static AssetBundle LoadFromFile(string path, uint crc) => LoadFromFile(path, crc, 0);
         public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
         {
             if (!File.Exists(path)) { Debug.LogError($"Unable to open archive file: {path}"); return null; }
@@ -174,8 +170,6 @@ namespace UnityEngine
             s_Loaded[key] = ab;
             return ab;
         }
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path) => LoadFromFileAsync(path, 0, 0);
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc) => LoadFromFileAsync(path, crc, 0);
         public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc, ulong offset)
         {
             var req = new AssetBundleCreateRequest { m_Bundle = LoadFromFile(path, crc, offset) };
@@ -202,7 +196,6 @@ namespace UnityEngine
             return o;
         }
         public AssetBundleRequest LoadAssetAsync(string name) => LoadAssetAsync(name, typeof(Object));
-        public AssetBundleRequest LoadAssetAsync<T>(string name) => LoadAssetAsync(name, typeof(T));
         public AssetBundleRequest LoadAssetAsync(string name, Type type)
         {
             var o = LoadAsset(name, type);
@@ -210,9 +203,6 @@ namespace UnityEngine
             Player.s_NextStep.Add(req.Finish);
             return req;
         }
-        public bool Contains(string name) => Listed(name) != null;
-        public string[] GetAllAssetNames() => m_Assets.Where(a => !a.EndsWith(".unity", StringComparison.OrdinalIgnoreCase)).Select(a => a.ToLowerInvariant()).ToArray();
-        public string[] GetAllScenePaths() => m_Assets.Where(a => a.EndsWith(".unity", StringComparison.OrdinalIgnoreCase)).ToArray();
 
         public void Unload(bool unloadAllLoadedObjects)
         {

@@ -12,19 +12,12 @@ namespace UnityEngine
 
         public static void print(object message) => Debug.Log(message);
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Begin(routine, null);
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            var m = Lifecycle.Method(GetType(), methodName);
-            if (m == null) { Debug.LogError($"Coroutine '{methodName}' couldn't be started!"); return null; }
-            return Begin(m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }) as IEnumerator, methodName);
-        }
-        Coroutine Begin(IEnumerator routine, string method)
+        public Coroutine StartCoroutine(IEnumerator routine) => Begin(routine);
+        Coroutine Begin(IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
             if (m_Dead || !m_GameObject.activeInHierarchy) { Debug.LogError($"Coroutine couldn't be started because the the game object '{name}' is inactive!"); return null; }
-            var co = new Coroutine { m_Owner = this, m_Root = routine, m_Method = method };
+            var co = new Coroutine { m_Owner = this, m_Root = routine };
             co.m_Stack.Push(routine);
             s_Coroutines.Add(co);
             co.Advance();
@@ -32,7 +25,6 @@ namespace UnityEngine
         }
         public void StopCoroutine(Coroutine routine) { if (routine != null && routine.m_Owner == this) routine.Finish(); }
         public void StopCoroutine(IEnumerator routine) { foreach (var co in s_Coroutines.ToArray()) if (co.m_Owner == this && co.m_Root == routine) co.Finish(); }
-        public void StopCoroutine(string methodName) { foreach (var co in s_Coroutines.ToArray()) if (co.m_Owner == this && co.m_Method == methodName) co.Finish(); }
         public void StopAllCoroutines() { foreach (var co in s_Coroutines.ToArray()) if (co.m_Owner == this) co.Finish(); }
 
         public void Invoke(string methodName, float time) => s_Invokes.Add((this, methodName, Time.time + time));
@@ -68,7 +60,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour m_Owner;
         internal IEnumerator m_Root;
-        internal string m_Method;
         internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         internal object m_Wait;
         internal float m_ResumeAt;
@@ -135,14 +126,7 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
-        public event Action<AsyncOperation> completed
-        {
-            add { if (isDone) value(this); else m_Completed += value; }
-            remove => m_Completed -= value;
-        }
-        Action<AsyncOperation> m_Completed;
-        internal void Finish() { progress = 1f; isDone = true; m_Completed?.Invoke(this); }
+        internal void Finish() { progress = 1f; isDone = true; }
     }
 }

@@ -6,8 +6,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
-
     public partial class Object
     {
         static int s_NextId;
@@ -25,7 +23,6 @@ namespace UnityEngine
             get => this is Component c && c.m_GameObject != null ? c.m_GameObject.m_Name : m_Name;
             set { if (this is Component c && c.m_GameObject != null) c.m_GameObject.m_Name = value; else m_Name = value; }
         }
-        public HideFlags hideFlags { get; set; }
         public override string ToString() => m_Dead ? "null" : $"{name} ({GetType().FullName})";
         public override bool Equals(object other) => other is Object o ? this == o : other == null && m_Dead;
         public override int GetHashCode() => m_InstanceID;
@@ -43,7 +40,6 @@ namespace UnityEngine
             s_ToDestroy.Add((obj, Time.time + t));
         }
         public static void DestroyImmediate(Object obj) => DestroyNow(obj);
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => DestroyNow(obj);
 
         internal static void DestroyNow(Object obj)
         {

@@ -15,14 +15,9 @@ namespace UnityEngine.SceneManagement
         internal readonly int m_Handle;
         internal Scene(int handle) { m_Handle = handle; }
         SceneManager.Data D => SceneManager.Get(m_Handle);
-        public int handle => m_Handle;
         public string name => D?.name;
-        public string path => D?.path;
-        public int buildIndex => D?.buildIndex ?? -1;
         public bool isLoaded => D?.loaded ?? false;
         public bool IsValid() => D != null;
-        public int rootCount => GetRootGameObjects().Length;
-        public GameObject[] GetRootGameObjects() => SceneManager.Roots(m_Handle).ToArray();
         public bool Equals(Scene other) => m_Handle == other.m_Handle;
         public override bool Equals(object o) => o is Scene s && Equals(s);
         public override int GetHashCode() => m_Handle;
@@ -32,22 +27,20 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        internal sealed class Data { public int handle; public string name, path; public int buildIndex; public bool loaded; }
+        internal sealed class Data { public int handle; public string name, path; public bool loaded; }
         static readonly List<Data> s_Scenes = new List<Data>();
         static readonly List<(string name, LoadSceneMode mode, AsyncOperation op)> s_Pending = new List<(string, LoadSceneMode, AsyncOperation)>();
         static int s_NextHandle, s_Active;
         static Data s_DontDestroy;
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static event Action<Scene> sceneUnloaded;
-        public static event Action<Scene, Scene> activeSceneChanged;
 
         internal static Data Get(int h) => s_Scenes.Find(d => d.handle == h && d.loaded) ?? (s_DontDestroy != null && s_DontDestroy.handle == h ? s_DontDestroy : null);
         internal static bool IsLoadedHandle(int h) => Get(h) != null;
-        internal static Scene DontDestroyScene => new Scene((s_DontDestroy ??= new Data { handle = ++s_NextHandle, name = "DontDestroyOnLoad", path = "", buildIndex = -1, loaded = true }).handle);
+        internal static Scene DontDestroyScene => new Scene((s_DontDestroy ??= new Data { handle = ++s_NextHandle, name = "DontDestroyOnLoad", path = "", loaded = true }).handle);
         // New objects go to the active scene; before any scene loads, an empty untitled one is made active.
-        internal static int ActiveHandle { get { if (Get(s_Active) == null) s_Active = Add("", "", -1).handle; return s_Active; } }
-        static Data Add(string name, string path, int index) { var d = new Data { handle = ++s_NextHandle, name = name, path = path, buildIndex = index, loaded = true }; s_Scenes.Add(d); return d; }
+        internal static int ActiveHandle { get { if (Get(s_Active) == null) s_Active = Add("", "").handle; return s_Active; } }
+        static Data Add(string name, string path) { var d = new Data { handle = ++s_NextHandle, name = name, path = path, loaded = true }; s_Scenes.Add(d); return d; }
 
         internal static IEnumerable<GameObject> Roots(int handle)
         {
@@ -60,22 +53,11 @@ namespace UnityEngine.SceneManagement
                 if (o is GameObject go && !go.m_Dead && go.m_Transform != null && go.m_Transform.m_Parent == null && IsLoadedHandle(go.m_SceneHandle)) yield return go;
         }
 
-        public static int sceneCount => s_Scenes.Count(d => d.loaded);
         public static Scene GetActiveScene() => new Scene(ActiveHandle);
-        public static bool SetActiveScene(Scene scene)
-        {
-            if (!scene.isLoaded) return false;
-            var old = GetActiveScene();
-            s_Active = scene.m_Handle;
-            activeSceneChanged?.Invoke(old, scene);
-            return true;
-        }
         public static Scene GetSceneByName(string name) => new Scene(s_Scenes.Find(d => d.loaded && (d.name == name || d.path == name))?.handle ?? 0);
 
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
         public static void LoadScene(string sceneName, LoadSceneMode mode) => s_Pending.Add((sceneName, mode, null));
-        public static void LoadScene(int sceneBuildIndex) => LoadScene(NameOf(sceneBuildIndex), LoadSceneMode.Single);
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene(NameOf(sceneBuildIndex), mode);
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
@@ -83,18 +65,8 @@ namespace UnityEngine.SceneManagement
             s_Pending.Add((sceneName, mode, op));
             return op;
         }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single) => LoadSceneAsync(NameOf(sceneBuildIndex), mode);
-        static string NameOf(int index) => index >= 0 && index < Player.Scenes.Count ? Player.Scenes[index] : $"#{index}";
 
         [Obsolete] public static bool UnloadScene(string sceneName) { var s = GetSceneByName(ShortName(sceneName)); if (!s.IsValid()) return false; Unload(Get(s.m_Handle)); return true; }
-        public static AsyncOperation UnloadSceneAsync(string sceneName)
-        {
-            var s = GetSceneByName(ShortName(sceneName));
-            if (!s.IsValid()) return null;
-            var op = new AsyncOperation();
-            Player.s_NextStep.Add(() => { Unload(Get(s.m_Handle)); op.Finish(); });
-            return op;
-        }
 
         static string ShortName(string nameOrPath) => Path.GetFileNameWithoutExtension(nameOrPath);
 
@@ -123,15 +95,13 @@ namespace UnityEngine.SceneManagement
             if (mode == LoadSceneMode.Single)
                 foreach (var d in s_Scenes.ToArray()) if (d.loaded) Unload(d);
             var file = Path.Combine(Application.dataPath, "Scenes", name + ".unity");
-            var data = Add(name, File.Exists(file) ? file : nameOrPath, index);
-            var old = GetActiveScene();
+            var data = Add(name, File.Exists(file) ? file : nameOrPath);
             if (mode == LoadSceneMode.Single) s_Active = data.handle;
             if (index < 0) Debug.LogWarning($"Scene '{name}' is not in Player.Scenes (the build list).");
             List<GameObject> roots;
             if (File.Exists(file)) roots = Views.Load(file, data.handle);
             else { Debug.Log($"Scene '{name}' has no view file ({file}): loaded empty."); roots = new List<GameObject>(); }
             foreach (var r in roots) Lifecycle.Refresh(r);
-            if (mode == LoadSceneMode.Single) activeSceneChanged?.Invoke(old, new Scene(data.handle));
             sceneLoaded?.Invoke(new Scene(data.handle), mode);
         }
 
@@ -141,7 +111,6 @@ namespace UnityEngine.SceneManagement
             foreach (var go in Roots(d.handle).ToList()) Object.DestroyNow(go);
             d.loaded = false;
             s_Scenes.Remove(d);
-            sceneUnloaded?.Invoke(new Scene(d.handle));
         }
 
         internal static void ResetAll() { s_Scenes.Clear(); s_Pending.Clear(); s_Active = 0; s_DontDestroy = null; }

@@ -142,9 +142,6 @@ namespace UnityEngine
 
     public partial class Object
     {
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, false, t => { t.position = position; t.rotation = rotation; });
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Clone(original, parent, false, t => { t.position = position; t.rotation = rotation; });
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Instantiate((Object)original, position, rotation, parent);
     }
 }

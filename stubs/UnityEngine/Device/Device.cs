@@ -16,7 +16,6 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static float dpi { get; set; } = 96f;
         public static bool fullScreen { get; set; }
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
@@ -31,10 +30,8 @@ namespace UnityEngine
     public class Display
     {
         public static Display main { get; } = new Display();
-        public static Display[] displays { get; } = { main };
-        int w, h;
-        public int systemWidth { get => w > 0 ? w : Screen.width; set => w = value; }
-        public int systemHeight { get => h > 0 ? h : Screen.height; set => h = value; }
+        public int systemWidth => Screen.width;
+        public int systemHeight => Screen.height;
     }
 
     public static class SystemInfo

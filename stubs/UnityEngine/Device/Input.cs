@@ -1,4 +1,4 @@
-// Stand-in for Unity's Input: nothing is read from a device; the host or a test sets keys, buttons, axes, mouse, touches and sensors (Input.SetKey ...). Down/up states last one frame (cleared on Player.EndOfFrame).
+// Stand-in for Unity's Input: nothing is read from a device; the host or a test sets keys, buttons, mouse, touches and sensors (Input.SetKey ...). Down/up states last one frame (cleared on Player.EndOfFrame).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,10 +11,7 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 rawPosition { get; set; }
         public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
         public float pressure { get; set; }
     }
@@ -22,7 +19,6 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static List<Touch> touchList = new List<Touch>();
 
         static Input()
@@ -43,33 +39,22 @@ namespace UnityEngine
             else if (!pressed && held.Remove(key)) up.Add(key);
         }
         public static void SetMouseButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
-        public static void SetAxis(string axisName, float value) => axes[axisName] = value;
         public static void SetTouches(params Touch[] touches) => touchList = touches.ToList();
-        public static void AddInputString(string s) => inputString += s;
 
         public static Vector3 mousePosition { get; set; }
         public static Vector2 mouseScrollDelta { get; set; }
         public static Vector3 acceleration { get; set; }
         public static Gyroscope gyro { get; } = new Gyroscope();
         public static string inputString { get; private set; } = "";
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool touchSupported { get; set; }
-        public static bool mousePresent { get; set; } = true;
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-        public static bool GetKey(string name) => GetKey(Named(name));
         public static bool GetKeyDown(string name) => GetKeyDown(Named(name));
         public static bool GetKeyUp(string name) => GetKeyUp(Named(name));
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-        public static bool anyKey => held.Count > 0;
-        public static bool anyKeyDown => down.Count > 0;
-
-        public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0f;
-        public static float GetAxisRaw(string axisName) => Math.Sign(GetAxis(axisName));
 
         public static int touchCount => touchList.Count;
         public static Touch GetTouch(int index) => touchList[index];

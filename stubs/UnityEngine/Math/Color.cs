@@ -7,8 +7,6 @@ namespace UnityEngine
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public Color(float r, float g, float b) : this(r, g, b, 1f) { }
-        public float this[int i] { get => i switch { 0 => r, 1 => g, 2 => b, 3 => a, _ => throw new IndexOutOfRangeException() }; set { switch (i) { case 0: r = value; break; case 1: g = value; break; case 2: b = value; break; case 3: a = value; break; default: throw new IndexOutOfRangeException(); } } }
         public static Color white => new Color(1, 1, 1, 1);
         public static Color black => new Color(0, 0, 0, 1);
         public static Color Lerp(Color x, Color y, float t) => LerpUnclamped(x, y, Mathf.Clamp01(t));
@@ -27,14 +25,12 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Color c && Equals(c);
         public override int GetHashCode() => HashCode.Combine(r, g, b, a);
         public override string ToString() => "RGBA" + Fmt.J("F3", r, g, b, a);
-        public string ToString(string f) => "RGBA" + Fmt.J(f, r, g, b, a);
     }
 
     public struct Color32 : IEquatable<Color32>
     {
         public byte r, g, b, a;
         public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public byte this[int i] { get => i switch { 0 => r, 1 => g, 2 => b, 3 => a, _ => throw new IndexOutOfRangeException() }; set { switch (i) { case 0: r = value; break; case 1: g = value; break; case 2: b = value; break; case 3: a = value; break; default: throw new IndexOutOfRangeException(); } } }
         static byte B(float f) => (byte)MathF.Round(Mathf.Clamp01(f) * 255f);
         public static implicit operator Color32(Color c) => new Color32(B(c.r), B(c.g), B(c.b), B(c.a));
         public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
@@ -49,22 +45,17 @@ namespace UnityEngine
         float mx, my, mw, mh;
         public Rect(float x, float y, float width, float height) { mx = x; my = y; mw = width; mh = height; }
         public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y) { }
-        public static Rect zero => new Rect(0, 0, 0, 0);
-        public void Set(float x, float y, float width, float height) { mx = x; my = y; mw = width; mh = height; }
         public float x { get => mx; set => mx = value; }
         public float y { get => my; set => my = value; }
         public float width { get => mw; set => mw = value; }
         public float height { get => mh; set => mh = value; }
-        public Vector2 position { get => new Vector2(mx, my); set { mx = value.x; my = value.y; } }
-        public Vector2 size { get => new Vector2(mw, mh); set { mw = value.x; mh = value.y; } }
-        public Vector2 min { get => new Vector2(xMin, yMin); set { xMin = value.x; yMin = value.y; } }
-        public Vector2 max { get => new Vector2(xMax, yMax); set { xMax = value.x; yMax = value.y; } }
-        public float xMin { get => MathF.Min(mx, mx + mw); set { var o = xMax; mx = value; mw = o - mx; } }
-        public float yMin { get => MathF.Min(my, my + mh); set { var o = yMax; my = value; mh = o - my; } }
-        public float xMax { get => MathF.Max(mx, mx + mw); set => mw = value - mx; }
-        public float yMax { get => MathF.Max(my, my + mh); set => mh = value - my; }
+        public Vector2 size => new Vector2(mw, mh);
+        public Vector2 min => new Vector2(xMin, yMin);
+        public float xMin => MathF.Min(mx, mx + mw);
+        public float yMin => MathF.Min(my, my + mh);
+        public float xMax => MathF.Max(mx, mx + mw);
+        public float yMax => MathF.Max(my, my + mh);
         public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
-        public bool Contains(Vector3 p) => Contains((Vector2)p);
         public static bool operator ==(Rect a, Rect b) => a.Equals(b);
         public static bool operator !=(Rect a, Rect b) => !a.Equals(b);
         public bool Equals(Rect o) => mx == o.mx && my == o.my && mw == o.mw && mh == o.mh;

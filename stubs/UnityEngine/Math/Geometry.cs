@@ -1,4 +1,4 @@
-// Stand-in for Unity's Bounds, BoundsInt, Ray and LayerMask: real geometry, a small layer-name table.
+// Stand-in for Unity's Bounds, BoundsInt, Ray and LayerMask: real geometry.
 using System;
 using System.Collections.Generic;
 namespace UnityEngine
@@ -7,18 +7,16 @@ namespace UnityEngine
     {
         Vector3 c, e;
         public Bounds(Vector3 center, Vector3 size) { c = center; e = size * 0.5f; }
-        public Vector3 center { get => c; set => c = value; }
-        public Vector3 size { get => e * 2f; set => e = value * 0.5f; }
-        public Vector3 extents { get => e; set => e = value; }
-        public Vector3 min { get => c - e; set => SetMinMax(value, max); }
-        public Vector3 max { get => c + e; set => SetMinMax(min, value); }
+        public Vector3 center => c;
+        public Vector3 size => e * 2f;
+        public Vector3 extents => e;
+        public Vector3 min => c - e;
+        public Vector3 max => c + e;
         public void SetMinMax(Vector3 min, Vector3 max) { e = (max - min) * 0.5f; c = min + e; }
         public void Encapsulate(Vector3 p) => SetMinMax(Vector3.Min(min, p), Vector3.Max(max, p));
-        public void Encapsulate(Bounds b) { Encapsulate(b.min); Encapsulate(b.max); }
         public bool Contains(Vector3 p) { var a = min; var b = max; return p.x >= a.x && p.y >= a.y && p.z >= a.z && p.x <= b.x && p.y <= b.y && p.z <= b.z; }
         public bool Intersects(Bounds o) { Vector3 a = min, b = max, oa = o.min, ob = o.max; return a.x <= ob.x && b.x >= oa.x && a.y <= ob.y && b.y >= oa.y && a.z <= ob.z && b.z >= oa.z; }
         public float SqrDistance(Vector3 p) => (Vector3.Min(Vector3.Max(p, min), max) - p).sqrMagnitude;
-        public bool IntersectRay(Ray r) => IntersectRay(r, out _);
         public bool IntersectRay(Ray r, out float distance)
         {
             // slab test; a ray starting inside gives distance 0
@@ -45,9 +43,6 @@ namespace UnityEngine
     {
         public Vector3Int position, size;
         public BoundsInt(Vector3Int position, Vector3Int size) { this.position = position; this.size = size; }
-        public BoundsInt(int x, int y, int z, int sx, int sy, int sz) : this(new Vector3Int(x, y, z), new Vector3Int(sx, sy, sz)) { }
-        public Vector3Int min => position;
-        public Vector3Int max => position + size;
         public int xMin => position.x; public int yMin => position.y; public int zMin => position.z;
         public int xMax => position.x + size.x; public int yMax => position.y + size.y; public int zMax => position.z + size.z;
         public bool Contains(Vector3Int p) => p.x >= xMin && p.y >= yMin && p.z >= zMin && p.x < xMax && p.y < yMax && p.z < zMax;
@@ -59,8 +54,8 @@ namespace UnityEngine
     {
         Vector3 o, d;
         public Ray(Vector3 origin, Vector3 direction) { o = origin; d = direction.normalized; }
-        public Vector3 origin { get => o; set => o = value; }
-        public Vector3 direction { get => d; set => d = value.normalized; }
+        public Vector3 origin => o;
+        public Vector3 direction => d;
         public Vector3 GetPoint(float distance) => o + d * distance;
         public override string ToString() => $"Origin: {o}, Dir: {d}";
     }
@@ -69,13 +64,8 @@ namespace UnityEngine
     public struct LayerMask
     {
         int m;
-        static readonly Dictionary<int, string> names = new Dictionary<int, string> { { 0, "Default" }, { 1, "TransparentFX" }, { 2, "Ignore Raycast" }, { 4, "Water" }, { 5, "UI" } };
-        public int value { get => m; set => m = value; }
         public static implicit operator int(LayerMask l) => l.m;
         public static implicit operator LayerMask(int i) => new LayerMask { m = i };
-        public static string LayerToName(int layer) => names.TryGetValue(layer, out var n) ? n : "";
-        public static int NameToLayer(string name) { foreach (var kv in names) if (kv.Value == name) return kv.Key; return -1; }
-        public static int GetMask(params string[] layerNames) { int r = 0; foreach (var n in layerNames) { var l = NameToLayer(n); if (l != -1) r |= 1 << l; } return r; }
         public override string ToString() => m.ToString();
     }
 }

@@ -5,13 +5,9 @@ namespace UnityEngine
     {
         static int s = System.Environment.TickCount;
         static System.Random rng = new System.Random(s);
-        public static void InitState(int seed) { s = seed; rng = new System.Random(seed); }
-        public static int seed { get => s; set => InitState(value); }
         public static float value => (float)rng.NextDouble();
         public static float Range(float min, float max) => min + (max - min) * value;
         public static int Range(int min, int max) => max > min ? rng.Next(min, max) : min;
         public static Vector3 onUnitSphere { get { Vector3 v; do v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); while (v.sqrMagnitude > 1f || v.sqrMagnitude < 1E-6f); return v.normalized; } }
-        public static Vector3 insideUnitSphere => onUnitSphere * System.MathF.Cbrt(value);
-        public static Vector2 insideUnitCircle { get { var a = value * 2f * Mathf.PI; var r = Mathf.Sqrt(value); return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r); } }
     }
 }

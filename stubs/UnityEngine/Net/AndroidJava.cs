@@ -26,10 +26,6 @@ namespace UnityEngine
         public T Call<T>(string methodName, params object[] args) => As<T>(Invoke(methodName, args));
         public T Get<T>(string fieldName) => fields.TryGetValue(fieldName, out var v) ? As<T>(v) : default;
         public void Set<T>(string fieldName, T val) => fields[fieldName] = val;
-        public void CallStatic(string methodName, params object[] args) => AndroidJavaClass.Static(className).Call(methodName, args);
-        public T CallStatic<T>(string methodName, params object[] args) => AndroidJavaClass.Static(className).Call<T>(methodName, args);
-        public T GetStatic<T>(string fieldName) => AndroidJavaClass.Static(className).Get<T>(fieldName);
-        public void SetStatic<T>(string fieldName, T val) => AndroidJavaClass.Static(className).Set(fieldName, val);
         public virtual void Dispose() { }
 
         object Invoke(string methodName, object[] args)
@@ -69,7 +65,6 @@ namespace UnityEngine
                 return e;
             }
         }
-        internal static AndroidJavaClass Static(string className) => new AndroidJavaClass(className);
 
         public AndroidJavaClass(string className) : base(className, Entry(className).fields) { }
         internal override Func<string, object[], object> Handler => Entry(className).calls;

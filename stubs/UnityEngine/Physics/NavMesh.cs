@@ -9,7 +9,6 @@ namespace UnityEngine.AI
         public Vector3[] corners => (Vector3[])m_Corners.Clone();
         public NavMeshPathStatus status { get; internal set; } = NavMeshPathStatus.PathInvalid;
         public void ClearCorners() { m_Corners = new Vector3[0]; status = NavMeshPathStatus.PathInvalid; }
-        public int GetCornersNonAlloc(Vector3[] results) { int n = System.Math.Min(results.Length, m_Corners.Length); System.Array.Copy(m_Corners, results, n); return n; }
     }
 
     public struct NavMeshHit

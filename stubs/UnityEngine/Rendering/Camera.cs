@@ -12,7 +12,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         Dictionary<CameraEvent, List<CommandBuffer>> buffers = new Dictionary<CameraEvent, List<CommandBuffer>>();
-        float? aspectSet;
         internal override void ResetForClone()
         {
             base.ResetForClone();
@@ -29,8 +28,6 @@ namespace UnityEngine
             return l.OrderBy(c => c.depth).ToList();
         }
         public static Camera main => Live().Find(c => c.CompareTag("MainCamera"));
-        public static Camera[] allCameras => Live().ToArray();
-        public static int allCamerasCount => Live().Count;
 
         public float fieldOfView { get; set; } = 60f;
         public bool orthographic { get; set; }
@@ -53,12 +50,10 @@ namespace UnityEngine
         public Rect pixelRect
         {
             get => new Rect(rect.x * TargetW, rect.y * TargetH, rect.width * TargetW, rect.height * TargetH);
-            set => rect = new Rect(value.x / TargetW, value.y / TargetH, value.width / TargetW, value.height / TargetH);
         }
         public int pixelWidth => (int)pixelRect.width;
         public int pixelHeight => (int)pixelRect.height;
-        public float aspect { get => aspectSet ?? (pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f); set => aspectSet = value; }
-        public void ResetAspect() => aspectSet = null;
+        public float aspect => pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f;
 
         public void CopyFrom(Camera other)
         {
@@ -66,7 +61,6 @@ namespace UnityEngine
             nearClipPlane = other.nearClipPlane; farClipPlane = other.farClipPlane; depth = other.depth; cullingMask = other.cullingMask;
             clearFlags = other.clearFlags; backgroundColor = other.backgroundColor; targetTexture = other.targetTexture; rect = other.rect;
             depthTextureMode = other.depthTextureMode; useOcclusionCulling = other.useOcclusionCulling; allowHDR = other.allowHDR; allowMSAA = other.allowMSAA;
-            aspectSet = other.aspectSet;
             var t = transform; var o = other.transform;
             if (t != null && o != null) { t.position = o.position; t.rotation = o.rotation; }
         }
@@ -116,9 +110,7 @@ namespace UnityEngine
             l.Add(buffer);
         }
         public void RemoveCommandBuffer(CameraEvent evt, CommandBuffer buffer) { if (buffers.TryGetValue(evt, out var l)) l.Remove(buffer); }
-        public void RemoveCommandBuffers(CameraEvent evt) => buffers.Remove(evt);
         public CommandBuffer[] GetCommandBuffers(CameraEvent evt) => buffers.TryGetValue(evt, out var l) ? l.ToArray() : new CommandBuffer[0];
-        public int commandBufferCount { get { int n = 0; foreach (var l in buffers.Values) n += l.Count; return n; } }
 
         // Half extents of the view at distance z along the camera's forward axis.
         Vector2 Half(float z)
@@ -155,7 +147,6 @@ namespace UnityEngine
 namespace UnityEngine.Rendering
 {
     public enum CameraEvent { BeforeDepthTexture, AfterDepthTexture, BeforeDepthNormalsTexture, AfterDepthNormalsTexture, BeforeGBuffer, AfterGBuffer, BeforeLighting, AfterLighting, BeforeFinalPass, AfterFinalPass, BeforeForwardOpaque, AfterForwardOpaque, BeforeImageEffectsOpaque, AfterImageEffectsOpaque, BeforeSkybox, AfterSkybox, BeforeForwardAlpha, AfterForwardAlpha, BeforeImageEffects, AfterImageEffects, AfterEverything, BeforeReflections, AfterReflections, BeforeHaloAndLensFlares, AfterHaloAndLensFlares }
-    public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
 
     // A list of recorded commands; nothing is executed.
     public class CommandBuffer

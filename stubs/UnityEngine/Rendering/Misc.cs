@@ -4,8 +4,6 @@ namespace UnityEngine
     public sealed class LightmapData
     {
         public Texture2D lightmapColor { get; set; }
-        public Texture2D lightmapDir { get; set; }
-        public Texture2D shadowMask { get; set; }
     }
 
     public static class LightmapSettings
@@ -18,12 +16,7 @@ namespace UnityEngine
     public class Gyroscope
     {
         public bool enabled { get; set; }
-        public float updateInterval { get; set; } = 0.0167f;
         public Quaternion attitude { get; set; } = Quaternion.identity;
-        public Vector3 rotationRate { get; set; }
-        public Vector3 rotationRateUnbiased { get; set; }
-        public Vector3 gravity { get; set; }
-        public Vector3 userAcceleration { get; set; }
     }
 
     // The cluster-rendering calls of this project's engine build (Lua_UnityEngine_ClusterDisplay): the state is kept, no cluster exists.

@@ -1,7 +1,6 @@
 // Stand-in for Unity's renderers (Renderer, MeshRenderer, SkinnedMeshRenderer, TrailRenderer, SpriteRenderer) and MeshFilter: plain state, world bounds from the mesh, nothing drawn.
 using System;
 using System.Collections.Generic;
-using UnityEngine.Rendering;
 
 namespace UnityEngine
 {
@@ -30,8 +29,6 @@ namespace UnityEngine
             get { foreach (var kv in layerIds) if (kv.Value == sortingLayerID) return kv.Key; return ""; }
             set { if (!layerIds.TryGetValue(value ?? "", out var id)) layerIds[value ?? ""] = id = layerIds.Count; sortingLayerID = id; }
         }
-        public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
-        public bool receiveShadows { get; set; } = true;
         public int lightmapIndex { get; set; } = -1;
         public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1, 1, 0, 0);
 
@@ -41,7 +38,6 @@ namespace UnityEngine
         public Material material
         {
             get { if (mats.Length == 0) return null; Own(0); return mats[0]; }
-            set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; }
         }
         public Material[] materials
         {
@@ -62,7 +58,6 @@ namespace UnityEngine
             block ??= new PropertySheet(); block.CopyFrom(properties.props);
         }
         public void GetPropertyBlock(MaterialPropertyBlock dest) { if (block != null) dest.props.CopyFrom(block); else dest.Clear(); }
-        public bool HasPropertyBlock() => block != null && block.Values.Count > 0;
 
         protected virtual Mesh BoundsMesh => GetComponent<MeshFilter>()?.sharedMesh;
         // World-space box around the mesh's local bounds under the transform (the position alone without a mesh).
@@ -88,15 +83,11 @@ namespace UnityEngine
         public Mesh sharedMesh { get; set; }
         public Transform[] bones { get; set; } = new Transform[0];
         public Transform rootBone { get; set; }
-        public Bounds localBounds { get; set; }
         protected override Mesh BoundsMesh => sharedMesh;
-        public void BakeMesh(Mesh mesh) { if (sharedMesh != null) mesh.CopyFrom(sharedMesh); }
     }
 
     public class TrailRenderer : Renderer
     {
-        public float time { get; set; } = 5f;
-        public bool emitting { get; set; } = true;
         public int positionCount { get; private set; }
         public void Clear() => positionCount = 0;
     }
@@ -104,26 +95,10 @@ namespace UnityEngine
     public sealed class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
     }
 
     public sealed class MeshFilter : Component
     {
-        Mesh shared; bool own;
-        internal override void ResetForClone() { base.ResetForClone(); own = false; }
-        public Mesh sharedMesh { get => shared; set { shared = value; own = false; } }
-        // As Unity: reading mesh gives this filter its own copy of the shared mesh.
-        public Mesh mesh
-        {
-            get
-            {
-                if (shared == null) { shared = new Mesh(); own = true; }
-                else if (!own) { var m = new Mesh(); m.CopyFrom(shared); m.name = shared.name + " Instance"; shared = m; own = true; }
-                return shared;
-            }
-            set => sharedMesh = value;
-        }
+        public Mesh sharedMesh { get; set; }
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, R16 = 9, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14, RGBAHalf = 17, RGBAFloat = 20, ETC_RGB4 = 34, ETC2_RGBA8 = 47, ASTC_4x4 = 48 }
     public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Shadowmap = 3, RGB565 = 4, ARGB4444 = 5, ARGB1555 = 6, Default = 7, ARGB2101010 = 8, DefaultHDR = 9, ARGBFloat = 11, RGFloat = 12, RGHalf = 13, RFloat = 14, RHalf = 15, R8 = 16 }
     public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
 
     public class Texture : Object
     {
@@ -24,8 +23,6 @@ namespace UnityEngine
         public int width => w;
         public int height => h;
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; } = TextureWrapMode.Repeat;
-        public int anisoLevel { get; set; } = 1;
 
         internal Color32 Texel(int x, int y) => px != null && w > 0 && h > 0 ? px[Math.Clamp(y, 0, h - 1) * w + Math.Clamp(x, 0, w - 1)] : (Color32)clearColor;
         // Nearest-neighbour copy of this texture into a w2 x h2 array.
@@ -54,19 +51,11 @@ namespace UnityEngine
             px = new Color32[w * h];
             return true;
         }
-        public bool Reinitialize(int width, int height) => Reinitialize(width, height, format, mipmapCount > 1);
-        public bool Resize(int width, int height) => Reinitialize(width, height);
-        public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) => Reinitialize(width, height, format, hasMipMap);
 
-        int Wrap(int v, int n) => wrapMode == TextureWrapMode.Repeat ? ((v % n) + n) % n : Math.Clamp(v, 0, n - 1);
-        public Color GetPixel(int x, int y) => w == 0 || h == 0 ? default : (Color)px[Wrap(y, h) * w + Wrap(x, w)];
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < w && y < h) px[y * w + x] = c; }
         public Color32[] GetPixels32() => (Color32[])px.Clone();
-        public Color[] GetPixels() => Array.ConvertAll(px, c => (Color)c);
         public void SetPixels32(Color32[] colors) => Array.Copy(colors, px, Math.Min(colors.Length, px.Length));
-        public void SetPixels(Color[] colors) { for (int i = 0; i < Math.Min(colors.Length, px.Length); i++) px[i] = colors[i]; }
         public void Apply() { }
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable = false) { }
 
         // Reads from RenderTexture.active (its kept pixels, else its clear colour) or, with none active, the screen (black: nothing is drawn).
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps = true)
@@ -83,7 +72,6 @@ namespace UnityEngine
 
         public byte[] EncodeToPNG() => Png.Encode(w, h, px);
         public byte[] EncodeToJPG() => EncodeToPNG();
-        public byte[] EncodeToJPG(int quality) => EncodeToPNG();
         public bool LoadImage(byte[] data) => LoadImage(data, false);
         public bool LoadImage(byte[] data, bool markNonReadable)
         {
@@ -97,21 +85,18 @@ namespace UnityEngine
     public class RenderTexture : Texture
     {
         static readonly List<RenderTexture> freeTemporaries = new List<RenderTexture>();
-        bool created;
         RenderTexture() { }
         public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format) { w = width; h = height; this.depth = depth; this.format = format; }
 
-        public new int width { get => w; set => w = value; }
-        public new int height { get => h; set => h = value; }
+        public new int width => w;
+        public new int height => h;
         public static RenderTexture active { get; set; }
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
         public int antiAliasing { get; set; } = 1;
-        public bool useMipMap { get; set; }
-        public bool Create() => created = true;
-        public bool IsCreated() => created;
-        public void Release() { created = false; px = null; }
+        public bool Create() => true;
+        public void Release() => px = null;
         public void DiscardContents() => px = null;
 
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0, RenderTextureFormat format = RenderTextureFormat.Default)
@@ -141,12 +126,9 @@ namespace UnityEngine
         Sprite() { }
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Rect textureRect => rect;
         public Vector2 pivot { get; private set; }          // in pixels from the rect's bottom-left, as Unity's
         public float pixelsPerUnit { get; private set; } = 100f;
         public Vector4 border { get; private set; }
-        public bool packed => false;
-        public Bounds bounds => new Bounds(new Vector3((rect.width / 2 - pivot.x) / pixelsPerUnit, (rect.height / 2 - pivot.y) / pixelsPerUnit, 0), new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0.2f));
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f);
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => Create(texture, rect, pivot, pixelsPerUnit, 0, 0, Vector4.zero);
@@ -174,7 +156,6 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public int videoRotationAngle => 0;
         public bool videoVerticallyMirrored => false;
-        public bool didUpdateThisFrame => false;
         public void Play()
         {
             isPlaying = true;
@@ -183,7 +164,6 @@ namespace UnityEngine
         }
         public void Pause() => isPlaying = false;
         public void Stop() => isPlaying = false;
-        public Color32[] GetPixels32() => px != null ? (Color32[])px.Clone() : new Color32[0];
     }
 
     // PNG codec (bottom row of the texture is the last PNG row).

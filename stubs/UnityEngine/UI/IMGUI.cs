@@ -27,7 +27,6 @@ namespace UnityEngine
 
     public sealed class GUISkin : ScriptableObject
     {
-        public GUIStyle label { get; set; } = new GUIStyle();
         public GUIStyle button { get; set; } = new GUIStyle();
         public GUIStyle textField { get; set; } = new GUIStyle();
         public GUIStyle window { get; set; } = new GUIStyle();
@@ -49,7 +48,7 @@ namespace UnityEngine
     {
         public delegate void WindowFunction(int id);
         static GUISkin s_Skin;
-        public static GUISkin skin { get => s_Skin != null ? s_Skin : (s_Skin = ScriptableObject.CreateInstance<GUISkin>()); set => s_Skin = value; }
+        public static GUISkin skin => s_Skin != null ? s_Skin : (s_Skin = ScriptableObject.CreateInstance<GUISkin>());
         public static void Label(Rect position, string text, GUIStyle style) { }
         // The window's contents run at once; the window stays where it was put.
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style) { func?.Invoke(id); return clientRect; }

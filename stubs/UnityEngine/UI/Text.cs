@@ -43,16 +43,12 @@ namespace UnityEngine
         internal static int Size(int size) => size > 0 ? size : DefaultSize;
         internal static int Advance(char c, int size) => c < ' ' ? 0 : c >= '\u2E80' || (c >= '\u1100' && c <= '\u115F') ? Size(size) : (Size(size) + 1) / 2;
 
-        // As in Unity, a glyph must be requested before GetCharacterInfo reports it.
-        public void RequestCharactersInTexture(string characters) => RequestCharactersInTexture(characters, 0, FontStyle.Normal);
-        public void RequestCharactersInTexture(string characters, int size) => RequestCharactersInTexture(characters, size, FontStyle.Normal);
         public void RequestCharactersInTexture(string characters, int size, FontStyle style)
         {
             if (characters == null) return;
             foreach (var c in characters) m_InTexture.Add((c, Size(size), style));
         }
 
-        public bool GetCharacterInfo(char ch, out CharacterInfo info) => GetCharacterInfo(ch, out info, 0, FontStyle.Normal);
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size) => GetCharacterInfo(ch, out info, size, FontStyle.Normal);
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size, FontStyle style)
         {
@@ -69,7 +65,6 @@ namespace UnityEngine
         readonly List<UICharInfo> m_Characters = new List<UICharInfo>();
 
         public IList<UICharInfo> characters => m_Characters;
-        public int characterCount => m_Characters.Count;
 
         internal static string Visible(string s, bool richText) => s == null ? "" : richText ? s_Tags.Replace(s, "") : s;
         static float LineWidth(string line, int size) { float w = 0; foreach (var c in line) w += Font.Advance(c, size); return w; }
