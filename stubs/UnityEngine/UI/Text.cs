@@ -43,6 +43,7 @@ namespace UnityEngine
         internal static int Size(int size) => size > 0 ? size : DefaultSize;
         internal static int Advance(char c, int size) => c < ' ' ? 0 : c >= '\u2E80' || (c >= '\u1100' && c <= '\u115F') ? Size(size) : (Size(size) + 1) / 2;
 
+        // As in Unity, a glyph must be requested before GetCharacterInfo reports it.
         public void RequestCharactersInTexture(string characters, int size, FontStyle style)
         {
             if (characters == null) return;
