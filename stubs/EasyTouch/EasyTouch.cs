@@ -73,12 +73,13 @@ public class EasyTouch : MonoBehaviour
         mouse = Input.mousePosition;
         foreach (var t in touches)
         {
-            if (t.phase == TouchPhase.Began) fingers[t.fingerId] = new Finger { g = new Gesture { fingerIndex = t.fingerId, startPosition = t.position, position = t.position }, start = Time.time, overUI = UIElementAt(t.position) != null };
+            var ui = UIElementAt(t.position);
+            if (t.phase == TouchPhase.Began) fingers[t.fingerId] = new Finger { g = new Gesture { fingerIndex = t.fingerId, startPosition = t.position, position = t.position }, start = Time.time, overUI = ui != null };
             if (!fingers.TryGetValue(t.fingerId, out var f)) continue;
             var g = f.g;
             g.deltaPosition = t.position - g.position; g.position = t.position; g.touchCount = touches.Count;
             g.actionTime = Time.time - f.start; g.deltaTime = Time.deltaTime;
-            g.pickedUIElement = UIElementAt(t.position); g.isOverGui = g.pickedUIElement != null;
+            g.pickedUIElement = ui; g.isOverGui = ui != null;
             bool ended = Ended(t);
             if (f.overUI) { Fire(EvtType.On_OverUIElement, g.Copy()); if (ended) Fire(EvtType.On_UIElementTouchUp, g.Copy()); continue; }
             if (touches.Count > 1) f.two = true;

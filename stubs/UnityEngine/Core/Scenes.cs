@@ -180,12 +180,12 @@ namespace UnityEngine
                         {
                             var eq = a.IndexOf('=');
                             if (eq < 0) continue;
-                            var name = a.Substring(0, eq).Trim();
+                            string name = a.Substring(0, eq).Trim(), text = a.Substring(eq + 1).Trim();
                             var f = Object.FieldsOf(c.GetType()).FirstOrDefault(x => x.Name == name && Object.IsSerialized(x));
                             // the engine's own components (BoxCollider.isTrigger ...) keep their serialized state in properties here
                             var p = c.GetType().Assembly == typeof(Component).Assembly ? c.GetType().GetProperty(name) : null;
-                            if (f != null) f.SetValue(c, Value(f.FieldType, a.Substring(eq + 1).Trim(), nodes));
-                            else if (p != null && p.CanWrite) p.SetValue(c, Value(p.PropertyType, a.Substring(eq + 1).Trim(), nodes));
+                            if (f != null) f.SetValue(c, Value(f.FieldType, text, nodes));
+                            else if (p != null && p.CanWrite) p.SetValue(c, Value(p.PropertyType, text, nodes));
                             else Debug.LogWarning($"View {Path.GetFileName(file)}: {c.GetType().Name} has no serialized field '{name}'.");
                         }
                 }
