@@ -42,8 +42,8 @@ public class EasyTouch : MonoBehaviour
     public static event GestureHandler On_TouchStart, On_TouchDown, On_TouchUp, On_SimpleTap, On_DoubleTap, On_LongTap, On_LongTapEnd,
         On_SwipeEnd, On_Pinch, On_SimpleTap2Fingers, On_OverUIElement, On_UIElementTouchUp;
 
-    // A gesture event raised to its listeners (the recognition below, or a test).
-    public static void Fire(EvtType type, Gesture gesture) => (type switch
+    // A gesture event raised to its listeners (the recognition below).
+    static void Fire(EvtType type, Gesture gesture) => (type switch
     {
         EvtType.On_TouchStart => On_TouchStart, EvtType.On_TouchDown => On_TouchDown, EvtType.On_TouchUp => On_TouchUp,
         EvtType.On_SimpleTap => On_SimpleTap, EvtType.On_DoubleTap => On_DoubleTap, EvtType.On_LongTap => On_LongTap,

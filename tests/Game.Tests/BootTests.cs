@@ -66,15 +66,23 @@ namespace Game.Tests
 
         static bool InLua() => SceneManager.GetActiveScene().name == "LuaMain" && LuaSvr.mainState != null && LuaSvr.mainState["frames"] is double f && f >= 2;
         static Transform Box() { var b = GameObject.Find("MsgBox(Clone)"); return b != null && b.activeSelf ? b.transform : null; }
-        static void Click(string button) => Box().Find(button).GetComponent<Button>().onClick.Invoke();
+        static void Click(string button) => GameHost.Click(Box().Find(button).gameObject);
 
         [Fact]
         public void PatchWithTwoChangedBundlesAsksTheSizeThenDownloadsAndCachesThem()
         {
             string a = "a" + Guid.NewGuid().ToString("N")[..8] + ".ab", b = "b" + Guid.NewGuid().ToString("N")[..8] + ".ab";
-            StartCheckRes(PatchFolder(new Dictionary<string, string> { [a] = "bundle A", [b] = "bundle B" }));
+            var folder = PatchFolder(new Dictionary<string, string> { [a] = "bundle A", [b] = "bundle B" });
+            StartCheckRes(folder);
             try
             {
+                Assert.True(GameHost.StepUntil(() => Box() != null, 600));
+                Click("Cancel"); // no: the game quits, its log closed
+                Assert.True(Player.QuitRequested);
+                Assert.False(File.Exists(Path.Combine(ABConfig.PatchPath, a)));
+                typeof(daldarel.Service.Log).GetMethod("CreateLogFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null); // as the next process opens it
+
+                StartCheckRes(folder);
                 Assert.True(GameHost.StepUntil(() => Box() != null, 600));
                 Assert.Contains("1.2 MB", Box().Find("Text").GetComponent<Text>().text); // 2 × 600 KB
                 Assert.Equal(CheckResAB.State.GetCfg, CheckResAB.curState); // nothing is fetched before the yes
@@ -110,13 +118,13 @@ namespace Game.Tests
                 File.WriteAllText(Path.Combine(folder, "jp", "pc", "cfg", "cfg.json"), File.ReadAllText(Path.Combine(folder, "jp", "pc", "cfg", "cfg.json")).Replace("\"4\"", "\"5\""));
                 var fix = GameObject.Find("StartEjoy/Panel/LabelText_Fix"); // the fix button is offered beside the box
                 Click("Confirm"); // the box's OK checks again; meanwhile the fix button is chosen
-                fix.GetComponent<Button>().onClick.Invoke();
+                GameHost.Click(fix);
                 Assert.Equal(LangMgr.GetLang(LangMgr.LangTable.RestartWithFix), Box().Find("Text").GetComponent<Text>().text);
                 Input.SetKey(KeyCode.Escape, true); // Escape is the box's "no"
                 GameHost.Step(1);
                 Input.SetKey(KeyCode.Escape, false);
                 Assert.Null(Box());
-                fix.GetComponent<Button>().onClick.Invoke();
+                GameHost.Click(fix);
                 Click("Confirm2");
                 Assert.True(CheckResAB.FixMode);
                 Assert.True(GameHost.StepUntil(InLua, 900));

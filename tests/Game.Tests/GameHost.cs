@@ -66,6 +66,19 @@ namespace Game.Tests
 
         public static void Step(int frames) { for (int i = 0; i < frames; i++) Player.Step(); }
 
+        // Device input as the host's input file (`--input`) gives it: frame n's lines are applied before the n-th frame is stepped.
+        public static void ApplyInput(string lines, int frames = 4)
+        {
+            var file = Path.Combine(Path.GetTempPath(), "input-" + Guid.NewGuid() + ".txt");
+            File.WriteAllText(file, lines);
+            var input = new InputFile(file);
+            File.Delete(file);
+            for (int n = 0; n < frames; n++) { input.Apply(n); Player.Step(); }
+        }
+
+        // A mouse click at the middle of a UI element (on an overlay canvas its world position is its place on screen).
+        public static void Click(GameObject ui) => ApplyInput(FormattableString.Invariant($"0 pointer {ui.transform.position.x} {ui.transform.position.y}\n1 mouse 0 down\n2 mouse 0 up"));
+
         // The patch server of README's start: python3's static file server on 127.0.0.1:8000 over patchserver/
         // (or over another folder, on another port).
         static Process server;

@@ -30,14 +30,26 @@ namespace Game.Tests
             return go;
         }
 
+        // A tap from the host's input reaches Lua (through the one InputMgr).
+        static void TapReachesLua()
+        {
+            UiTests.Drain(LuaSvr.mainState, "GetInput");
+            GameHost.ApplyInput("0 pointer 300 300\n1 mouse 0 down\n2 mouse 0 up");
+            Assert.EndsWith(",0,Gesture", UiTests.Drain(LuaSvr.mainState, "GetInput"));
+        }
+
         // From the start: RestartGame(false) passes scene GameOver into LuaMain again; RestartGame(true) runs the patch check first.
+        // Each time input still reaches Lua, and no error is logged (the CheckRes view's InputMgr is not made again).
         [Fact]
         public void RestartGameFromLuaStartsLuaMainAgainOrChecksThePatchFirst()
         {
             BootTests.StartToLuaMain();
             var scenes = new List<string>();
+            var errors = new List<string>();
             System.Action<Scene, LoadSceneMode> onLoad = (s, m) => scenes.Add(s.name);
+            daldarel.Service.Log.UnityErrorLogEvent onError = (c, st) => errors.Add(c);
             SceneManager.sceneLoaded += onLoad;
+            daldarel.Service.Log.OnUnityError += onError;
             try
             {
                 Assert.Same(GameObject.Find("UICamera").GetComponent<Camera>(), ResMgr.UICam);
@@ -50,6 +62,7 @@ namespace Game.Tests
                 Assert.True(GameHost.StepUntil(() => LuaSvr.mainState != lua && LuaSvr.mainState?["frames"] is double f && f >= 1, 120));
                 Assert.Equal(new[] { "GameOver", "LuaMain" }, scenes);
                 Assert.IsType<ABLoader>(ResMgr.GetLoader());
+                TapReachesLua();
 
                 scenes.Clear();
                 lua = LuaSvr.mainState;
@@ -58,8 +71,10 @@ namespace Game.Tests
                 Assert.True(GameHost.StepUntil(() => (checkedAgain |= CheckResAB.curState == CheckResAB.State.GetCfg) && LuaSvr.mainState != lua && LuaSvr.mainState?["frames"] is double f && f >= 1, 600));
                 Assert.Equal(new[] { "GameOver", "LuaMain" }, scenes);
                 Assert.Equal(CheckResAB.State.Done, CheckResAB.curState);
+                TapReachesLua();
+                Assert.Empty(errors);
             }
-            finally { SceneManager.sceneLoaded -= onLoad; GameHost.StopPatchServer(); }
+            finally { SceneManager.sceneLoaded -= onLoad; daldarel.Service.Log.OnUnityError -= onError; GameHost.StopPatchServer(); }
         }
 
         [Fact]

@@ -68,7 +68,7 @@ function daldarel_lua_on_csharp_error(msg) end";
                 Assert.True(GameHost.StepUntil(() =>
                 {
                     var box = GameObject.Find("MsgBox(Clone)");
-                    if (box != null && box.activeSelf) box.transform.Find("Confirm2").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                    if (box != null && box.activeSelf) GameHost.Click(box.transform.Find("Confirm2").gameObject);
                     return until();
                 }, 900));
             }
@@ -374,11 +374,6 @@ function daldarel_lua_on_csharp_error(msg) end";
             Player.Pause(false);
             Player.LowMemory();
             Assert.Equal(new[] { "104", "100|OnApplicationPause|true", "100|OnApplicationPause|false", "100|OnLowMemory" }, Notified());
-            new GameObject("Input").AddComponent<Game.UI.UIComponent.KInputField>().ActivateInputField();
-            GameHost.Step(1); // a focused input field switches the IME on
-            Assert.True((bool)typeof(GameLuaMain).GetField("CurImeEnable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameLuaMain.Instance));
-            Win32Help.SetImeEnable(false); // Windows' IME: nothing to switch here
-            Win32Help.SetImeEnable(true);
         }
     }
 }

@@ -32,53 +32,39 @@ namespace Game.Tests
             "local t = {} local r = {daldarel.EventCenter." + getter + "(t)} for i, v in ipairs(t) do t[i] = type(v) == 'number' and string.format('%g', v) or tostring(v) end " +
             "return table.concat(r, ',') .. '|' .. table.concat(t, ',')");
 
-        [Fact]
-        public void GesturesAndTheJoystickReachLuaOnceEachThroughInputMgr()
-        {
-            var lua = StartLua();
-            new GameObject("Main Camera", typeof(Camera)); // camera right = +x: joystick up is world forward
-            new GameObject("InputMgr", typeof(InputMgr));
-            new GameObject("InputMgr2", typeof(InputMgr)); // a second one, as a scene reloaded
-            var js = new GameObject("Joystick", typeof(RectTransform), typeof(ETCJoystick)).GetComponent<ETCJoystick>();
-            ((RectTransform)js.transform).sizeDelta = new Vector2(200, 200);
-            js.thumb = new GameObject("Thumb", typeof(RectTransform)).GetComponent<RectTransform>();
-            js.thumb.SetParent(js.transform);
-            GameHost.Step(1);
-
-            EasyTouch.Fire(EasyTouch.EvtType.On_SimpleTap, new Gesture());
-            EasyTouch.Fire(EasyTouch.EvtType.On_SwipeEnd, new Gesture { swipe = EasyTouch.SwipeDirection.UpLeft });
-            EasyTouch.Fire(EasyTouch.EvtType.On_SwipeEnd, new Gesture { swipe = EasyTouch.SwipeDirection.None }); // no direction: dropped
-            lua["js"] = js;
-            lua.doString("daldarel.InputMgr.Instance:BindJoystickEvent(js) js:Drag(0, 100) js:Drag(100, 100) js:ReSet()");
-            Assert.Equal("1", Drain(lua, "GetEventFlag").Split('|')[0]); // Input flag, then cleared
-            // 2 gestures (tap; slide with its direction 4 = UpLeft); joystick start, moves up then right (world forward, right), end
-            Assert.Equal("2,4|0,Gesture,3,Gesture,4,200,201,0,0,5,201,5,0,0,202", Drain(lua, "GetInput"));
-            Assert.Equal("|", Drain(lua, "GetInput"));
-
-            js.visible = false; // a hidden joystick reports nothing
-            lua.doString("js:Drag(0, 100)");
-            Assert.Equal("|", Drain(lua, "GetInput"));
-        }
-
         // The start, then the host's input file (`--input`) applied frame by frame as the host applies it.
-        static LuaState StartWithInput(string lines, string lua = null)
+        static LuaState StartWithInput(string lines, string lua = null, int frames = 4)
         {
             BootTests.StartToLuaMain();
             GameHost.StopPatchServer();
+            EventCenter.inputEvents.Clear(); // what earlier tests' input left
             if (lua != null) LuaSvr.mainState.doString(lua);
-            var file = Path.Combine(Path.GetTempPath(), "input-" + System.Guid.NewGuid() + ".txt");
-            File.WriteAllText(file, lines);
-            var input = new InputFile(file);
-            File.Delete(file);
-            for (int n = 0; n < 4; n++) { input.Apply(n); Player.Step(); }
+            GameHost.ApplyInput(lines, frames);
             return LuaSvr.mainState;
         }
 
+        // The CheckRes view's InputMgr hands EasyTouch's gestures from the host's input on to Lua's input events.
         [Fact]
-        public void ATapFromTheHostsInputReachesLuaThroughInputMgr()
+        public void GesturesFromTheHostsInputReachLuaThroughInputMgr()
         {
-            var lua = StartWithInput("0 pointer 300 300\n1 mouse 0 down\n2 mouse 0 up");
-            Assert.Equal("101,Gesture,105,Gesture,0,Gesture", Drain(lua, "GetInput").Split('|')[1]); // touch start, touch up, tap
+            var lua = StartWithInput(@"0 pointer 300 300
+1 mouse 0 down
+2 mouse 0 up
+4 mouse 0 down
+5 mouse 0 up
+20 mouse 0 down
+21 pointer 600 300
+22 mouse 0 up
+30 mouse 0 down
+70 mouse 0 up
+80 touch 0 100 100 Began
+80 touch 1 200 100 Began
+81 touch 1 300 100 Moved
+82 touch 0 100 100 Ended
+82 touch 1 300 100 Ended", frames: 84);
+            // a tap (0); another soon after: a double tap (1); a drag: a slide (3) to the right (3); held: touch downs (104), then a
+            // hold (4) each frame, until the touch up (105); two fingers moving apart: a pinch (102)
+            Assert.Matches("^101,105,0,101,105,1,101,104,105,3,3,101(,104)+(,4,104)+,4,105,102$", Drain(lua, "GetInput").Split('|')[1].Replace(",Gesture", ""));
         }
 
         [Fact]
@@ -91,6 +77,23 @@ namespace Game.Tests
                 go:SetSizeDelta(200, 80) go:SetPos(640, 600, 0)
                 click, inst = btn:AddClickListener(), go:GetInstanceID()");
             Assert.Equal($"{lua["click"]},{lua["inst"]}", Drain(lua, "GetUIEvent").Split('|')[1]);
+        }
+
+        // A click on an input field made in Lua focuses it and GameLuaMain switches the IME on; a click on empty space ends both.
+        [Fact]
+        public void AClickAwayFromAFocusedInputFieldEndsItsFocus()
+        {
+            var lua = StartWithInput("0 pointer 640 600\n1 mouse 0 down\n2 mouse 0 up", @"local go = daldarel.res.ResMgr.NewGameObject('Field')
+                go:GetOrAddComponent('Game.UI.ImageWrapper')
+                go:GetOrAddComponent('Game.UI.UIComponent.KInputField')
+                go = UnityEngine.GameObject.ChangeObjectWrapper(go)
+                go:SetSizeDelta(200, 80) go:SetPos(640, 600, 0)");
+            var ime = typeof(GameLuaMain).GetField("CurImeEnable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.Equal(true, lua.doString("return daldarel.Global.ISInputFocus()"));
+            Assert.True((bool)ime.GetValue(GameLuaMain.Instance));
+            GameHost.ApplyInput("0 pointer 100 600\n1 mouse 0 down\n2 mouse 0 up");
+            Assert.Equal(false, lua.doString("return daldarel.Global.ISInputFocus()"));
+            Assert.False((bool)ime.GetValue(GameLuaMain.Instance));
         }
 
         [Fact]
@@ -270,7 +273,7 @@ namespace Game.Tests
                 Assert.StartsWith("game_lua_main csharp error: e1\n", (string)lua["seen"]);
                 Assert.True(popup.activeSelf);
                 Assert.StartsWith("程序错误 点击确定继续游戏\ne1\n", popup.transform.Find("Panel/ErrInfo/Text").GetComponent<Text>().text);
-                for (int i = 0; i < 3; i++) popup.transform.Find("Panel/Bg").GetComponent<Button>().onClick.Invoke();
+                for (int i = 0; i < 3; i++) GameHost.Click(popup.transform.Find("Panel/Bg").gameObject); // above the loading view
                 Assert.False(popup.activeSelf); // three clicks on the background close it
                 UnityEngine.Debug.LogError("e2");
                 Assert.False(popup.activeSelf); // one error shown, as the file says

@@ -194,12 +194,15 @@ namespace UnityEngine
             return roots;
         }
 
-        // A field's value as a scene holds it: a node of the same view (the GameObject, or its component of the field's type), an enum name, a number, a bool or a string.
+        // A field's value as a scene holds it: a node of the same view (the GameObject, or its component of the field's type), an enum name,
+        // a vector ("x y"), a number, a bool or a string.
         static object Value(Type type, string text, Dictionary<string, GameObject> nodes)
         {
             if (type == typeof(GameObject)) return nodes[text];
             if (typeof(Component).IsAssignableFrom(type)) return nodes[text].GetComponent(type);
             if (type.IsEnum) return Enum.Parse(type, text);
+            var xy = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (type == typeof(Vector2)) return new Vector2(float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture));
             return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 

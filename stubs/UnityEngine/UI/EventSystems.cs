@@ -160,7 +160,7 @@ namespace UnityEngine.EventSystems
         }
 
         // The standalone input module's part, each frame: the mouse's left button, or each touch, is a pointer; the UI element under
-        // it gets enter/exit, down, up and click, and the drag handler above it begin-drag, drag and end-drag.
+        // it gets enter/exit, down, up and click, and the drag handler above it begin-drag, drag and end-drag; a press away from the selection deselects it.
         readonly Dictionary<int, PointerEventData> m_Pointers = new Dictionary<int, PointerEventData>();
         protected virtual void Update()
         {
@@ -188,6 +188,7 @@ namespace UnityEngine.EventSystems
             if (pressed)
             {
                 p.pressPosition = position; p.eligibleForClick = true; p.dragging = false;
+                if (ExecuteEvents.GetEventHandler<ISelectHandler>(target) != currentSelectedGameObject) SetSelectedGameObject(null, p);
                 p.pointerPress = ExecuteEvents.ExecuteHierarchy(target, p, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
                 p.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(target);
                 ExecuteEvents.Execute(p.pointerDrag, p, ExecuteEvents.initializePotentialDrag);
