@@ -1,4 +1,5 @@
-// Stand-in for Unity's asset loading: Resources (files under <dataPath>/Resources), AssetBundle (a plain text list of asset paths), TextAsset, ScriptableObject. Assets other than views and text are blank placeholders.
+// Stand-in for Unity's asset loading: Resources (files under <dataPath>/Resources), AssetBundle (a plain text list of asset paths), TextAsset, ScriptableObject.
+// Assets other than views, text and .asset views (one ScriptableObject and its fields) are blank placeholders.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,11 +21,14 @@ namespace UnityEngine
 
     public partial class ScriptableObject : Object
     {
-        public static ScriptableObject CreateInstance(Type type)
+        public static ScriptableObject CreateInstance(Type type) => CreateInstance(type, null);
+        // a loaded asset has its fields read before its Awake and OnEnable
+        internal static ScriptableObject CreateInstance(Type type, Action<ScriptableObject> read)
         {
             if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract) { Debug.LogError($"Instance of {type} couldn't be created."); return null; }
             var so = (ScriptableObject)Activator.CreateInstance(type, nonPublic: true);
             InitSerialized(so);
+            read?.Invoke(so);
             foreach (var msg in new[] { "Awake", "OnEnable" }) { var m = Lifecycle.Method(type, msg); if (m != null) Lifecycle.Call(so, m, null); }
             return so;
         }
@@ -48,14 +52,16 @@ namespace UnityEngine
         {
             [".png"] = "UnityEngine.Texture2D", [".jpg"] = "UnityEngine.Texture2D", [".jpeg"] = "UnityEngine.Texture2D", [".tga"] = "UnityEngine.Texture2D", [".psd"] = "UnityEngine.Texture2D",
             [".mat"] = "UnityEngine.Material", [".shader"] = "UnityEngine.Shader", [".wav"] = "UnityEngine.AudioClip", [".mp3"] = "UnityEngine.AudioClip", [".ogg"] = "UnityEngine.AudioClip",
-            [".anim"] = "UnityEngine.AnimationClip", [".ttf"] = "UnityEngine.Font", [".otf"] = "UnityEngine.Font", [".asset"] = "UnityEngine.ScriptableObject",
+            [".anim"] = "UnityEngine.AnimationClip", [".ttf"] = "UnityEngine.Font", [".otf"] = "UnityEngine.Font",
         };
 
         internal static Object Placeholder(Type type, string name)
         {
             try
             {
-                var o = type == typeof(ScriptableObject) ? null : typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type) : (Object)Activator.CreateInstance(type, nonPublic: true);
+                // a blank sprite covers a blank texture of its name
+                var o = type == typeof(ScriptableObject) ? null : typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type)
+                    : type == typeof(Sprite) ? Sprite.Create((Texture2D)Placeholder(typeof(Texture2D), name), new Rect(), Vector2.zero) : (Object)Activator.CreateInstance(type, nonPublic: true);
                 if (o != null) o.m_Name = name;
                 return o;
             }
@@ -77,7 +83,8 @@ namespace UnityEngine
             return roots[0];
         }
 
-        internal static Object Make(string file, string assetPath, Type type)
+        // near: the assets that an .asset view's fields name (of the same bundle, or under Resources)
+        internal static Object Make(string file, string assetPath, Type type, Func<string, Type, Object> near)
         {
             var ext = Path.GetExtension(assetPath).ToLowerInvariant();
             var name = Path.GetFileNameWithoutExtension(assetPath);
@@ -90,6 +97,7 @@ namespace UnityEngine
                 if (wantsGo) return go;
                 return go.GetComponent(type) ?? (file == null && !type.IsAbstract ? go.AddComponent(type) : null);
             }
+            if (ext == ".asset" && file != null) { var so = Views.Asset(file, near); if (so) so.m_Name = name; return type.IsInstanceOfType(so) ? so : null; }
             if (s_Text.Contains(ext) && type.IsAssignableFrom(typeof(TextAsset))) return new TextAsset(file != null ? File.ReadAllBytes(file) : new byte[0], name);
             var t = !type.IsAbstract && type != typeof(Object) ? type : s_ByExt.TryGetValue(ext, out var tn) ? Views.ResolveType(tn) : null;
             if (t != null && type.IsAssignableFrom(t) && !t.IsAbstract) return Placeholder(t, name);
@@ -122,7 +130,7 @@ namespace UnityEngine
             if (file == null) return null;
             var key = file + "|" + systemTypeInstance.FullName;
             if (s_Cache.TryGetValue(key, out var o) && o) return o;
-            o = AssetFiles.Make(file, file, systemTypeInstance);
+            o = AssetFiles.Make(file, file, systemTypeInstance, Load);
             if (o) s_Cache[key] = o;
             return o;
         }
@@ -191,7 +199,7 @@ namespace UnityEngine
             var key = asset + "|" + type.FullName;
             if (m_Cache.TryGetValue(key, out var o) && o) return o;
             var file = Path.Combine(m_Folder, asset);
-            o = AssetFiles.Make(File.Exists(file) ? file : null, asset, type);
+            o = AssetFiles.Make(File.Exists(file) ? file : null, asset, type, LoadAsset);
             if (o) m_Cache[key] = o;
             return o;
         }

@@ -167,8 +167,9 @@ namespace UnityEngine
             }
         }
 
-        // Unity's serializer leaves no null serialized string, array or List<T> on a new component or ScriptableObject.
-        internal static void InitSerialized(object o)
+        // Unity's serializer leaves no null serialized string, array, List<T> or [Serializable] class (a new object, its own fields
+        // started alike, 10 levels deep at most) on a new component or ScriptableObject.
+        internal static void InitSerialized(object o, int depth = 0)
         {
             foreach (var f in FieldsOf(o.GetType()))
             {
@@ -177,6 +178,13 @@ namespace UnityEngine
                 if (ft == typeof(string)) f.SetValue(o, "");
                 else if (ft.IsArray && ft.GetArrayRank() == 1) f.SetValue(o, Array.CreateInstance(ft.GetElementType(), 0));
                 else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(o, Activator.CreateInstance(ft));
+                else if (depth < 10 && ft.IsClass && !ft.IsAbstract && !ft.IsGenericType && ft.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(ft)
+                    && ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+                {
+                    var v = Activator.CreateInstance(ft, nonPublic: true);
+                    InitSerialized(v, depth + 1);
+                    f.SetValue(o, v);
+                }
             }
         }
 

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.SceneManagement and the view loader: a scene or prefab is a plain text view, one line per node ("Path/To/Node: Type1, Type2 {field=value}").
+// Stand-in for UnityEngine.SceneManagement and the view loader: a scene or prefab is a plain text view, one line per node ("Path/To/Node: Type1, Type2 {field=value}");
+// an .asset file is the view of one ScriptableObject ("Type {field=value}").
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -175,30 +176,58 @@ namespace UnityEngine
                         }
                     }
                     // Serialized fields are set once every node exists (a reference may name a later node), before Awake.
-                    foreach (var (c, assigns) in fields)
-                        foreach (var a in assigns.Split(';'))
-                        {
-                            var eq = a.IndexOf('=');
-                            if (eq < 0) continue;
-                            string name = a.Substring(0, eq).Trim(), text = a.Substring(eq + 1).Trim();
-                            var f = Object.FieldsOf(c.GetType()).FirstOrDefault(x => x.Name == name && Object.IsSerialized(x));
-                            // the engine's own components (BoxCollider.isTrigger ...) keep their serialized state in properties here
-                            var p = c.GetType().Assembly == typeof(Component).Assembly ? c.GetType().GetProperty(name) : null;
-                            if (f != null) f.SetValue(c, Value(f.FieldType, text, nodes));
-                            else if (p != null && p.CanWrite) p.SetValue(c, Value(p.PropertyType, text, nodes));
-                            else Debug.LogWarning($"View {Path.GetFileName(file)}: {c.GetType().Name} has no serialized field '{name}'.");
-                        }
+                    foreach (var (c, assigns) in fields) Assign(c, assigns, nodes, Resources.Load, file);
                 }
             }
             finally { GameObject.s_NewObjectScene = null; }
             return roots;
         }
 
-        // A field's value as a scene holds it: a node of the same view (the GameObject, or its component of the field's type), an enum name, a number, a bool or a string.
-        static object Value(Type type, string text, Dictionary<string, GameObject> nodes)
+        // Sets "field=value; field=value" on a component or asset; "info.distance" is a member of its [Serializable] class field "info".
+        static void Assign(object c, string assigns, Dictionary<string, GameObject> nodes, Func<string, Type, Object> asset, string file)
+        {
+            foreach (var a in assigns.Split(';'))
+            {
+                var eq = a.IndexOf('=');
+                if (eq < 0) continue;
+                string key = a.Substring(0, eq).Trim(), text = a.Substring(eq + 1).Trim();
+                var names = key.Split('.');
+                var o = c;
+                for (int i = 0; i < names.Length - 1 && o != null; i++) o = Object.FieldsOf(o.GetType()).FirstOrDefault(x => x.Name == names[i] && Object.IsSerialized(x))?.GetValue(o);
+                var name = names[names.Length - 1];
+                var f = o == null ? null : Object.FieldsOf(o.GetType()).FirstOrDefault(x => x.Name == name && Object.IsSerialized(x));
+                // the engine's own components (BoxCollider.isTrigger ...) keep their serialized state in properties here
+                var p = o != null && o.GetType().Assembly == typeof(Component).Assembly ? o.GetType().GetProperty(name) : null;
+                if (f != null) f.SetValue(o, Value(f.FieldType, text, nodes, asset));
+                else if (p != null && p.CanWrite) p.SetValue(o, Value(p.PropertyType, text, nodes, asset));
+                else Debug.LogWarning($"View {Path.GetFileName(file)}: {c.GetType().Name} has no serialized field '{key}'.");
+            }
+        }
+
+        // An .asset view: one ScriptableObject, its class and fields written as a view line writes a component's
+        // ("SpriteAtlasProxy {sprs=a.png b.png; tex=atlas.png}"); an asset field names an asset that near finds.
+        internal static ScriptableObject Asset(string file, Func<string, Type, Object> near)
+        {
+            var line = File.ReadAllLines(file).Select(l => l.Trim()).FirstOrDefault(l => l.Length > 0 && !l.StartsWith("#"));
+            if (line == null) return null;
+            var m = s_Component.Match(line);
+            return ScriptableObject.CreateInstance(ResolveType(m.Groups[1].Value.Trim()), so => { if (m.Groups[2].Success) Assign(so, m.Groups[2].Value, null, near, file); });
+        }
+
+        // A field's value as a scene holds it: a node of the same view (the GameObject, or its component of the field's type), an asset
+        // (an array of them: their names apart by spaces), an enum name, a number, a bool or a string.
+        static object Value(Type type, string text, Dictionary<string, GameObject> nodes, Func<string, Type, Object> asset)
         {
             if (type == typeof(GameObject)) return nodes[text];
             if (typeof(Component).IsAssignableFrom(type)) return nodes[text].GetComponent(type);
+            if (typeof(Object).IsAssignableFrom(type)) return asset(text, type);
+            if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
+            {
+                var names = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                var items = Array.CreateInstance(type.GetElementType(), names.Length);
+                for (int i = 0; i < names.Length; i++) items.SetValue(Value(type.GetElementType(), names[i], nodes, asset), i);
+                return items;
+            }
             if (type.IsEnum) return Enum.Parse(type, text);
             return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
         }
