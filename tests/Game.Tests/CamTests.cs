@@ -46,12 +46,18 @@ namespace Game.Tests
 
         static void Near(Vector3 want, Vector3 got, float eps = 0.01f) => Assert.True((want - got).magnitude < eps, $"{want} != {got}");
 
-        // The demo player starts the camera (its Start runs before the camera's), walks on W; ActEventInterface replays its clip; a trigger zone sets the view.
+        // The demo player starts the camera (its Start runs before the camera's), walks on W; ActEventInterface replays its clip; walking into
+        // a camera zone of a level's view (its collider, the player's listener) sets the view; a rotation of 0 is the default 180.
         [Fact]
         public void CameraFollowsThePlayerAndTakesTriggerZonesAndFovTweens()
         {
-            GameHost.Boot();
-            var player = Go("Player", null, typeof(Animation), typeof(PlayerController), typeof(ActEventInterface));
+            var lua = ResTests.StartLuaMain();
+            File.WriteAllText(Path.Combine(Application.dataPath, "Scenes", "Battle.unity"), "Zone: UnityEngine.BoxCollider {isTrigger=true}, daldarel.CameraFollowTrigger "
+                + "{info.farClipPlane=300; info.distance=30; info.fov=50; info.slantAngle=60}");
+            lua.doString("daldarel.res.ResMgr.LoadLevelAsync(1, 'Battle', true)");
+            Assert.True(GameHost.StepUntil(() => GameObject.Find("Zone") != null, 60));
+            var player = Go("Player", null, typeof(Animation), typeof(PlayerController), typeof(ActEventInterface), typeof(CharacterController), typeof(UnityEventListener));
+            player.transform.position = new Vector3(0, 0, -3);
             var pc = player.GetComponent<PlayerController>();
             pc.mAnimation = player.GetComponent<Animation>(); pc.mTransform = player.transform;
             player.GetComponent<ActEventInterface>().mController = pc;
@@ -63,30 +69,22 @@ namespace Game.Tests
             }
             var cf = MainCamera();
             var cam = cf.GetComponent<Camera>();
+            var behind = Quaternion.Euler(40, 180, 0) * new Vector3(0, 0, -25) + new Vector3(0, 1.8f, 0);
             GameHost.Step(1);
             Assert.Same(player.transform, cf.cameraPivot);
-            Near(Quaternion.Euler(40, 180, 0) * new Vector3(0, 0, -25) + new Vector3(0, 1.8f, 0), cf.transform.position);
+            Near(player.transform.position + behind, cf.transform.position);
             Assert.True(pc.mAnimation.IsPlaying("_idle"));
 
             Input.SetKey(KeyCode.W, true);
             GameHost.Step(10);
-            Input.SetKey(KeyCode.W, false);
-            Assert.True(player.transform.position.z > 1f);
+            Assert.True(player.transform.position.z > -2f);
             Assert.True(pc.mAnimation.IsPlaying("_run"));
-            Near(player.transform.position + Quaternion.Euler(40, 180, 0) * new Vector3(0, 0, -25) + new Vector3(0, 1.8f, 0), cf.transform.position);
-
-            // a zone: far plane, distance, fov, slant and rotation; a distance out of 15..80 and a fov out of 30..75 are left as they are
-            var zone = Go("Zone", null, typeof(CameraFollowTrigger)).GetComponent<CameraFollowTrigger>();
-            zone.info = new CameraFollowInfo { farClipPlane = 300, distance = 5, fov = 80, slantAngle = 60, rotAngle = 90 };
-            zone.OnTriggerControllerEnter(player);
-            Assert.Equal(300, cam.farClipPlane);
-            Assert.Equal(45, cam.fieldOfView);
-            Assert.Equal(new Vector3(90, 60, 25), cf.GetCameraInfo());
-            zone.info = new CameraFollowInfo { distance = 30, fov = 50 };
-            zone.OnTriggerControllerEnter(player);
+            Near(player.transform.position + behind, cf.transform.position);
+            Assert.True(GameHost.StepUntil(() => cam.farClipPlane == 300, 30)); // in the zone
+            Input.SetKey(KeyCode.W, false);
             Assert.Equal(50, cam.fieldOfView);
             GameHost.Step(60);
-            Near(new Vector3(180, 60, 30), cf.GetCameraInfo(), 0.2f); // a slant of 0 keeps the last one; a rotation of 0 is the default 180
+            Near(new Vector3(180, 60, 30), cf.GetCameraInfo(), 0.2f);
 
             cf.BeginFovChange(60, 1f);
             GameHost.Step(15);

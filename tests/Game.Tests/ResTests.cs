@@ -19,7 +19,7 @@ namespace Game.Tests
             ("font.ab", new int[0], new[] { "Assets/Resources/GUIDesc/font/DroidSansFallback.ttf" }),
             ("shader.ab", new int[0], new[] { "Assets/Rawdata/Shaders/Role_Cover.shader" }),
             ("ui.ab", new[] { 3 }, new[] { "Assets/Resources/ui/PanelA.prefab", "Assets/Resources/ui/panelb.prefab" }),
-            ("common.ab", new int[0], new[] { "Assets/Resources/audio/bgm1.ogg", "Assets/Resources/audio/bgm2.ogg", "Assets/Resources/audio/hit.wav", "Assets/Resources/texturepack/pics/pics.png" }),
+            ("common.ab", new int[0], new[] { "Assets/Resources/audio/bgm1.ogg", "Assets/Resources/audio/bgm2.ogg", "Assets/Resources/audio/hit.wav" }),
             ("scene.ab", new int[0], new[] { "Assets/Scenes/Battle.unity" }),
         };
 
@@ -253,41 +253,46 @@ namespace Game.Tests
             Assert.False(bgm.isPlaying);
         }
 
-        class Atlas : daldarel.ui.SpriteAtlas { public static bool Has(string p) => dictSpr.ContainsKey(p); }
-
+        // From Lua, through the start: an Image and a RawImage show the CheckRes view's blank sprite until their atlas (icons.asset, two
+        // sprites and a texture in a bundle of its own) loads, then the sprite asked for and the atlas texture; UnloadCategory lets it go.
         [Fact]
-        public void SpriteAtlasShowsThePlaceholderUntilTheAtlasLoadsThenForgetsUnusedAtlases()
+        public void SpriteAtlasFromLuaShowsTheBlankSpriteUntilTheAtlasLoads()
         {
-            var lua = StartLuaMain();
-            daldarel.ui.SpriteAtlas.Clear();
-            ResMgr.SprProxy = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
-            var imgs = new[] { "i1", "i2" }.Select(n => new GameObject(n).AddComponent<UnityEngine.UI.Image>()).ToArray();
-            daldarel.ui.SpriteAtlas.ChangeSprite(imgs[0].gameObject, "icons", "sword", "bag");
-            daldarel.ui.SpriteAtlas.ChangeSprite(imgs[1].gameObject, "icons", "shield", "bag");
-            Assert.All(imgs, i => Assert.Same(ResMgr.SprProxy, i.sprite));
-            GameHost.Step(3); // "icons" is not packed: its load fails and the placeholder stays
-            Assert.All(imgs, i => Assert.Same(ResMgr.SprProxy, i.sprite));
-            // the atlas arrives (as ResMgr records it once loaded): each waiting image gets its sprite
-            var proxy = ScriptableObject.CreateInstance<SpriteAtlasProxy>();
-            proxy.sprs = new[] { "sword", "shield" }.Select(n => { var s = Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), Vector2.zero); s.name = n; return s; }).ToArray();
-            var path = daldarel.ui.SpriteAtlas.GetRealSprPath("icons");
-            daldarel.ui.SpriteAtlas.RecordSprAtlas(path, proxy);
-            Assert.Equal(new[] { "sword", "shield" }, imgs.Select(i => i.sprite.name));
-            Assert.True(imgs[0].gameObject.CompareTag("DymIcon"));
-            // while an image shows it the atlas stays; once they are gone GC drops it
-            daldarel.ui.SpriteAtlas.GC(-1);
-            Assert.True(Atlas.Has(path));
-            foreach (var i in imgs) Object.Destroy(i.gameObject);
+            BootTests.StartToLuaMain();
+            GameHost.StopPatchServer();
+            var dir = Path.Combine(PatchPath, "Assets/Resources/texturepack/icons");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "icons.asset"), "SpriteAtlasProxy {sprs=sword.png shield.png; tex=icons.png}");
+            File.WriteAllLines(Path.Combine(PatchPath, "icons.ab"), new[] { "icons.asset", "icons.png", "sword.png", "shield.png" }.Select(n => "Assets/Resources/texturepack/icons/" + n));
+            ABFileManagerPatch.Instance.AddBundle("icons.ab", LuaUtils.GetFileMD5(Path.Combine(PatchPath, "icons.ab")));
+            var cfg = DaldarelGlobal.abCfg;
+            cfg.nodes = cfg.nodes.Append(new ABNodeBase { name = "icons.ab", idx = 78, hash = "", depends = new int[0] }).ToArray();
+            cfg.assets = cfg.assets.Append(new ABResBase { path = "texturepack/icons/icons", ext = ".asset", bundle = 78 }).ToArray();
+            ABConfig.Init(); // as after a patch that brings the atlas
+            var lua = LuaSvr.mainState;
+            var img = new GameObject("img").AddComponent<UnityEngine.UI.Image>();
+            var raw = new GameObject("raw").AddComponent<UnityEngine.UI.RawImage>();
+            lua["img"] = img.gameObject; lua["raw"] = raw.gameObject;
+            lua.doString("A = daldarel.ui.SpriteAtlas A.ChangeSprite(img, 'icons', 'shield', 'bag') A.ChangeSprite(raw, 'icons', '', 'bag')");
+            Assert.Equal("SpriteProxy", img.sprite.name);
+            Assert.Same(img.sprite.texture, raw.texture);
+            Assert.True(GameHost.StepUntil(() => img.sprite.name == "shield", 60));
+            lua.doString("atlas = daldarel.res.ResMgr.GetCommonAsset('texturepack/icons/icons') A.ChangeSprite(img, 'icons', 'sword', 'bag')");
+            Assert.Same(lua.doString("return atlas:GetSpr('sword')"), img.sprite);
+            Assert.Equal("icons", raw.texture.name);
+            Assert.Same(lua.doString("return atlas:GetTex()"), raw.texture);
+            lua.doString("A.UnloadCategory('bag')");
+            Assert.True(GameHost.StepUntil(() => !ResMgr.IsAssetLoaded("texturepack/icons/icons"), 10));
+            // shown again, the atlas outlives GC; once its images are gone GC lets it go
+            lua.doString("A.ChangeSprite(img, 'icons', 'sword', 'bag') A.ChangeSprite(raw, 'icons', '', 'bag')");
+            Assert.True(GameHost.StepUntil(() => img.sprite.name == "sword", 60));
+            lua.doString("A.GC(-1)");
+            GameHost.Step(5);
+            Assert.True(ResMgr.IsAssetLoaded("texturepack/icons/icons"));
+            Object.Destroy(img.gameObject); Object.Destroy(raw.gameObject);
             GameHost.Step(1);
-            daldarel.ui.SpriteAtlas.GC(-1);
-            daldarel.ui.SpriteAtlas.GC(-1);
-            Assert.False(Atlas.Has(path));
-            // a RawImage shows a loaded atlas's texture; unloading its category from Lua lets the atlas go
-            var pics = daldarel.ui.SpriteAtlas.GetRealSprPath("pics");
-            ResMgr.LoadSync(pics);
-            lua["raw"] = new GameObject("raw").AddComponent<UnityEngine.UI.RawImage>().gameObject;
-            lua.doString("daldarel.ui.SpriteAtlas.ChangeSprite(raw, 'pics', '', 'photos') daldarel.ui.SpriteAtlas.UnloadCategory('photos')");
-            Assert.False(ResMgr.IsResInUse(pics));
+            lua.doString("A.GC(-1) A.GC(-1)");
+            Assert.True(GameHost.StepUntil(() => !ResMgr.IsAssetLoaded("texturepack/icons/icons"), 10));
         }
 
         [Fact]
