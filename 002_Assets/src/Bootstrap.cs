@@ -45,7 +45,7 @@ public class Bootstrap {
   public string[] ServerLists
   {
     get {
-      if (isReviewVersion && review.server_list != null) {
+      if (isReviewVersion && review.server_list.Length > 0) {
         return review.server_list;
       }
       if (formal != null && formal.server_list.Length > 0) {
@@ -60,7 +60,7 @@ public class Bootstrap {
   {
     get
     {
-      if (isReviewVersion && review.patch_url != null) {
+      if (isReviewVersion && review.patch_url.Length > 0) {
         return review.patch_url;
       }
       if (formal != null && formal.patch_url.Length > 0) {
@@ -75,7 +75,7 @@ public class Bootstrap {
   {
     get
     {
-      if (isReviewVersion && review.dlc_url != null) {
+      if (isReviewVersion && review.dlc_url.Length > 0) {
         return review.dlc_url;
       }
       if (formal != null && formal.dlc_url.Length > 0) {
@@ -90,7 +90,7 @@ public class Bootstrap {
   {
     get
     {
-      if (isReviewVersion && review.anno_url != null) {
+      if (isReviewVersion && review.anno_url.Length > 0) {
         return review.anno_url;
       }
       if (formal != null && formal.anno_url.Length > 0) {
@@ -105,7 +105,7 @@ public class Bootstrap {
   {
     get
     {
-      if (isReviewVersion && review.campaign_anno_url != null) {
+      if (isReviewVersion && review.campaign_anno_url.Length > 0) {
         return review.campaign_anno_url;
       }
       if (formal != null && formal.campaign_anno_url.Length > 0) {
@@ -118,7 +118,7 @@ public class Bootstrap {
   public string[] AnnoTag
   {
     get {
-      if (isReviewVersion && review.anno_tag != null) {
+      if (isReviewVersion && review.anno_tag.Length > 0) {
         return review.anno_tag;
       }
       if (formal != null && formal.anno_tag.Length > 0) {
@@ -131,7 +131,7 @@ public class Bootstrap {
   {
     get
     {
-      if (isReviewVersion && review.product_id != null) {
+      if (isReviewVersion && !string.IsNullOrEmpty(review.product_id)) {
         return review.product_id;
       }
       if (formal != null && !string.IsNullOrEmpty(formal.product_id)) {
@@ -144,7 +144,7 @@ public class Bootstrap {
   {
     get
     {
-      if (isReviewVersion && review.product_env != null) {
+      if (isReviewVersion && !string.IsNullOrEmpty(review.product_env)) {
         return review.product_env;
       }
       if (formal != null && !string.IsNullOrEmpty(formal.product_env)) {

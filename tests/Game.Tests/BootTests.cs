@@ -162,8 +162,9 @@ namespace Game.Tests
             var formal = Bootstrap.CreateFromJson(json, "1.2.0");
             Assert.Equal(new[] { "http://a", "http://b" }, formal.PatchUrls);
             Assert.True(formal.isActiveDlc);
-            var top = Bootstrap.CreateFromJson("{\"patch_url\": [\"http://top\"], \"product_id\": \"p\"}", "1.0"); // no formal section: the top level
-            Assert.True(top.isActiveDlc);
+            Assert.Equal(new[] { "http://a" }, Bootstrap.CreateFromJson("{\"version\": \"1.2.0\", \"formal\": {\"patch_url\": [\"http://a\"]}, \"review\": {}}", "1.3.0").PatchUrls); // an empty review section: formal
+            var top = Bootstrap.CreateFromJson("{\"version\": \"0.9\", \"patch_url\": [\"http://top\"], \"product_id\": \"p\"}", "1.0"); // a review version, no formal nor review section: the top level
+            Assert.True(top.IsReview && top.isActiveDlc);
             Assert.Equal(new[] { "http://top" }, top.PatchUrls);
             Assert.Equal("p", top.ProductId);
             Assert.ThrowsAny<Exception>(() => Bootstrap.CreateFromJson("{\"version\": \"x\", \"review\": {}}", "1.0"));

@@ -81,12 +81,12 @@ namespace Game.Tests
             Assert.Equal((1, 2), (smr.bones.Length, smr.sharedMaterials.Length));
             Assert.Contains("(Parameter 'tf')", Fails(lua, "daldarel.Utils.replace_bone(nil, skin)"));
             Assert.Contains("h2", Fails(lua, "daldarel.Utils.replace_skinned_mesh(body, tar, nil, 'h2')"));
-            // bundle checks: the bundles a DLC bundle (and what it depends on) still has to download, those whose file is missing
+            // bundle checks: the bundles a DLC bundle (and what it depends on) still has to download, those whose file is missing; none for an unknown name
             DaldarelGlobal.abCfg.nodes = DaldarelGlobal.abCfg.nodes.Append(new daldarel.res.ABConfig.ABNodeBase { name = "dlc.ab", idx = 5, hash = "", depends = new[] { 4 } }).ToArray();
             daldarel.res.ABConfig.Init();
             File.Delete(Path.Combine(daldarel.res.ABConfig.PatchPath, "scene.ab"));
-            Assert.Equal("1:dlc.ab 0: 2:dlc.ab,scene.ab 0: ", Run(lua, @"local U, s = daldarel.Utils, ''
-                for _, c in ipairs({{U.CheckDlcAsset, 'dlc.ab'}, {U.CheckDlcAsset, 'ui.ab'}, {U.CheckBundleValid, 'dlc.ab'}, {U.CheckBundleValid, 'ui.ab'}}) do
+            Assert.Equal("1:dlc.ab 0: 2:dlc.ab,scene.ab 0: 0: 0: ", Run(lua, @"local U, s = daldarel.Utils, ''
+                for _, c in ipairs({{U.CheckDlcAsset, 'dlc.ab'}, {U.CheckDlcAsset, 'ui.ab'}, {U.CheckBundleValid, 'dlc.ab'}, {U.CheckBundleValid, 'ui.ab'}, {U.CheckDlcAsset, 'nosuch.ab'}, {U.CheckBundleValid, 'nosuch.ab'}}) do
                     local t = {} s = s .. c[1](t, c[2]) .. ':' .. table.concat(t, ',') .. ' ' end return s"));
         }
         [Fact]

@@ -209,6 +209,10 @@ namespace daldarel.res
 
         public override void CheckDlcBundle(string name, List<string> errList)
         {
+            if (ABConfig.GetABInfo(name) == null)
+            {
+                return;
+            }
             foreach (var bundle in ABConfig.GetABInfo(name).bundles)
             {
                 if (ABDownloadManager.Instance.IsNeedDownload(bundle))
@@ -220,6 +224,10 @@ namespace daldarel.res
 
         public override void CheckBundleValid(string path, List<string> errList)
         {
+            if (ABConfig.GetABInfo(path) == null)
+            {
+                return;
+            }
             foreach (var bundle in ABConfig.GetABInfo(path).bundles)
             {
                 if (!System.IO.File.Exists(ABConfig.GetABInfo(bundle).path.filePath))
