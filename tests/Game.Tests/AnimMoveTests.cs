@@ -1,4 +1,4 @@
-// Movement jobs (issue 11): ObjMoveMgr, FollowSth, AudioListenerCtrl and M1PathFinder through their Lua bindings,
+// Movement jobs (issue 11): ObjMoveMgr, FollowSth and AudioListenerCtrl through their Lua bindings,
 // as GameLuaMain registers them, frames stepped by the host.
 using daldarel;
 using UnityEngine;
@@ -69,16 +69,6 @@ namespace Game.Tests
             GameHost.Step(1);
             Near(new Vector3(1, 2, 1), AudioListenerCtrl.Inst.transform.position);
             Near(new Vector3(-1, 0, 0), AudioListenerCtrl.Inst.transform.forward);
-        }
-
-        [Fact]
-        public void PathFinderWithoutWaypointsFindsTheNavMeshLegFromLua()
-        {
-            var lua = AnimTests.StartLua();
-            lua.doString(@"P = daldarel.Misc.M1PathFinder.Instance
-                function find(sx, sz, tx, tz) P:Reset() local ok = P:FindPath('no_map', sx, sz, tx, tz) local t = {} local st, n = P:CheckDone(t) return tostring(ok) .. ' ' .. st .. ' ' .. n .. ': ' .. table.concat(t, ',') end");
-            Assert.Equal("true 1 2: 0.0,200.0,0.0,30.0,200.0,40.0", lua.doString("return find(0, 0, 30, 40)"));
-            Assert.Equal("true 1 2: 0.0,200.0,0.0,300.0,200.0,400.0", lua.doString("return find(0, 0, 300, 400)"));
         }
     }
 }

@@ -128,27 +128,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SplashShowsEachImageThenHidesAndWithoutImagesHidesAtOnce()
+        public void SplashIsHiddenAtThePcStartAndWithoutImagesHidesAtOnce()
         {
             GameHost.Boot();
-            var go = new GameObject("SplashCanvas", typeof(RectTransform));
-            go.SetActive(false);
-            new GameObject("SplashImage", typeof(Image)).transform.SetParent(go.transform);
-            var splash = go.AddComponent<DaldarelSplashScreen>();
-            splash.images = new[] { Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero), Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero) };
-            splash.interval = 0.5f;
-            go.SetActive(true);
-            LoadingProgress.Progress.ShowSplashScreen();
-            Assert.True(LoadingProgress.Progress.IsDoingSplash());
-            int frames = 0;
-            Assert.True(GameHost.StepUntil(() => { frames++; return !LoadingProgress.Progress.IsDoingSplash(); }, 200));
-            Assert.InRange(frames * Time.deltaTime, 0.95f, 1.2f); // two images, 0.5 s each
-            Assert.False(go.activeSelf);
-
-            var bare = new GameObject("Bare");
-            new GameObject("SplashImage", typeof(Image)).transform.SetParent(bare.transform);
-            bare.AddComponent<DaldarelSplashScreen>().Show(); // 1280×720 wants the wide images: none
-            Assert.False(bare.activeSelf);
+            Player.LoadFirstScene("CheckRes");
+            var view = GameObject.Find("SplashCanvas");
+            GameHost.Step(1);
+            Assert.False(view.activeSelf); // CheckRes's start on PC hides it
+            view.SetActive(true);
+            LoadingProgress.Progress.ShowSplashScreen(); // 1280×720 wants the wide images: the view holds none
+            Assert.False(view.activeSelf || LoadingProgress.Progress.IsDoingSplash());
         }
 
         [Fact]

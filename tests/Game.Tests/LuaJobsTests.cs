@@ -148,7 +148,9 @@ namespace Game.Tests
         public void ConsoleSampleAndStatsFromLua()
         {
             using var lua = StartLua();
-            Assert.Equal("false|true|Stats", Run(lua, "daldarel.ConsoleSvr.StartConsole() local s = daldarel.Sample.GetStats() return tostring(daldarel.ConsoleSvr.IsOpen()) .. '|' .. tostring(s.fps >= 0) .. '|' .. tostring(s):match('Stats')"));
+            Assert.Equal("false|Stats", Run(lua, "daldarel.ConsoleSvr.StartConsole() local s = daldarel.Sample.GetStats() return tostring(daldarel.ConsoleSvr.IsOpen()) .. '|' .. tostring(s):match('Stats')"));
+            GameHost.Step(3);
+            Assert.Equal("30", Run(lua, "return string.format('%.0f', daldarel.Sample.GetStats().fps)")); // three frames at the host's 30 a second
             Assert.Contains("number expected", Fails(lua, "daldarel.Sample.GetStats().fps = 'x'"));
         }
     }

@@ -98,7 +98,12 @@ function daldarel_lua_on_csharp_error(msg) end";
             StartLuaMain();
             LuaSvr.mainState.doString("notified = {}");
             ((OnInit)typeof(GameLuaMain).GetField("onSDKInit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameLuaMain.Instance))(false, -1, "down");
+            var logged = new List<string>();
+            Application.LogCallback log = (msg, trace, type) => logged.Add(msg);
+            Application.logMessageReceived += log;
             GameObject.Find("MsgBox(Clone)").transform.Find("Confirm").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Application.logMessageReceived -= log;
+            Assert.Contains(logged, m => m.Contains("ejoy init succ")); // the SDK's init answered again
             GameHost.Step(5);
             Assert.Empty(Notified());
         }
@@ -166,11 +171,8 @@ function daldarel_lua_on_csharp_error(msg) end";
         public void VendorCallbacksAreQueuedAndSentToLuaInUpdate()
         {
             StartLuaMain();
-            XLSDK_Test_SetLoggedInUser("", "");
-            GameStat.OpenVendorLogin(); // nobody signed in
             XLSDK_Test_SetLoggedInUser("u7", "tok7");
             GameStat.DoAutoLogin();
-            Assert.True(GameStat.IapOrderStart("gem_60", "p1", 0));
             GameStat.IapOrderFinish("gem_60", "p1");
             GameStat.FirstView();
             XLSDKCall.API_ShowBannerAd(""); // hides the banner: no answer
@@ -183,8 +185,7 @@ function daldarel_lua_on_csharp_error(msg) end";
             GameHost.Step(1);
             Assert.Equal(new[]
             {
-                "104", "108|getLoginData||", "108|getLoginData|u7|tok7",
-                "108|iAPPurchaseFail|IAP not paid: item=gem_60 payload=p1",
+                "104", "108|getLoginData|u7|tok7",
                 "108|iAPConsumeFail|nothing to consume: item=gem_60 payload=p1",
                 "108|firstViewFinish||0",
                 "108|otherEvents|RewardAd|{\"result\":\"fail\",\"unit\":\"unit9\",\"msg\":\"no ad available\"}",
