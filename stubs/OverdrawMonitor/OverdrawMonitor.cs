@@ -4,11 +4,10 @@ public class OverdrawMonitor
     static OverdrawMonitor instance;
     public static OverdrawMonitor Instance => instance ??= new OverdrawMonitor();
 
-    public bool IsMeasuring { get; private set; }
     public float MaxOverdraw { get; private set; }
     public float AccumulatedAverageOverdraw { get; private set; }
 
-    public void StartMeasurement() => IsMeasuring = true;
+    public void StartMeasurement() { }
     public void ResetSampling() => AccumulatedAverageOverdraw = 0f;
     public void ResetExtreemes() => MaxOverdraw = 0f;
 }

@@ -15,7 +15,6 @@ public class VoicePlugin : MonoBehaviour
     int recordRate = 8000;
     float playVolume = 1f;
     public bool IsPlaying { get; private set; }
-    public bool IsPaused { get; private set; }
 
     public string getVoicePath() => Path.Combine(Application.persistentDataPath, "Voice");
     public void Initialize() => Directory.CreateDirectory(getVoicePath());
@@ -41,16 +40,17 @@ public class VoicePlugin : MonoBehaviour
         var path = Path.IsPathRooted(fileName) ? fileName : Path.Combine(getVoicePath(), fileName);
         if (!File.Exists(path)) { onErrorOccur?.Invoke(ErrCode.PLAY_FAILED); return; }
         if (IsPlaying) stopPlaying();
-        IsPlaying = true; IsPaused = false;
+        IsPlaying = true;
         onStartPlay?.Invoke();
     }
     public void startOptPlaying(string fileName) => startPlaying(fileName);
-    public void pausePlaying() => IsPaused = IsPlaying;
-    public void resumePlaying() => IsPaused = false;
+    // Playback is silent: nothing to pause or resume.
+    public void pausePlaying() { }
+    public void resumePlaying() { }
     public void stopPlaying()
     {
         if (!IsPlaying) return;
-        IsPlaying = IsPaused = false;
+        IsPlaying = false;
         onStopPlay?.Invoke();
     }
 }

@@ -235,7 +235,7 @@ namespace daldarel
             {
                 luaOnCSharpError(con + "\n" + st);
             }
-            ErrorHandler.Inst?.SetErrorMsg(con + "\n" + st); // the popup lives in scene CheckRes: none when LuaMain is played alone
+            ErrorHandler.Inst?.SetErrorMsg(con + "\n" + st); // 弹窗在CheckRes场景里: 单独运行LuaMain时没有
         }
 
         void OnCommonError(string e)

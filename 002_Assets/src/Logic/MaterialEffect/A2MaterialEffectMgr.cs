@@ -764,7 +764,7 @@ namespace daldarel
 						Material[] newMats = new Material[originShader[i].Length];
                         for (int j = 0; j < newMats.Length; ++j)
                         {
-                            Material mat = mats[j + mats.Length - newMats.Length]; // the x-ray material is in front only when Init put it there
+                            Material mat = mats[j + mats.Length - newMats.Length]; // 只有Init放进了x光材质球时它才在最前面
                             mat.shader = originShader[i][j];
 							newMats[j] = mat;
                         }

@@ -228,7 +228,7 @@ namespace  daldarel.Misc {
 
         private float NavCalcPathLength(Vector3[] path)
         {
-            if (path == null) return float.MaxValue; // no NavMesh path
+            if (path == null) return float.MaxValue; // 没有NavMesh路径
             float cost = 0f;
             for (var i = 0; i < path.Length - 1; ++i)
             {

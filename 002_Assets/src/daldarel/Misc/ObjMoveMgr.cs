@@ -166,7 +166,11 @@ namespace daldarel
                 mo.fTime = 0f;
                 mo.posTime = 0f;
                 mo.shadow = null;
-                if (mo.dirty) { mMoveList.Remove(mo); mo.dirty = false; }
+                if (mo.dirty)
+                {
+                    mMoveList.Remove(mo);
+                    mo.dirty = false;
+                }
                 FreeMo(mo);
             }
             else

@@ -553,7 +553,8 @@ namespace daldarel
         public void PlayAnimWithPos(float x, float y, float z, float rot, GameObject animPrefab, string clipPath, GameObject lookTarget, float lookOffset, float smoothTime, bool heimu)
         {
             RecordCamInfo();
-            this.actor = null; this.animTarget = null;
+            this.actor = null;
+            this.animTarget = null;
             var animPrefabTrans = animPrefab.transform;
             animPrefabTrans.localPosition = new Vector3(x, y, z);
             animPrefabTrans.localRotation = Quaternion.Euler(0, rot, 0);
