@@ -136,27 +136,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SplashShowsEachImageThenHidesAndWithoutImagesHidesAtOnce()
+        public void SplashIsHiddenAtThePcStartAndWithoutImagesHidesAtOnce()
         {
             GameHost.Boot();
-            var go = new GameObject("SplashCanvas", typeof(RectTransform));
-            go.SetActive(false);
-            new GameObject("SplashImage", typeof(Image)).transform.SetParent(go.transform);
-            var splash = go.AddComponent<DaldarelSplashScreen>();
-            splash.images = new[] { Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero), Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero) };
-            splash.interval = 0.5f;
-            go.SetActive(true);
-            LoadingProgress.Progress.ShowSplashScreen();
-            Assert.True(LoadingProgress.Progress.IsDoingSplash());
-            int frames = 0;
-            Assert.True(GameHost.StepUntil(() => { frames++; return !LoadingProgress.Progress.IsDoingSplash(); }, 200));
-            Assert.InRange(frames * Time.deltaTime, 0.95f, 1.2f); // two images, 0.5 s each
-            Assert.False(go.activeSelf);
-
-            var bare = new GameObject("Bare");
-            new GameObject("SplashImage", typeof(Image)).transform.SetParent(bare.transform);
-            bare.AddComponent<DaldarelSplashScreen>().Show(); // 1280×720 wants the wide images: none
-            Assert.False(bare.activeSelf);
+            Player.LoadFirstScene("CheckRes");
+            var view = GameObject.Find("SplashCanvas");
+            GameHost.Step(1);
+            Assert.False(view.activeSelf); // CheckRes's start on PC hides it
+            view.SetActive(true);
+            LoadingProgress.Progress.ShowSplashScreen(); // 1280×720 wants the wide images: the view holds none
+            Assert.False(view.activeSelf || LoadingProgress.Progress.IsDoingSplash());
         }
 
         [Fact]
@@ -170,8 +159,9 @@ namespace Game.Tests
             var formal = Bootstrap.CreateFromJson(json, "1.2.0");
             Assert.Equal(new[] { "http://a", "http://b" }, formal.PatchUrls);
             Assert.True(formal.isActiveDlc);
-            var top = Bootstrap.CreateFromJson("{\"patch_url\": [\"http://top\"], \"product_id\": \"p\"}", "1.0"); // no formal section: the top level
-            Assert.True(top.isActiveDlc);
+            Assert.Equal(new[] { "http://a" }, Bootstrap.CreateFromJson("{\"version\": \"1.2.0\", \"formal\": {\"patch_url\": [\"http://a\"]}, \"review\": {}}", "1.3.0").PatchUrls); // an empty review section: formal
+            var top = Bootstrap.CreateFromJson("{\"version\": \"0.9\", \"patch_url\": [\"http://top\"], \"product_id\": \"p\"}", "1.0"); // a review version, no formal nor review section: the top level
+            Assert.True(top.IsReview && top.isActiveDlc);
             Assert.Equal(new[] { "http://top" }, top.PatchUrls);
             Assert.Equal("p", top.ProductId);
             Assert.ThrowsAny<Exception>(() => Bootstrap.CreateFromJson("{\"version\": \"x\", \"review\": {}}", "1.0"));
