@@ -101,7 +101,7 @@ function daldarel_lua_on_csharp_error(msg) end";
             var logged = new List<string>();
             Application.LogCallback log = (msg, trace, type) => logged.Add(msg);
             Application.logMessageReceived += log;
-            GameObject.Find("MsgBox(Clone)").transform.Find("Confirm").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            GameHost.Click(GameObject.Find("MsgBox(Clone)").transform.Find("Confirm").gameObject);
             Application.logMessageReceived -= log;
             Assert.Contains(logged, m => m.Contains("ejoy init succ")); // the SDK's init answered again
             GameHost.Step(5);
