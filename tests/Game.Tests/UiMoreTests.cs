@@ -238,6 +238,10 @@ namespace Game.Tests
             Assert.Equal("0,2|200,201,0,1,0", Drain(lua, "GetInput"));
 
             var etc = js.GetComponent<ETCJoystick>();
+            etc.visible = false; // a hidden joystick reports nothing
+            etc.OnDrag(Pointer(0, 100));
+            Assert.Equal("|", Drain(lua, "GetInput"));
+            etc.visible = true;
             Object.Destroy(js.gameObject); // its receiver unbinds it from InputMgr
             GameHost.Step(1);
             etc.OnDrag(Pointer(0, 100));

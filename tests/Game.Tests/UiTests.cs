@@ -65,6 +65,7 @@ namespace Game.Tests
             // a tap (0); another soon after: a double tap (1); a drag: a slide (3) to the right (3); held: touch downs (104), then a
             // hold (4) each frame, until the touch up (105); two fingers moving apart: a pinch (102)
             Assert.Matches("^101,105,0,101,105,1,101,104,105,3,3,101(,104)+(,4,104)+,4,105,102$", Drain(lua, "GetInput").Split('|')[1].Replace(",Gesture", ""));
+            Assert.Equal("1", Drain(lua, "GetEventFlag").Split('|')[0]); // the input flag, then cleared
         }
 
         [Fact]
