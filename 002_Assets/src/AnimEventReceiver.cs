@@ -298,6 +298,7 @@ namespace daldarel
 				animationState.speed = -1f * speed;
 				animationState.wrapMode = this.animCmp.wrapMode;
 				animationState = this.BeforePlayerAnim(animationState);
+				animationState.time = time;
 				if (!enabled || this.curInfo.curState != animationState)
 				{
 					this.animCmp.CrossFade(name, this._crossFadeTime, PlayMode.StopSameLayer);
@@ -349,6 +350,7 @@ namespace daldarel
 			}
 			this.curInfo.curState = animationState;
 			this.curInfo.isLoop = true;
+			this.curInfo.autoStop = false;
 		}
 
 		public AnimationState PlayAnim(string name, bool fadeIn = true, float time = 0f, float speed = 1f)
