@@ -135,6 +135,23 @@ namespace Game.Tests
             finally { if (dat != null) File.Delete(dat); GameHost.StopPatchServer(); }
         }
 
+        // The server's bootstrap.json doesn't parse: the retry box shows and the check goes no further.
+        [Fact]
+        public void BootstrapThatDoesNotParseStopsTheCheckAtItsRetryBox()
+        {
+            var folder = PatchFolder();
+            File.WriteAllText(Path.Combine(folder, "bootstrap.json"), "not json");
+            try
+            {
+                StartCheckRes(folder);
+                Assert.True(GameHost.StepUntil(() => Box() != null, 600));
+                Assert.Equal(LangMgr.GetLang(LangMgr.LangTable.ErrMsg3) + " bootstrap.json", Box().Find("Text").GetComponent<Text>().text);
+                GameHost.Step(30);
+                Assert.Equal(LoadingProgress.DownloadType.Bootstrap, LoadingProgress.Progress.CurDownloadingType);
+            }
+            finally { GameHost.StopPatchServer(); }
+        }
+
         [Fact]
         public void SplashIsHiddenAtThePcStartAndWithoutImagesHidesAtOnce()
         {

@@ -332,6 +332,14 @@ public class CheckResAB : MonoBehaviour
             Log.UnityLine(failReason);
             HttpSrv.SendSthToSvr("checkres_failed", failReason);
             www.Dispose();
+            if (isLastTry)
+            {
+                LoadingProgress.Progress.ShowMsg(
+                    string.Format(LangMgr.GetLang(LangMgr.LangTable.ErrMsg7), (int) LoadingProgress.Progress.CurDownloadingType),
+                    delegate () { Restart(); },
+                    LangMgr.GetLang(LangMgr.LangTable.TryAgain)
+                );
+            }
     
             wwwDownloadingSucceed = false;
             yield break;
@@ -485,6 +493,7 @@ public class CheckResAB : MonoBehaviour
                 },
                 LangMgr.GetLang(LangMgr.LangTable.TryAgain)
             );
+            wwwDownloadingSucceed = false;
             yield break;
         }
 
