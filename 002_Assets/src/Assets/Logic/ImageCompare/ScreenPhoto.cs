@@ -310,6 +310,7 @@ public class ScreenPhoto : MonoBehaviour
         {
             UnityEngine.Application.Quit();
             isAllFinish = true;
+            isStart = false;
             Debug.LogError("全部结束");
             CallPython();
             return;
@@ -357,6 +358,7 @@ public class ScreenPhoto : MonoBehaviour
         {
             Debug.LogError(testGameObject.name + "没有粒子系统");
 
+            GetNextPrefab();
             return;
         }
 
