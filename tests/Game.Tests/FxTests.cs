@@ -303,7 +303,8 @@ return table.concat({tostring(held), tostring(ep:IsActive()), tostring(fx.active
         Assert.False(whole.activeSelf || group.GetComponent<Collider>().enabled);
         Assert.True(!pieces[0].isKinematic && pieces[0].velocity.x < 0 && pieces[1].velocity.x > 0);
         GameHost.Step(70);
-        Assert.InRange(mat.GetFloat("_alpha"), 0.1f, 0.9f);
+        Assert.InRange(pieces[0].GetComponent<MeshRenderer>().sharedMaterial.GetFloat("_alpha"), 0.1f, 0.9f);
+        Assert.Equal(0f, mat.GetFloat("_alpha")); // the pieces fade their own copies, not the shared material
         GameHost.Step(20);
         Assert.False(group);
     }

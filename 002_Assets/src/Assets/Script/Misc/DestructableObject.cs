@@ -52,7 +52,7 @@ namespace daldarel
                         float radius = Mathf.Sqrt(xof * xof + zof * zof);
                         body.AddExplosionForce(force, p, radius + 0.5F, upForce, ForceMode.Impulse);
 
-                        pieceMtls.AddRange(child.GetComponent<MeshRenderer>().sharedMaterials);
+                        pieceMtls.AddRange(child.GetComponent<MeshRenderer>().materials);
                     }
                 }
                 if (effect != null)
