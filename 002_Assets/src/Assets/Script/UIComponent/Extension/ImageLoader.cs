@@ -70,7 +70,7 @@ namespace Assets.Script.UIComponent.ext
                     for (int i = 0; i < imgLoadList.Count; i++)
                     {
                         Image image = imgLoadList[i];
-                        if (image.enabled)
+                        if (image != null && image.enabled)
                         {
                             Sprite sprite = Sprite.Create(tx, new Rect(0, 0, tx.width, tx.height), new Vector2(0.5f, 0.5f));
                             image.sprite = sprite;
@@ -96,7 +96,7 @@ namespace Assets.Script.UIComponent.ext
             for (int i = 0; i < imgLoadList.Count; i++)
             {
                 Image image = imgLoadList[i];
-                if (image.enabled)
+                if (image != null && image.enabled)
                 {
                     Sprite sprite = Sprite.Create(tx, new Rect(0, 0, tx.width, tx.height), new Vector2(0.5f, 0.5f));
                     image.sprite = sprite;
@@ -122,7 +122,7 @@ namespace Assets.Script.UIComponent.ext
             {
                 Image image = imgLoadList[i];
 
-                if (image.enabled)
+                if (image != null && image.enabled)
                 {
                     Sprite sprite = Sprite.Create(tx, new Rect(0, 0, tx.width, tx.height), new Vector2(0.5f, 0.5f));
                     image.sprite = sprite;
