@@ -72,7 +72,7 @@ namespace Game.Tests
 
             var r = cf.ShareCapturedFrame("shot.jpg", "thumb.jpg", 0.25f, 0, 0, 0, 0).Split(';');
             Assert.Equal(new[] { cf.GetPath("shot.jpg"), cf.GetPath("thumb.jpg") }, r);
-            Assert.StartsWith(Application.streamingAssetsPath, r[0]);
+            Assert.StartsWith(Application.persistentDataPath, r[0]);
             var shot = Load(r[0]);
             Assert.Equal(new[] { Screen.width, Screen.height }, new[] { shot.width, shot.height });
             var thumb = Load(r[1]);

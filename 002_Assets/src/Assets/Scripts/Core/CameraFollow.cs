@@ -974,7 +974,7 @@ namespace daldarel
 
         public string GetPath(string shortPath)
         {
-            return Path.Combine(Application.streamingAssetsPath, shortPath);
+            return Path.Combine(Application.persistentDataPath, shortPath);
         }
 
         public void ChangeFollowParams(float dist, float fov, float slant)
@@ -983,7 +983,8 @@ namespace daldarel
             BeginFovChange(fov, 0.3f);
             desiredSlantAngle = slant;
 
-            this.curSmoothScale = dist / DefaultDistanceMax;
+            this.curSmoothScale = Mathf.Clamp01((dist - DefaultDistanceMax) / DistanceDelta);
+            this.tmpSmoothScale = this.curSmoothScale;
             this.SetUpdateFollow(true, true);
         }
 
