@@ -175,6 +175,13 @@ namespace Game.Tests
                 Assert.True(GameHost.StepUntil(() => ResMgr.GetBundleCnt() == bundles - 1, 30));
                 Assert.False(ResMgr.IsAssetLoaded("ui/panela"));
                 Assert.True(ResMgr.IsAssetLoaded("audio/hit")); // common.ab stays: audio still holds it
+                // both of the panel's bundles are gone: its job fails twice, the audio's job in common.ab fails too, and the batch still reports
+                lua.doString("daldarel.res.ResMgr.OnPreloadDone({'audio/bgm1', 'audio/hit'}) daldarel.res.ResMgr.UnloadAssets({'audio/bgm1', 'audio/hit'})");
+                Assert.True(GameHost.StepUntil(() => ResMgr.GetBundleCnt() == bundles - 2, 30));
+                File.Delete(Path.Combine(PatchPath, "ui.ab"));
+                File.Delete(Path.Combine(PatchPath, "common.ab"));
+                lua.doString("daldarel.res.ResMgr.PreloadAssetsAsync(22, {'ui/panela', 'audio/hit'})");
+                Assert.True(GameHost.StepUntil(() => AssetsLoaded(22), 60));
                 // a bundle whose file is gone: the sync load reports it and loads nothing
                 File.Delete(Path.Combine(PatchPath, "scene.ab"));
                 ResMgr.LoadSync("battle");

@@ -575,7 +575,12 @@ namespace daldarel.res
         private void OnErrorLoadingJob(LoadingQueueJob job, string msg)
         {
             m_loadingQueue.Remove(job);
-            var batch = m_dictBatch[job];
+            LoadingQueueJobBatch batch;
+            if (!m_dictBatch.TryGetValue(job, out batch))
+            {
+                Log(msg);
+                return;
+            }
             m_dictBatch.Remove(job);
             batch.FinishJob(job);
             Log(msg);
