@@ -268,7 +268,10 @@ public class PackageSocket
     }
     public int Read(IntPtr buff, int expect)
     {
-        ProcessReceive();
+        if (CurState == State.Connected)
+        {
+            ProcessReceive();
+        }
         if (RecvBufferEndIndex <= RecvBufferBeginIndex)
         {
             return 0;
@@ -323,6 +326,7 @@ public class PackageSocket
     void Reset()
     {
         CurState = State.Closed;
+        CurSocket?.Close();
         CurSocket = null;
         RecvBufferBeginIndex = 0;
         RecvBufferEndIndex = 0;
