@@ -84,7 +84,7 @@ public class DymMeshCombiner : MonoBehaviour
             tempList = mLoadingList[mLoadingCurPosition];
             mLoadingCurPosition++;
             mLoadingCount--;
-            mLoadingCurPosition %= MAX_LOADING_COUNT;
+            mLoadingCurPosition %= mLoadingList.Length;
         }
         return tempList;
     }
@@ -93,11 +93,20 @@ public class DymMeshCombiner : MonoBehaviour
     /// 插入
     /// </summary>
     void InsertLoadingArea(CombinedMeshArea _mesh_area, List<MeshComponentList> _conbinedMeshComponent,int key) {
+        if (mLoadingCount == mLoadingList.Length) {
+            DymCombinList[] tempList = new DymCombinList[mLoadingList.Length * 2];
+            for (int i = 0; i < tempList.Length; i++) {
+                tempList[i] = i < mLoadingCount ? mLoadingList[(mLoadingCurPosition + i) % mLoadingList.Length] : new DymCombinList();
+            }
+            mLoadingList = tempList;
+            mLoadingCurPosition = 0;
+            mLoadingInserPosition = mLoadingCount;
+        }
         mLoadingList[mLoadingInserPosition]._mesh_area = _mesh_area;
         mLoadingList[mLoadingInserPosition]._conbinedMeshComponent = _conbinedMeshComponent;
         mLoadingList[mLoadingInserPosition].key = key;
         mLoadingInserPosition++;
-        mLoadingInserPosition %= MAX_LOADING_COUNT;
+        mLoadingInserPosition %= mLoadingList.Length;
         mLoadingCount++;
     }
 
