@@ -89,6 +89,7 @@ namespace Game.Tests
             grid.GetBlock(45, -30, out int bx, out int by);
             Assert.Equal(new[] { "a", "b" }, grid.cells[grid.GetKeyByBlock(0, 0)]);
             Assert.Equal(new[] { "c" }, grid.cells[grid.GetKeyByBlock(bx, by)]);
+            Assert.Equal(new[] { "c" }, grid.GetObjs(45, -30));
             Assert.Equal("(2,-1)", grid.GetDebugKeyInfor(grid.GetKey(45, -30)));
 
             TarBundleMgr.Clear();

@@ -137,7 +137,7 @@ public class LGrid2d<T>
     {
         int tempX = x / blockSize;
         int tempkey = y / blockSize;
-        int key = tempX * 10000 + tempkey;
+        int key = GetKeyByBlock(tempX, tempkey);
         List<T> list = null;
         cells.TryGetValue(key, out list);
         return list;
@@ -198,30 +198,30 @@ public class QuadTree<T> : QuadTreeNode<T>
             {
                 if (root.centerPosition.y > y)
                 {
-                    if (NorthEast == null)
-                        NorthEast = new QuadTreeNode<T>(new Vector2(root.centerPosition.x + rectSize, root.centerPosition.y + rectSize));
-                    root = NorthEast;
+                    if (root.NorthEast == null)
+                        root.NorthEast = new QuadTreeNode<T>(new Vector2(root.centerPosition.x + rectSize, root.centerPosition.y + rectSize));
+                    root = root.NorthEast;
                 }
                 else
                 {
-                    if (SouthEast == null)
-                        SouthEast = new QuadTreeNode<T>(new Vector2(root.centerPosition.x + rectSize, root.centerPosition.y - rectSize));
-                    root = SouthEast;
+                    if (root.SouthEast == null)
+                        root.SouthEast = new QuadTreeNode<T>(new Vector2(root.centerPosition.x + rectSize, root.centerPosition.y - rectSize));
+                    root = root.SouthEast;
                 }
             }
             else
             {
                 if (root.centerPosition.y > y)
                 {
-                    if (NorthWest == null)
-                        NorthWest = new QuadTreeNode<T>(new Vector2(root.centerPosition.x - rectSize, root.centerPosition.y + rectSize));
-                    root = NorthWest;
+                    if (root.NorthWest == null)
+                        root.NorthWest = new QuadTreeNode<T>(new Vector2(root.centerPosition.x - rectSize, root.centerPosition.y + rectSize));
+                    root = root.NorthWest;
                 }
                 else
                 {
-                    if (SouthWest == null)
-                        SouthWest = new QuadTreeNode<T>(new Vector2(root.centerPosition.x - rectSize, root.centerPosition.y - rectSize));
-                    root = SouthWest;
+                    if (root.SouthWest == null)
+                        root.SouthWest = new QuadTreeNode<T>(new Vector2(root.centerPosition.x - rectSize, root.centerPosition.y - rectSize));
+                    root = root.SouthWest;
                 }
             }
         }
@@ -248,30 +248,30 @@ public class QuadTree<T> : QuadTreeNode<T>
             {
                 if (root.centerPosition.y > y)
                 {
-                    if (NorthEast == null)
+                    if (root.NorthEast == null)
                         return new List<T>();
-                    root = NorthEast;
+                    root = root.NorthEast;
                 }
                 else
                 {
-                    if (SouthEast == null)
+                    if (root.SouthEast == null)
                         return new List<T>();
-                    root = SouthEast;
+                    root = root.SouthEast;
                 }
             }
             else
             {
                 if (root.centerPosition.y > y)
                 {
-                    if (NorthWest == null)
+                    if (root.NorthWest == null)
                         return new List<T>();
-                    root = NorthWest;
+                    root = root.NorthWest;
                 }
                 else
                 {
-                    if (SouthWest == null)
+                    if (root.SouthWest == null)
                         return new List<T>();
-                    root = SouthWest;
+                    root = root.SouthWest;
                 }
             }
         }
