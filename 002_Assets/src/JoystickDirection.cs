@@ -12,6 +12,7 @@ public class JoystickDirection : MonoBehaviour
 	{
 		joystick = GetComponent<ETCJoystick>();
 		joystick.onMoveStart += new ETCJoystick.StartEndHandle(OnJoystickStart);
+		joystick.onMove += OnJoystickMove;
 		joystick.onTouchUp += new ETCJoystick.StartEndHandle(OnJoystickEnd);
 		img = transform.Find("Thumb").GetComponent<Image>();
 		Color color = img.color;

@@ -227,6 +227,7 @@ namespace Game.Tests
             btn.OnDrag(Pointer(100, 0, 5)); // on to the joystick: a move right
             Assert.True(!btn.down.activeSelf && dir.direction.activeSelf && dir.background.activeSelf && state.move.activeSelf);
             Assert.Equal(1f, thumb.GetComponent<Image>().color.a);
+            Assert.Equal(1f, dir.direction.transform.up.x, 3); // the arrow points along the move, right
             btn.OnPointerUp(Pointer(100, 0, 5)); // released while moving: the end, the selection stays
             Assert.True(btn.select.activeSelf && !dir.direction.activeSelf && !state.move.activeSelf);
             Assert.Equal(0.5f, thumb.GetComponent<Image>().color.a);
