@@ -154,6 +154,11 @@ public class SkillProfilerPlay
                 return;
             }
         }
+        if (role == null)
+        {
+            Debug.LogWarningFormat("Model can't be find! " + modelPath);
+            return;
+        }
         role.transform.position = position;
 
         double timeline = 0;
