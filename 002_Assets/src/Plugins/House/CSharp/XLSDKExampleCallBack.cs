@@ -16,7 +16,7 @@ public class XLSDKExampleCallBack : XLSDKCallBackBase
 	// Callback for receiving login data
 	public override void CSGetLoginData(System.IntPtr _kLoginID, System.IntPtr _kLoginToken)
     {
-		Debug.Log(TAG + "CSGetLoginData logininID: " + Marshal.PtrToStringAnsi(_kLoginID) + " token: " + Marshal.PtrToStringAnsi(_kLoginToken));
+		Debug.Log(TAG + "CSGetLoginData logininID: " + Marshal.PtrToStringAnsi(_kLoginID));
         XLSDKAPIExample.LabelMsg = "CSGetLoginData logininID: " + Marshal.PtrToStringAnsi(_kLoginID) + " token: " + Marshal.PtrToStringAnsi(_kLoginToken);
 	}
 	
