@@ -306,7 +306,7 @@ namespace daldarel.Misc
                     var audioName = (string)animNameToAudio[animName];
                     AudioMgr.PlayOneShot(audioSource, audioName);
                 }
-                else
+                else if (audioSource != null)
                 {
                     audioSource.Stop();
                 }
