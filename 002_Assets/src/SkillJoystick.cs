@@ -130,7 +130,7 @@ public class SkillJoystick :
 		Reset();
 	}
 
-	Vector2 CalcCenterPos(GameObject go)
+	Vector3 CalcCenterPos(GameObject go)
 	{
 		RectTransform rt = go.GetComponent<RectTransform>();
 		// 中心点
