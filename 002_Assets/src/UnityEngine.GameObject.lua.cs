@@ -697,14 +697,14 @@ public class Lua_UnityEngine_GameObject : SLua.LuaObject
 	{
 		wrapper.com_dict = wrapper.com_dict ?? new Dictionary<string, Component>();
 		Component component;
-		if(wrapper.com_dict.TryGetValue(type, out component))
+		if(wrapper.com_dict.TryGetValue(type, out component) && component != null)
 		{
 			return component;
 		}
 		component = GetComponent(wrapper.go, type);
 		if(component != null)
 		{
-			wrapper.com_dict.Add(type, component);
+			wrapper.com_dict[type] = component;
 		}
 		return component;
 	}
@@ -796,7 +796,7 @@ public class Lua_UnityEngine_GameObject : SLua.LuaObject
 				Component component = GetComponent(child.gameObject, type);
 				if(component == null)
 				{
-					component = child.gameObject.AddComponent(Type.GetType(type));
+					component = child.gameObject.AddComponent(GetCacheType(type));
 				}
 				pushValue(l, component);
 				return ok(l, 1);
@@ -877,7 +877,7 @@ public class Lua_UnityEngine_GameObject : SLua.LuaObject
 			Component component = GetComponent(wrapper, type);
 			if(component == null)
 			{
-				Type componentType = Type.GetType(type);
+				Type componentType = GetCacheType(type);
 				component = go.GetComponent(componentType);
 				if(component == null)
 				{
@@ -1007,9 +1007,10 @@ public class Lua_UnityEngine_GameObject : SLua.LuaObject
 			for(int i = 1; i < count; i += 2)
 			{
 				LuaDLL.lua_rawgeti(l, 2, i);
-				checkType(l, 2 + i, out go);
+				checkType(l, 3, out go);
 				LuaDLL.lua_rawgeti(l, 2, i + 1);
-				checkType(l, 3 + i, out active);
+				checkType(l, 4, out active);
+				LuaDLL.lua_pop(l, 2);
 				go.SetActive(active);
 			}
 			return ok(l, 0);
@@ -1079,9 +1080,10 @@ public class Lua_UnityEngine_GameObject : SLua.LuaObject
 			for(int i = 1; i < count; i += 2)
 			{
 				LuaDLL.lua_rawgeti(l, 2, i);
-				checkType(l, 2 + i, out go);
+				checkType(l, 3, out go);
 				LuaDLL.lua_rawgeti(l, 2, i + 1);
-				checkType(l, 3 + i, out layer);
+				checkType(l, 4, out layer);
+				LuaDLL.lua_pop(l, 2);
 				go.layer = layer;
 			}
 			return ok(l, 0);
@@ -1243,7 +1245,7 @@ public class Lua_UnityEngine_GameObject : SLua.LuaObject
 			string childName;
 			checkType(l, 3, out childName);
 			trans.SetParent(target.Find(childName), true);
-			trans.localPosition = Vector3.one;
+			trans.localPosition = Vector3.zero;
 			trans.localRotation = Quaternion.identity;
 			trans.localScale = Vector3.one;
 			return ok(l, 0);
@@ -3684,48 +3686,69 @@ public class Lua_UnityEngine_GameObject : SLua.LuaObject
 	[SLua.MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static public int SetCutSceneCamRotation(System.IntPtr l)
 	{
-		Transform trans = LuaUtil.checkSelfGameObjectWrapper(l).transform;
-		float pitch;
-		checkType(l, 2, out pitch);
-		float yaw;
-		checkType(l, 3, out yaw);
-		float roll;
-		checkType(l, 4, out roll);
-		Quaternion pitchRot = Quaternion.Euler(pitch, 0f, 0f);
-		Quaternion yawRot = Quaternion.Euler(0f, yaw, 0f);
-		Quaternion rollRot = Quaternion.Euler(0f, 0f, roll);
-		trans.localRotation = pitchRot * rollRot * yawRot;
-		return ok(l, 0);
+		try
+		{
+			Transform trans = LuaUtil.checkSelfGameObjectWrapper(l).transform;
+			float pitch;
+			checkType(l, 2, out pitch);
+			float yaw;
+			checkType(l, 3, out yaw);
+			float roll;
+			checkType(l, 4, out roll);
+			Quaternion pitchRot = Quaternion.Euler(pitch, 0f, 0f);
+			Quaternion yawRot = Quaternion.Euler(0f, yaw, 0f);
+			Quaternion rollRot = Quaternion.Euler(0f, 0f, roll);
+			trans.localRotation = pitchRot * rollRot * yawRot;
+			return ok(l, 0);
+		}
+		catch(Exception e)
+		{
+			return error(l, e);
+		}
 	}
 
 	[daldarel.MonoPInvokeCallbackAttribute2017(typeof(LuaCSFunction))]
 	[SLua.MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static public int SetEulerAngles(System.IntPtr l)
 	{
-		Transform trans = LuaUtil.checkSelfGameObjectWrapper(l).transform;
-		float x;
-		checkType(l, 2, out x);
-		float y;
-		checkType(l, 3, out y);
-		float z;
-		checkType(l, 4, out z);
-		trans.localEulerAngles = new Vector3(x, y, z);
-		return ok(l, 0);
+		try
+		{
+			Transform trans = LuaUtil.checkSelfGameObjectWrapper(l).transform;
+			float x;
+			checkType(l, 2, out x);
+			float y;
+			checkType(l, 3, out y);
+			float z;
+			checkType(l, 4, out z);
+			trans.localEulerAngles = new Vector3(x, y, z);
+			return ok(l, 0);
+		}
+		catch(Exception e)
+		{
+			return error(l, e);
+		}
 	}
 
 	[daldarel.MonoPInvokeCallbackAttribute2017(typeof(LuaCSFunction))]
 	[SLua.MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static public int SetRotFromEuler(System.IntPtr l)
 	{
-		Transform trans = LuaUtil.checkSelfGameObjectWrapper(l).transform;
-		float x;
-		checkType(l, 2, out x);
-		float y;
-		checkType(l, 3, out y);
-		float z;
-		checkType(l, 4, out z);
-		trans.localRotation = Quaternion.Euler(x, y, z);
-		return ok(l, 0);
+		try
+		{
+			Transform trans = LuaUtil.checkSelfGameObjectWrapper(l).transform;
+			float x;
+			checkType(l, 2, out x);
+			float y;
+			checkType(l, 3, out y);
+			float z;
+			checkType(l, 4, out z);
+			trans.localRotation = Quaternion.Euler(x, y, z);
+			return ok(l, 0);
+		}
+		catch(Exception e)
+		{
+			return error(l, e);
+		}
 	}
 
 	[daldarel.MonoPInvokeCallbackAttribute2017(typeof(LuaCSFunction))]
@@ -3750,11 +3773,18 @@ public class Lua_UnityEngine_GameObject : SLua.LuaObject
 	[SLua.MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static public int SetRotWithYaw(System.IntPtr l)
 	{
-		Transform trans = LuaUtil.checkSelfGameObjectWrapper(l).transform;
-		float yaw;
-		checkType(l, 2, out yaw);
-		trans.eulerAngles = new Vector3(0f, yaw, 0f);
-		return ok(l, 0);
+		try
+		{
+			Transform trans = LuaUtil.checkSelfGameObjectWrapper(l).transform;
+			float yaw;
+			checkType(l, 2, out yaw);
+			trans.eulerAngles = new Vector3(0f, yaw, 0f);
+			return ok(l, 0);
+		}
+		catch(Exception e)
+		{
+			return error(l, e);
+		}
 	}
 
 	[daldarel.MonoPInvokeCallbackAttribute2017(typeof(LuaCSFunction))]
@@ -4180,15 +4210,22 @@ public class Lua_UnityEngine_GameObject : SLua.LuaObject
 	[SLua.MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static public int SetLocalRotation(System.IntPtr l)
 	{
-		Transform trans = LuaUtil.checkSelfGameObjectWrapper(l).transform;
-		float x;
-		checkType(l, 2, out x);
-		float y;
-		checkType(l, 3, out y);
-		float z;
-		checkType(l, 4, out z);
-		trans.localRotation = Quaternion.Euler(x, y, z);
-		return ok(l, 0);
+		try
+		{
+			Transform trans = LuaUtil.checkSelfGameObjectWrapper(l).transform;
+			float x;
+			checkType(l, 2, out x);
+			float y;
+			checkType(l, 3, out y);
+			float z;
+			checkType(l, 4, out z);
+			trans.localRotation = Quaternion.Euler(x, y, z);
+			return ok(l, 0);
+		}
+		catch(Exception e)
+		{
+			return error(l, e);
+		}
 	}
 
 	[daldarel.MonoPInvokeCallbackAttribute2017(typeof(LuaCSFunction))]
