@@ -243,7 +243,7 @@ public class XLSDKAPIExample : MonoBehaviour {
         TextField_prepare_channel = GUILayout.TextField(TextField_prepare_channel, GUILayout.Height(nTextFieldHeight));
         TextField_webpay_item = GUILayout.TextField(TextField_webpay_item, GUILayout.Height(nTextFieldHeight));
         if(GUILayout.Button("ShowAgeView(PayPrepare) 1.channel 2.ID", GUILayout.Height(nBtnHeight))){
-            XLSDKCall.API_ShowAgeView(TextField_prepare_channel, TextField_iap_item, "0", "sample_payload");
+            XLSDKCall.API_ShowAgeView(TextField_prepare_channel, TextField_webpay_item, "0", "sample_payload");
         }
         
         if(GUILayout.Button("WebPay_OrderStart", GUILayout.Height(nBtnHeight))){
