@@ -76,6 +76,10 @@ namespace daldarel
             isAlive = true;
             isEnd = false;
             daye = null;
+            if (!manualDestroy)
+            {
+                enabled = true;
+            }
             if(anims != null && anims.Count > 0)
             {
                 foreach(var anim in anims)
