@@ -68,6 +68,7 @@ namespace daldarel
         void LateUpdate()
         {
             ctx.OnLateUpdate();
+            DoLateUpdate();
         }
 
         public void Notify(params System.Object[] args)
