@@ -130,6 +130,7 @@ namespace daldarel.ui
                         string path;
 
                         if (Image2Path.TryGetValue(img, out path) && Catetory2Image.ContainsKey(catetory)
+                            && img != null
                             && img.enabled
                             && path.Equals(imgUrl))
                         {
@@ -184,6 +185,7 @@ namespace daldarel.ui
                 string path1;
 
                 if (Image2Path.TryGetValue(img, out path1) && Catetory2Image.ContainsKey(catetory)
+                    && img != null
                     && img.enabled
                     && path1.Equals(imgUrl))
                 {
