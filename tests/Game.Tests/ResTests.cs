@@ -258,6 +258,18 @@ namespace Game.Tests
             Assert.False(other.isPlaying);
             AudioMgr.Stop(bgm, 0);
             Assert.False(bgm.isPlaying);
+            // two channels on one track: stopping one stops it; the other keeps the clip when the first moves on
+            var second = go.AddComponent<AudioSource>();
+            AudioMgr.PlayBGM(bgm, "audio/bgm2", 0);
+            AudioMgr.PlayBGM(second, "audio/bgm2", 2);
+            Assert.True(GameHost.StepUntil(() => bgm.isPlaying && second.isPlaying, 60));
+            AudioMgr.Stop(second, 2);
+            Assert.False(second.isPlaying);
+            AudioMgr.PlayBGM(second, "audio/bgm2", 2);
+            AudioMgr.PlayBGM(bgm, "audio/bgm1", 0);
+            Assert.True(GameHost.StepUntil(() => bgm.clip.name == "bgm1", 60));
+            GameHost.Step(5);
+            Assert.True(ResMgr.IsAssetLoaded("audio/bgm2"));
         }
 
         // From Lua, through the start: an Image and a RawImage show the CheckRes view's blank sprite until their atlas (icons.asset, two

@@ -92,7 +92,7 @@ namespace daldarel.res
                 {
                     cnt += bgms[i] == old ? 1 : 0;
                 }
-                if (cnt <= 1 && path != old)
+                if (cnt == 0 && path != old)
                 {
                     unloadTmp[0] = old;
                     ResMgr.UnloadAssets(unloadTmp, 1, false);
@@ -114,9 +114,9 @@ namespace daldarel.res
                 {
                     unloadTmp[0] = old;
                     ResMgr.UnloadAssets(unloadTmp, 1, false);
-
-                    src.Stop();
                 }
+
+                src.Stop();
             }
 
             bgms[idx] = string.Empty;
