@@ -96,12 +96,19 @@ namespace daldarel.Service
         }
         private static void CreateLogFile()
         {
-            if (!System.IO.Directory.Exists("Log"))
-            {
-                System.IO.Directory.CreateDirectory("Log");
-            }
             var name = "Log/Log "  + DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
-            asyncLog = new AsyncLog(name);
+            try
+            {
+                if (!System.IO.Directory.Exists("Log"))
+                {
+                    System.IO.Directory.CreateDirectory("Log");
+                }
+                asyncLog = new AsyncLog(name);
+            }
+            catch (System.Exception e)
+            {
+                UnityEngine.Debug.LogError("CreateLogFile Fail:" + e.Message + "\n" + e.StackTrace);
+            }
             Application.logMessageReceived += UnityLogCallback;
             UnityEngine.Debug.Log("--->>> add to unity log callback");
 
@@ -116,7 +123,7 @@ namespace daldarel.Service
         public static void Close()
         {
             Application.logMessageReceived -= UnityLogCallback;
-            asyncLog.close();
+            asyncLog?.close();
         }
 
         private static void Producer(LogType type, params object[] lines)
