@@ -304,10 +304,13 @@ namespace Game.Tests
                     local u = 'http://127.0.0.1:8000/jp/pc/res/'
                     s = {}
                     for i = 1, 3 do s[i] = D:ApplyDlc(dir .. '/d' .. i, h[i], u .. 'd' .. i, 2) end
-                    D:Update()");
+                    D:Update()
+                    s[4] = D:ApplyDlc(dir .. '/d4', h[1], u .. 'd1', 2)");
                 Assert.Equal("同时执行的任务数:3", ((string)lua.doString("return daldarel.dlc.V3.DLC.Inst:Dump()")).Trim()); // all free slots filled at once
                 lua.doString("ev = {} function poll() daldarel.dlc.V3.DLC.Inst:Update() local t = {} local f, e = daldarel.Utils.GetDLCEvent_ab(t) for i = 1, (f or 0) do ev[t[i]] = 'ok' end for i = (f or 0) + 1, (f or 0) + 4 * (e or 0), 4 do ev[t[i]] = t[i + 2] end end");
+                lua.doString("daldarel.dlc.V3.DLC.Inst:CancelDlc(s[4])"); // still waiting for a free slot
                 Assert.True(GameHost.StepUntil(() => (bool)lua.doString("poll() return ev[s[1]] ~= nil and ev[s[2]] ~= nil and ev[s[3]] ~= nil"), 600));
+                Assert.Equal("cancel", lua.doString("return ev[s[4]]"));
                 Assert.Equal("ok", lua.doString("return ev[s[1]]"));
                 Assert.Equal("ok", lua.doString("return ev[s[2]]"));
                 Assert.Equal("MD5ERROR", lua.doString("return ev[s[3]]"));

@@ -346,6 +346,16 @@ namespace daldarel.dlc.V3
 
         public void CancelDlc(int session)
         {
+            foreach (var list in dictWaitingTasks.Values)
+            {
+                int idx = list.FindIndex(t => t.session == session);
+                if (idx >= 0)
+                {
+                    sessionMsg[session] = list[idx].path;
+                    list.RemoveAt(idx);
+                    break;
+                }
+            }
             dlt.CancelDownload(session);
             ProcessDlCancel(session);
         }
