@@ -1,4 +1,4 @@
-// Movement jobs (issue 11): ObjMoveMgr, FollowSth and AudioListenerCtrl through their Lua bindings,
+// Movement jobs: ObjMoveMgr, FollowSth and AudioListenerCtrl through their Lua bindings,
 // as GameLuaMain registers them, frames stepped by the host.
 using daldarel;
 using UnityEngine;

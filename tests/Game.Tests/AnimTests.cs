@@ -1,4 +1,4 @@
-// Animation jobs (issue 11): AnimEventReceiver through its Lua binding, RandomAnimClip, RandomAnimCtrl, AnimEventHandler
+// Animation jobs: AnimEventReceiver through its Lua binding, RandomAnimClip, RandomAnimCtrl, AnimEventHandler
 // and PrintAnimState as components on a GameObject, frames stepped by the host.
 using daldarel;
 using SLua;

@@ -1,4 +1,4 @@
-// Issue 8: CheckRes's boot and patch flow against the local patch server (127.0.0.1:8000), bootstrap, DLC/DLT,
+// CheckRes's boot and patch flow against the local patch server (127.0.0.1:8000), bootstrap, DLC/DLT,
 // ABDownloadManager, HttpSrv and CheckResUtil, each through the game's own code.
 using System;
 using System.Collections;

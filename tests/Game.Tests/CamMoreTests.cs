@@ -1,4 +1,4 @@
-// CameraFollow jobs (issue 11): orbit, zoom, capture to file with its thumbnail. No Lua binding reaches CameraFollow: the game's code calls it.
+// CameraFollow jobs: orbit, zoom, capture to file with its thumbnail. No Lua binding reaches CameraFollow: the game's code calls it.
 using System.IO;
 using daldarel;
 using daldarel.res;

@@ -1,4 +1,4 @@
-// Camera and effects jobs (issue 11): components on GameObjects, frames stepped, state read from the engine stand-in.
+// Camera and effects jobs: components on GameObjects, frames stepped, state read from the engine stand-in.
 using System.IO;
 using daldarel;
 using daldarel.res;

@@ -1,4 +1,4 @@
-// Effects and the rest of the camera jobs (issue 11), through the game's components and the engine stand-in's state.
+// Effects and the rest of the camera jobs, through the game's components and the engine stand-in's state.
 using System.IO;
 using daldarel;
 using daldarel.res;

@@ -1,4 +1,4 @@
-// Issue 9, the bindings LuaJobsTests leaves: SpineUtils, lua_joystick, the rest of daldarel.Utils and CommonHelper.TestCoroutineException, each called from Lua through the program's own
+// The bindings LuaJobsTests leaves: SpineUtils, lua_joystick, the rest of daldarel.Utils and CommonHelper.TestCoroutineException, each called from Lua through the program's own
 // LuaSvr and registration (the bind lists of LuaSvr.init, then LuaUtil.ExtLuaState).
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// M1PathFinder (issue 11) through its Lua binding in the LuaMain start: a waypoint map shipped as a patch bundle
+// M1PathFinder through its Lua binding in the LuaMain start: a waypoint map shipped as a patch bundle
 // and read by DijkstraData through ResMgr, the NavMesh legs from the engine stand-in's open plane.
 using System.IO;
 using System.Linq;

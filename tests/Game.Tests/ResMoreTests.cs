@@ -1,4 +1,4 @@
-// Resources, the rest of issue 7: ResMgr's restart, script blob, recycle bin, immortal objects and levels; the app and Lua-DLC
+// More resources: ResMgr's restart, script blob, recycle bin, immortal objects and levels; the app and Lua-DLC
 // bundle lists of the patch check; the loaders; ResHelper; AssetChecker; ResUtils; AvatarRes.
 using System.Collections;
 using System.Collections.Generic;

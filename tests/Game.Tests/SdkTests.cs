@@ -1,4 +1,4 @@
-// SDKs, vendor services, voice and platform glue (issue 12), on the plain stand-ins: the TormeTra SDK, the vendor SDK
+// SDKs, vendor services, voice and platform glue, on the plain stand-ins: the TormeTra SDK, the vendor SDK
 // (stubs/native/xlsdk.c) through DaldarelGlobal.GetVendor() and its callbacks to Lua, the SDK's test panel, voice, permissions.
 using System;
 using System.Collections.Generic;

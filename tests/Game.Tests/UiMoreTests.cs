@@ -1,4 +1,4 @@
-// More UI components of issue 10: layout controllers, screen fitting, wrappers, the joystick parts and skill pieces,
+// More UI components: layout controllers, screen fitting, wrappers, the joystick parts and skill pieces,
 // each driven by frames, pointer events or Lua through its binding.
 using System.IO;
 using System.Linq;

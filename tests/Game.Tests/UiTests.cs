@@ -1,4 +1,4 @@
-// Input, event queues and UI components (issue 10): each driven by frames, input or Lua through its binding, its
+// Input, event queues and UI components: each driven by frames, input or Lua through its binding, its
 // events read by Lua through daldarel.EventCenter as the game's Lua reads them.
 using System.IO;
 using daldarel;

@@ -1,4 +1,4 @@
-// Issue 13: misc utilities, the TCP client PackageSocket, LuaHost, SkillProfiler, development views and ScreenPhoto,
+// Misc utilities, the TCP client PackageSocket, LuaHost, SkillProfiler, development views and ScreenPhoto,
 // each run through the game's own code as the program joins it.
 using System;
 using System.Collections;
