@@ -1,947 +1,231 @@
-public partial class Lua_HutongGames_PlayMaker_Fsm : SLua.LuaObject
-{
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_MaxLoopCountOverride(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Int32 v;
-      checkType(l, 2, out v);
-      self.MaxLoopCountOverride = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_OwnerName(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.OwnerName);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_OwnerDebugName(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.OwnerDebugName);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_GameObject(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.GameObject);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_GameObjectName(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.GameObjectName);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_OwnerObject(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.OwnerObject);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_FsmComponent(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.FsmComponent);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_MyLog(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.MyLog);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_IsModifiedPrefabInstance(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.IsModifiedPrefabInstance);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_IsModifiedPrefabInstance(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.IsModifiedPrefabInstance = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_Description(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.Description);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_Description(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.String v;
-      checkType(l, 2, out v);
-      self.Description = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_Watermark(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.Watermark);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_Watermark(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.String v;
-      checkType(l, 2, out v);
-      self.Watermark = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_ShowStateLabel(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.ShowStateLabel);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_ShowStateLabel(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.ShowStateLabel = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_DocUrl(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.DocUrl);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_DocUrl(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.String v;
-      checkType(l, 2, out v);
-      self.DocUrl = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_EditState(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.EditState);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_EditState(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      HutongGames.PlayMaker.FsmState v;
-      checkType(l, 2, out v);
-      self.EditState = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_LastClickedObject(System.IntPtr l)
-  {
-    try
-    {
-      pushValue(l, true);
-      pushValue(l, HutongGames.PlayMaker.Fsm.LastClickedObject);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_LastClickedObject(System.IntPtr l)
-  {
-    try
-    {
-      UnityEngine.GameObject v;
-      checkType(l, 2, out v);
-      HutongGames.PlayMaker.Fsm.LastClickedObject = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_BreakpointsEnabled(System.IntPtr l)
-  {
-    try
-    {
-      pushValue(l, true);
-      pushValue(l, HutongGames.PlayMaker.Fsm.BreakpointsEnabled);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_BreakpointsEnabled(System.IntPtr l)
-  {
-    try
-    {
-      System.Boolean v;
-      checkType(l, 2, out v);
-      HutongGames.PlayMaker.Fsm.BreakpointsEnabled = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_HitBreakpoint(System.IntPtr l)
-  {
-    try
-    {
-      pushValue(l, true);
-      pushValue(l, HutongGames.PlayMaker.Fsm.HitBreakpoint);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_HitBreakpoint(System.IntPtr l)
-  {
-    try
-    {
-      System.Boolean v;
-      checkType(l, 2, out v);
-      HutongGames.PlayMaker.Fsm.HitBreakpoint = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_BreakAtFsm(System.IntPtr l)
-  {
-    try
-    {
-      pushValue(l, true);
-      pushValue(l, HutongGames.PlayMaker.Fsm.BreakAtFsm);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_BreakAtState(System.IntPtr l)
-  {
-    try
-    {
-      pushValue(l, true);
-      pushValue(l, HutongGames.PlayMaker.Fsm.BreakAtState);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_IsBreak(System.IntPtr l)
-  {
-    try
-    {
-      pushValue(l, true);
-      pushValue(l, HutongGames.PlayMaker.Fsm.IsBreak);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_IsErrorBreak(System.IntPtr l)
-  {
-    try
-    {
-      pushValue(l, true);
-      pushValue(l, HutongGames.PlayMaker.Fsm.IsErrorBreak);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_LastError(System.IntPtr l)
-  {
-    try
-    {
-      pushValue(l, true);
-      pushValue(l, HutongGames.PlayMaker.Fsm.LastError);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_StepToStateChange(System.IntPtr l)
-  {
-    try
-    {
-      pushValue(l, true);
-      pushValue(l, HutongGames.PlayMaker.Fsm.StepToStateChange);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_StepToStateChange(System.IntPtr l)
-  {
-    try
-    {
-      System.Boolean v;
-      checkType(l, 2, out v);
-      HutongGames.PlayMaker.Fsm.StepToStateChange = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_StepFsm(System.IntPtr l)
-  {
-    try
-    {
-      pushValue(l, true);
-      pushValue(l, HutongGames.PlayMaker.Fsm.StepFsm);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_StepFsm(System.IntPtr l)
-  {
-    try
-    {
-      HutongGames.PlayMaker.Fsm v;
-      checkType(l, 2, out v);
-      HutongGames.PlayMaker.Fsm.StepFsm = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_SwitchedState(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.SwitchedState);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_SwitchedState(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.SwitchedState = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_MouseEvents(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.MouseEvents);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_MouseEvents(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.MouseEvents = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_HandleLevelLoaded(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.HandleLevelLoaded);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_HandleLevelLoaded(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.HandleLevelLoaded = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_HandleTriggerEnter2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.HandleTriggerEnter2D);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_HandleTriggerEnter2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.HandleTriggerEnter2D = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_HandleTriggerExit2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.HandleTriggerExit2D);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_HandleTriggerExit2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.HandleTriggerExit2D = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_HandleTriggerStay2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.HandleTriggerStay2D);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_HandleTriggerStay2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.HandleTriggerStay2D = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_HandleCollisionEnter2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.HandleCollisionEnter2D);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_HandleCollisionEnter2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.HandleCollisionEnter2D = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_HandleCollisionExit2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.HandleCollisionExit2D);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_HandleCollisionExit2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.HandleCollisionExit2D = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_HandleCollisionStay2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.HandleCollisionStay2D);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int set_HandleCollisionStay2D(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      System.Boolean v;
-      checkType(l, 2, out v);
-      self.HandleCollisionStay2D = v;
-      pushValue(l, true);
-      return 1;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
-
-  [SLua.MonoPInvokeCallback(typeof(SLua.LuaCSFunction))]
-  [UnityEngine.Scripting.Preserve]
-  static public int get_HandleTriggerEnter(System.IntPtr l)
-  {
-    try
-    {
-      var self = (HutongGames.PlayMaker.Fsm)checkSelf(l);
-      pushValue(l, true);
-      pushValue(l, self.HandleTriggerEnter);
-      return 2;
-    }
-    catch (System.Exception e)
-    {
-      return error(l, e);
-    }
-  }
+using System;
+using SLua;
+public partial class Lua_HutongGames_PlayMaker_Fsm : LuaObject {
+	[UnityEngine.Scripting.Preserve]
+	static public void reg(IntPtr l) {
+		getTypeTable(l,"HutongGames.PlayMaker.Fsm");
+		addMember(l,ClearOutputFlags);
+		addMember(l,GetOutputVariables);
+		addMember(l,GetOutputVariableNames);
+		addMember(l,SetOutputVariables);
+		addMember(l,SanityCheckOutputIndices);
+		addMember(l,Lock);
+		addMember(l,Unlock);
+		addMember(l,KillDelayedEvents);
+		addMember(l,ForcePreprocess);
+		addMember(l,CreateSubFsm);
+		addMember(l,CheckIfDirty);
+		addMember(l,Reset);
+		addMember(l,UpdateDataVersion);
+		addMember(l,SaveActions);
+		addMember(l,Clear);
+		addMember(l,Preprocess);
+		addMember(l,Init);
+		addMember(l,Reinitialize);
+		addMember(l,InitStates);
+		addMember(l,InitData);
+		addMember(l,InitEvents);
+		addMember(l,InitInEditor);
+		addMember(l,OnEnable);
+		addMember(l,SaveDefaultVariableValues);
+		addMember(l,ResetVariableValues);
+		addMember(l,Start);
+		addMember(l,Update);
+		addMember(l,UpdateDelayedEvents);
+		addMember(l,ClearDelayedEvents);
+		addMember(l,FixedUpdate);
+		addMember(l,LateUpdate);
+		addMember(l,OnDisable);
+		addMember(l,SendDisableEvent);
+		addMember(l,Stop);
+		addMember(l,HasEvent);
+		addMember(l,ProcessEvent);
+		addMember(l,Event);
+		addMember(l,DelayedEvent);
+		addMember(l,BroadcastEvent);
+		addMember(l,BroadcastEventToGameObject);
+		addMember(l,SendEventToFsmOnGameObject);
+		addMember(l,HasState);
+		addMember(l,SetState);
+		addMember(l,UpdateStateChanges);
+		addMember(l,SwitchState);
+		addMember(l,GotoPreviousState);
+		addMember(l,ReEnterState);
+		addMember(l,GetSubFsm);
+		addMember(l,GetOwnerDefaultTarget);
+		addMember(l,GetState);
+		addMember(l,FindEvent);
+		addMember(l,CompareTo);
+		addMember(l,GetGlobalTransitionsToState);
+		addMember(l,GetFsmObject);
+		addMember(l,GetFsmMaterial);
+		addMember(l,GetFsmTexture);
+		addMember(l,GetFsmFloat);
+		addMember(l,GetFsmInt);
+		addMember(l,GetFsmBool);
+		addMember(l,GetFsmString);
+		addMember(l,GetFsmVector2);
+		addMember(l,GetFsmVector3);
+		addMember(l,GetFsmRect);
+		addMember(l,GetFsmQuaternion);
+		addMember(l,GetFsmColor);
+		addMember(l,GetFsmGameObject);
+		addMember(l,GetFsmArray);
+		addMember(l,GetFsmEnum);
+		addMember(l,OnDrawGizmos);
+		addMember(l,OnDrawGizmosSelected);
+		addMember(l,OnCollisionEnter);
+		addMember(l,OnCollisionStay);
+		addMember(l,OnCollisionExit);
+		addMember(l,OnTriggerEnter);
+		addMember(l,OnTriggerStay);
+		addMember(l,OnTriggerExit);
+		addMember(l,OnParticleCollision);
+		addMember(l,OnCollisionEnter2D);
+		addMember(l,OnCollisionStay2D);
+		addMember(l,OnCollisionExit2D);
+		addMember(l,OnTriggerEnter2D);
+		addMember(l,OnTriggerStay2D);
+		addMember(l,OnTriggerExit2D);
+		addMember(l,OnControllerColliderHit);
+		addMember(l,OnJointBreak);
+		addMember(l,OnJointBreak2D);
+		addMember(l,OnAnimatorMove);
+		addMember(l,OnAnimatorIK);
+		addMember(l,OnGUI);
+		addMember(l,DoBreakError);
+		addMember(l,OnDestroy);
+		addMember(l,RecordLastRaycastHit2DInfo_s);
+		addMember(l,GetLastRaycastHit2DInfo_s);
+		addMember(l,NewTempFsm_s);
+		addMember(l,SetEventDataSentByInfo_s);
+		addMember(l,GetFullFsmLabel_s);
+		addMember(l,GetStateIndex_s);
+		addMember(l,"CurrentDataVersion",get_CurrentDataVersion,null,false);
+		addMember(l,"DefaultMaxLoops",get_DefaultMaxLoops,null,false);
+		addMember(l,"EventData",get_EventData,set_EventData,false);
+		addMember(l,"OnOutputEvent",null,set_OnOutputEvent,true);
+		addMember(l,"setDirty",get_setDirty,set_setDirty,true);
+		addMember(l,"ExposedEvents",get_ExposedEvents,set_ExposedEvents,true);
+		addMember(l,"OutputEvents",get_OutputEvents,set_OutputEvents,true);
+		addMember(l,"RestartOnEnable",get_RestartOnEnable,set_RestartOnEnable,true);
+		addMember(l,"ResetVariablesOnEnable",get_ResetVariablesOnEnable,set_ResetVariablesOnEnable,true);
+		addMember(l,"EnableDebugFlow",get_EnableDebugFlow,set_EnableDebugFlow,true);
+		addMember(l,"EnableBreakpoints",get_EnableBreakpoints,set_EnableBreakpoints,true);
+		addMember(l,"StepFrame",get_StepFrame,set_StepFrame,true);
+		addMember(l,"StateChanged",null,set_StateChanged,true);
+		addMember(l,"FsmList",get_FsmList,null,false);
+		addMember(l,"SortedFsmList",get_SortedFsmList,null,false);
+		addMember(l,"ManualUpdate",get_ManualUpdate,set_ManualUpdate,true);
+		addMember(l,"KeepDelayedEventsOnStateExit",get_KeepDelayedEventsOnStateExit,set_KeepDelayedEventsOnStateExit,true);
+		addMember(l,"Preprocessed",get_Preprocessed,set_Preprocessed,true);
+		addMember(l,"Host",get_Host,null,true);
+		addMember(l,"Password",get_Password,null,true);
+		addMember(l,"Locked",get_Locked,null,true);
+		addMember(l,"Template",get_Template,null,true);
+		addMember(l,"IsSubFsm",get_IsSubFsm,null,true);
+		addMember(l,"RootFsm",get_RootFsm,null,true);
+		addMember(l,"SubFsmList",get_SubFsmList,null,true);
+		addMember(l,"DefaultVariableValues",get_DefaultVariableValues,null,true);
+		addMember(l,"HasErrors",get_HasErrors,set_HasErrors,true);
+		addMember(l,"Started",get_Started,null,true);
+		addMember(l,"DelayedEvents",get_DelayedEvents,null,true);
+		addMember(l,"DataVersion",get_DataVersion,set_DataVersion,true);
+		addMember(l,"Owner",get_Owner,set_Owner,true);
+		addMember(l,"NameIsExpanded",get_NameIsExpanded,set_NameIsExpanded,true);
+		addMember(l,"ControlsIsExpanded",get_ControlsIsExpanded,set_ControlsIsExpanded,true);
+		addMember(l,"DebugIsExpanded",get_DebugIsExpanded,set_DebugIsExpanded,true);
+		addMember(l,"ExperimentalIsExpanded",get_ExperimentalIsExpanded,set_ExperimentalIsExpanded,true);
+		addMember(l,"InfoIsExpanded",get_InfoIsExpanded,set_InfoIsExpanded,true);
+		addMember(l,"InputsIsExpanded",get_InputsIsExpanded,set_InputsIsExpanded,true);
+		addMember(l,"OutputsIsExpanded",get_OutputsIsExpanded,set_OutputsIsExpanded,true);
+		addMember(l,"EventsIsExpanded",get_EventsIsExpanded,set_EventsIsExpanded,true);
+		addMember(l,"SettingsIsExpanded",get_SettingsIsExpanded,set_SettingsIsExpanded,true);
+		addMember(l,"Name",get_Name,set_Name,true);
+		addMember(l,"UsedInTemplate",get_UsedInTemplate,set_UsedInTemplate,true);
+		addMember(l,"StartState",get_StartState,set_StartState,true);
+		addMember(l,"States",get_States,set_States,true);
+		addMember(l,"Events",get_Events,set_Events,true);
+		addMember(l,"GlobalTransitions",get_GlobalTransitions,set_GlobalTransitions,true);
+		addMember(l,"Variables",get_Variables,set_Variables,true);
+		addMember(l,"EventTarget",get_EventTarget,set_EventTarget,true);
+		addMember(l,"Initialized",get_Initialized,null,true);
+		addMember(l,"Active",get_Active,null,true);
+		addMember(l,"Finished",get_Finished,null,true);
+		addMember(l,"IsSwitchingState",get_IsSwitchingState,null,true);
+		addMember(l,"ActiveState",get_ActiveState,null,true);
+		addMember(l,"ActiveStateName",get_ActiveStateName,null,true);
+		addMember(l,"PreviousActiveState",get_PreviousActiveState,null,true);
+		addMember(l,"LastTransition",get_LastTransition,null,true);
+		addMember(l,"MaxLoopCount",get_MaxLoopCount,null,true);
+		addMember(l,"MaxLoopCountOverride",get_MaxLoopCountOverride,set_MaxLoopCountOverride,true);
+		addMember(l,"OwnerName",get_OwnerName,null,true);
+		addMember(l,"OwnerDebugName",get_OwnerDebugName,null,true);
+		addMember(l,"GameObject",get_GameObject,null,true);
+		addMember(l,"GameObjectName",get_GameObjectName,null,true);
+		addMember(l,"OwnerObject",get_OwnerObject,null,true);
+		addMember(l,"FsmComponent",get_FsmComponent,null,true);
+		addMember(l,"MyLog",get_MyLog,null,true);
+		addMember(l,"IsModifiedPrefabInstance",get_IsModifiedPrefabInstance,set_IsModifiedPrefabInstance,true);
+		addMember(l,"Description",get_Description,set_Description,true);
+		addMember(l,"Watermark",get_Watermark,set_Watermark,true);
+		addMember(l,"ShowStateLabel",get_ShowStateLabel,set_ShowStateLabel,true);
+		addMember(l,"DocUrl",get_DocUrl,set_DocUrl,true);
+		addMember(l,"EditState",get_EditState,set_EditState,true);
+		addMember(l,"LastClickedObject",get_LastClickedObject,set_LastClickedObject,false);
+		addMember(l,"BreakpointsEnabled",get_BreakpointsEnabled,set_BreakpointsEnabled,false);
+		addMember(l,"HitBreakpoint",get_HitBreakpoint,set_HitBreakpoint,false);
+		addMember(l,"BreakAtFsm",get_BreakAtFsm,null,false);
+		addMember(l,"BreakAtState",get_BreakAtState,null,false);
+		addMember(l,"IsBreak",get_IsBreak,null,false);
+		addMember(l,"IsErrorBreak",get_IsErrorBreak,null,false);
+		addMember(l,"LastError",get_LastError,null,false);
+		addMember(l,"StepToStateChange",get_StepToStateChange,set_StepToStateChange,false);
+		addMember(l,"StepFsm",get_StepFsm,set_StepFsm,false);
+		addMember(l,"SwitchedState",get_SwitchedState,set_SwitchedState,true);
+		addMember(l,"MouseEvents",get_MouseEvents,set_MouseEvents,true);
+		addMember(l,"HandleLevelLoaded",get_HandleLevelLoaded,set_HandleLevelLoaded,true);
+		addMember(l,"HandleTriggerEnter2D",get_HandleTriggerEnter2D,set_HandleTriggerEnter2D,true);
+		addMember(l,"HandleTriggerExit2D",get_HandleTriggerExit2D,set_HandleTriggerExit2D,true);
+		addMember(l,"HandleTriggerStay2D",get_HandleTriggerStay2D,set_HandleTriggerStay2D,true);
+		addMember(l,"HandleCollisionEnter2D",get_HandleCollisionEnter2D,set_HandleCollisionEnter2D,true);
+		addMember(l,"HandleCollisionExit2D",get_HandleCollisionExit2D,set_HandleCollisionExit2D,true);
+		addMember(l,"HandleCollisionStay2D",get_HandleCollisionStay2D,set_HandleCollisionStay2D,true);
+		addMember(l,"HandleTriggerEnter",get_HandleTriggerEnter,set_HandleTriggerEnter,true);
+		addMember(l,"HandleTriggerExit",get_HandleTriggerExit,set_HandleTriggerExit,true);
+		addMember(l,"HandleTriggerStay",get_HandleTriggerStay,set_HandleTriggerStay,true);
+		addMember(l,"HandleCollisionEnter",get_HandleCollisionEnter,set_HandleCollisionEnter,true);
+		addMember(l,"HandleCollisionExit",get_HandleCollisionExit,set_HandleCollisionExit,true);
+		addMember(l,"HandleCollisionStay",get_HandleCollisionStay,set_HandleCollisionStay,true);
+		addMember(l,"HandleParticleCollision",get_HandleParticleCollision,set_HandleParticleCollision,true);
+		addMember(l,"HandleControllerColliderHit",get_HandleControllerColliderHit,set_HandleControllerColliderHit,true);
+		addMember(l,"HandleJointBreak",get_HandleJointBreak,set_HandleJointBreak,true);
+		addMember(l,"HandleJointBreak2D",get_HandleJointBreak2D,set_HandleJointBreak2D,true);
+		addMember(l,"HandleOnGUI",get_HandleOnGUI,set_HandleOnGUI,true);
+		addMember(l,"HandleFixedUpdate",get_HandleFixedUpdate,set_HandleFixedUpdate,true);
+		addMember(l,"HandleLateUpdate",get_HandleLateUpdate,set_HandleLateUpdate,true);
+		addMember(l,"HandleApplicationEvents",get_HandleApplicationEvents,set_HandleApplicationEvents,true);
+		addMember(l,"HandleUiEvents",get_HandleUiEvents,set_HandleUiEvents,true);
+		addMember(l,"HandleLegacyNetworking",get_HandleLegacyNetworking,set_HandleLegacyNetworking,true);
+		addMember(l,"CollisionInfo",get_CollisionInfo,set_CollisionInfo,true);
+		addMember(l,"TriggerCollider",get_TriggerCollider,set_TriggerCollider,true);
+		addMember(l,"Collision2DInfo",get_Collision2DInfo,set_Collision2DInfo,true);
+		addMember(l,"TriggerCollider2D",get_TriggerCollider2D,set_TriggerCollider2D,true);
+		addMember(l,"JointBreakForce",get_JointBreakForce,null,true);
+		addMember(l,"BrokenJoint2D",get_BrokenJoint2D,null,true);
+		addMember(l,"ParticleCollisionGO",get_ParticleCollisionGO,set_ParticleCollisionGO,true);
+		addMember(l,"CollisionGO",get_CollisionGO,null,true);
+		addMember(l,"Collision2dGO",get_Collision2dGO,null,true);
+		addMember(l,"TriggerGO",get_TriggerGO,null,true);
+		addMember(l,"Trigger2dGO",get_Trigger2dGO,null,true);
+		addMember(l,"TriggerName",get_TriggerName,null,true);
+		addMember(l,"CollisionName",get_CollisionName,null,true);
+		addMember(l,"Trigger2dName",get_Trigger2dName,null,true);
+		addMember(l,"Collision2dName",get_Collision2dName,null,true);
+		addMember(l,"ControllerCollider",get_ControllerCollider,set_ControllerCollider,true);
+		addMember(l,"RaycastHitInfo",get_RaycastHitInfo,set_RaycastHitInfo,true);
+		addMember(l,"HandleAnimatorMove",get_HandleAnimatorMove,set_HandleAnimatorMove,true);
+		addMember(l,"HandleAnimatorIK",get_HandleAnimatorIK,set_HandleAnimatorIK,true);
+		createTypeMetatable(l,constructor, typeof(HutongGames.PlayMaker.Fsm));
+	}
 }
