@@ -19,7 +19,7 @@ namespace daldarel
         public bool manualDestroy = false;
         public float lastTime = -1;
 
-        public EffectProxy daye;
+        public EffectProxy proxy;
         void Start()
         {
             isAlive = true;
@@ -75,7 +75,7 @@ namespace daldarel
         {
             isAlive = true;
             isEnd = false;
-            daye = null;
+            proxy = null;
             if (!manualDestroy)
             {
                 enabled = true;
@@ -158,9 +158,9 @@ namespace daldarel
             if (isEnd)
                 return;
             isEnd = true;
-            if (daye != null)
+            if (proxy != null)
             {
-                daye.OnEnd();
+                proxy.OnEnd();
             }
             else
             {

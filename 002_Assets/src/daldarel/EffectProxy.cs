@@ -202,7 +202,7 @@ namespace daldarel
                 fx.SetActive(true);
 
             newcc.Reset();
-            newcc.daye = this;
+            newcc.proxy = this;
             cc = newcc;
         }
     }

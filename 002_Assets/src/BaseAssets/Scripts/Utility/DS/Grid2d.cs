@@ -136,8 +136,8 @@ public class LGrid2d<T>
     public List<T> GetObjs(int x, int y)
     {
         int tempX = x / blockSize;
-        int tempkey = y / blockSize;
-        int key = GetKeyByBlock(tempX, tempkey);
+        int tempY = y / blockSize;
+        int key = GetKeyByBlock(tempX, tempY);
         List<T> list = null;
         cells.TryGetValue(key, out list);
         return list;
