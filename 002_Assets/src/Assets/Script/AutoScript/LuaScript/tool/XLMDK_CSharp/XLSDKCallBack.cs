@@ -14,8 +14,7 @@ public class XLSDKCallBack : XLSDKCallBackBase
 
     public override void CSGetLoginData(IntPtr _kLoginID, IntPtr _kLoginToken)
     {
-        Debug.Log(TAG + "CSGetLoginData logininID: " + Marshal.PtrToStringAnsi(_kLoginID) + " token: " +
-                  Marshal.PtrToStringAnsi(_kLoginToken));
+        Debug.Log(TAG + "CSGetLoginData logininID: " + Marshal.PtrToStringAnsi(_kLoginID));
 
     }
 
