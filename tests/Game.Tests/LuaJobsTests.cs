@@ -121,6 +121,15 @@ namespace Game.Tests
             Assert.Equal(2, DaldarelGlobal.GetPictureQuality());
             Assert.Equal("true|bugmaker/LuaScript", Run(lua, "return tostring(DaldarelGlobal.CheckBugMakerPath(1)) .. '|' .. DaldarelGlobal.LuaScriptDataPath"));
             Fails(lua, "DaldarelGlobal.SetUiAdaptionInfo(1, 2, 3)");
+            var main = new GameObject("Main Camera", typeof(Camera));
+            var blt = new GameObject("Blt Camera", typeof(Camera));
+            blt.transform.SetParent(main.transform);
+            lua["blt"] = blt.GetComponent<Camera>();
+            Assert.Equal("true", Run(lua, "return tostring(DaldarelGlobal.GetMainCamera() == blt)"));
+            blt.SetActive(false);
+            Assert.Same(main.GetComponent<Camera>(), DaldarelGlobal.GetMainCamera());
+            blt.SetActive(true); // the battle camera is looked up on every call, not only the first
+            Assert.Equal("true", Run(lua, "return tostring(DaldarelGlobal.GetMainCamera() == blt)"));
         }
 
         [Fact]

@@ -339,9 +339,9 @@ public static class DaldarelGlobal
         if (mainCamera == null)
         {
             mainCamera = GameObject.Find("Main Camera");
-            if (mainCamera != null)
-                blt = mainCamera.transform.Find("Blt Camera");
         }
+        if (mainCamera != null)
+            blt = mainCamera.transform.Find("Blt Camera");
 
         if (blt != null && blt.gameObject.activeSelf)
             camera = blt.GetComponent<Camera>();
