@@ -91,6 +91,12 @@ namespace Game.Tests
             Assert.Equal(new[] { "c" }, grid.cells[grid.GetKeyByBlock(bx, by)]);
             Assert.Equal(new[] { "c" }, grid.GetObjs(45, -30));
             Assert.Equal("(2,-1)", grid.GetDebugKeyInfor(grid.GetKey(45, -30)));
+            // QuadTree: each point lands in its own quadrant's cell, also once the tree has grown past it
+            var tree = new QuadTree<string>();
+            tree.AddNode(5, 5, "ne"); tree.AddNode(-5, -5, "sw"); tree.AddNode(30, 30, "far");
+            Assert.Equal(new[] { "ne" }, tree.GetNodes(5, 5));
+            Assert.Equal(new[] { "sw" }, tree.GetNodes(-5, -5));
+            Assert.Equal(new[] { "far" }, tree.GetNodes(30, 30));
 
             TarBundleMgr.Clear();
             TarBundleMgr.AddCominbeInfo("all.tar", new[] { "ui.ab", "role.ab" }, new ulong[] { 0, 4096 });

@@ -167,10 +167,10 @@ public class QuadTree<T> : QuadTreeNode<T>
         //1.根据当前的坐标值，判断需要划分多少层的kd树
         while (Mathf.Abs(x) > maxCoordinate || Mathf.Abs(y) > maxCoordinate)
         {
-            QuadTreeNode<T> oldNorthEast = new QuadTreeNode<T>();
-            QuadTreeNode<T> oldSouthEast = new QuadTreeNode<T>();
-            QuadTreeNode<T> oldNorthWest = new QuadTreeNode<T>();
-            QuadTreeNode<T> oldSouthWest = new QuadTreeNode<T>();
+            QuadTreeNode<T> oldNorthEast = new QuadTreeNode<T>(new Vector2(maxCoordinate, maxCoordinate));
+            QuadTreeNode<T> oldSouthEast = new QuadTreeNode<T>(new Vector2(maxCoordinate, -maxCoordinate));
+            QuadTreeNode<T> oldNorthWest = new QuadTreeNode<T>(new Vector2(-maxCoordinate, maxCoordinate));
+            QuadTreeNode<T> oldSouthWest = new QuadTreeNode<T>(new Vector2(-maxCoordinate, -maxCoordinate));
 
             //此时交换方向
             oldNorthWest.SouthEast = NorthWest;
@@ -194,9 +194,9 @@ public class QuadTree<T> : QuadTreeNode<T>
         {
             rectSize = rectSize / 2;
 
-            if (root.centerPosition.x > x)
+            if (root.centerPosition.x < x)
             {
-                if (root.centerPosition.y > y)
+                if (root.centerPosition.y < y)
                 {
                     if (root.NorthEast == null)
                         root.NorthEast = new QuadTreeNode<T>(new Vector2(root.centerPosition.x + rectSize, root.centerPosition.y + rectSize));
@@ -211,7 +211,7 @@ public class QuadTree<T> : QuadTreeNode<T>
             }
             else
             {
-                if (root.centerPosition.y > y)
+                if (root.centerPosition.y < y)
                 {
                     if (root.NorthWest == null)
                         root.NorthWest = new QuadTreeNode<T>(new Vector2(root.centerPosition.x - rectSize, root.centerPosition.y + rectSize));
@@ -244,9 +244,9 @@ public class QuadTree<T> : QuadTreeNode<T>
         {
             rectSize = rectSize / 2;
 
-            if (root.centerPosition.x > x)
+            if (root.centerPosition.x < x)
             {
-                if (root.centerPosition.y > y)
+                if (root.centerPosition.y < y)
                 {
                     if (root.NorthEast == null)
                         return new List<T>();
@@ -261,7 +261,7 @@ public class QuadTree<T> : QuadTreeNode<T>
             }
             else
             {
-                if (root.centerPosition.y > y)
+                if (root.centerPosition.y < y)
                 {
                     if (root.NorthWest == null)
                         return new List<T>();
